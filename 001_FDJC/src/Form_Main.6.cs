@@ -7,8 +7,6 @@ using System.Text;
 using System.Windows.Forms;
 using FD_Dizhen;
 using name_TFD_C606;
-using name_TFD_D606;
-using name_TFD_D605;
 
 using ComponentFactory.Krypton.Toolkit;
 using ComponentFactory.Krypton.Navigator;
@@ -1142,52 +1140,4 @@ namespace FDJC
 
 
 
-    //工具类用于字符串的转换
-
-    public class ReadStr
-    {
-        public string txt = "";
-        public string txtn = "";
-        /// <summary>
-        /// At most 40 tokens fit, or DealString throws an index error.
-        /// </summary>
-        public string[] result = new string[40];
-
-        //处理字符串
-
-        public void DealString(string strs)
-        {
-            txt = strs;
-
-            int j = 0;
-            if (txt.Length != 0)
-                for (int k1 = 0; k1 < txt.Length; k1++)
-                {
-                    if (txt.Substring(k1, 1) != " ")
-                    {
-                        // txtn is not cleared at the start of a call, so a new instance should be
-                        // used for each line.
-                        txtn = txtn + txt.Substring(k1, 1);
-                        if (k1 == txt.Length - 1)
-                        {
-                            result[j] = txtn;
-                            txtn.Trim();
-                        }
-
-
-                    }
-                    else
-                    {
-                        if (txt.Substring(k1, 1) == " ")
-                        {
-                            result[j] = txtn;
-                            txtn = "";
-                            j = j + 1;
-
-                        }
-                    }
-                }
-
-        }
-    }
 }

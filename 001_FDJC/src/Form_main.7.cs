@@ -19,7 +19,6 @@ using System.Threading;         //导入这个包
 
 
 
-using cifer;
 
 using FDJC.Properties;
 
@@ -105,6 +104,8 @@ namespace FDJC
 
 
 
+
+        private double dz_zhxs;
 
         private void Button_dzhz_Click (object sender, EventArgs e)
             {

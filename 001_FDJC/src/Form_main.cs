@@ -5,10 +5,6 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
-using TFD_D605;
-using TFD_D606;
-using TFD_C605;
-using TFD_C606;
 
 namespace FDJC
 {

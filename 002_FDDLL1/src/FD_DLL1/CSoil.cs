@@ -247,12 +247,14 @@ namespace FD_DLL1
             for (i = 0; i < UpperLayerCount; i++)
             {
                 tucengs[i] = new CSsoilLayer(Convert.ToDouble(mydata.soil[i][4]), Convert.ToDouble(mydata.soil[i][3]), Convert.ToDouble(mydata.soil[i][2]), Convert.ToDouble(mydata.soil[i][1]), 0.3, 0.3, 0.4);
+                tucengs[i].Tulei = mydata.soil[i][0];
                 // This sets Gama on the last upper layer (index UpperLayerCount − 1), not on layer
                 // i.
                 if (mydata.soil[i][0].Substring(0, 1) != "粉" && mydata.soil[i][0].Substring(0, 1) != "淤" && mydata.soil[i][0].Substring(0, 1) != "软")
                     tucengs[UpperLayerCount - 1].Gama = 20.8;
             }
             tucengs[UpperLayerCount] = new CSsoilLayer(mydata.Es0, 5, mydata.gama, 100, 0.3, 0.3, 0.4);
+            tucengs[UpperLayerCount].Tulei = mydata.soil[UpperLayerCount - 1][0];
             for (i = 0; i <= UpperLayerCount; i++)
             {
                 // Lamda is reset to 0, then −1 marks layers whose type starts with 淤 or 软.

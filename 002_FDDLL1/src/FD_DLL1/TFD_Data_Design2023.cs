@@ -25,6 +25,15 @@ namespace FD_DLL1
         public string gc_name;
         public int gj_gs1;
         public int gj_gs2;
+        /// <summary>
+        /// 土层表：每行一层，第0列土类，其后为数值
+        /// </summary>
+        public string[][] soil;
+        /// <summary>
+        /// 最下层（下卧层）的压缩模量与重度
+        /// </summary>
+        public double Es0;
+        public double gama;
 
         public data_shuju1() { }
 
@@ -1364,7 +1373,47 @@ namespace FD_DLL1
         /// </summary>
         public double jiaoW;
         public double jiaoN;
+        /// <summary>
+        /// 分段数、各段所在层号、各分段点的值、各段长度
+        /// </summary>
+        public int n;
+        public int[] IS;
+        public double[,] Phi;
+        public double[] Ls;
+        /// <summary>
+        /// FD_DLL1.dll所在文件夹，带结尾分隔符
+        /// </summary>
+        public static string dir_dll = System.IO.Path.GetDirectoryName(typeof(FDStruct).Assembly.Location) + System.IO.Path.DirectorySeparatorChar;
         public FDStruct() { }
+        /// <summary>
+        /// 去掉首尾空白，连续空白（含制表符）合为一个空格
+        /// </summary>
+        public static string StringDeleteNull(string s)
+        {
+            return System.Text.RegularExpressions.Regex.Replace(s.Trim(), @"\s+", " ");
+        }
+        public static string[] StringSplit(string s, char c)
+        {
+            return s.Split(c);
+        }
+        public static double StringToDouble(string s)
+        {
+            return double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
+        }
+        /// <summary>
+        /// 钢管：壁厚t1，两管中径d1、d2，R1为两中径的平均半径
+        /// </summary>
+        public class Stegmc
+        {
+            public double t1;
+            public double d1;
+            public double d2;
+            public double R1;
+            public void js_stegmc()
+            {
+                R1 = (d1 + d2) / 4;
+            }
+        }
     }
     /// <summary>
     /// 桩身B633截面上极限承载力==e——B633[i][j]

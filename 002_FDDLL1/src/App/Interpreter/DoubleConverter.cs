@@ -9,79 +9,79 @@ namespace App.Interpreter
     /// </summary>
     public class DoubleConverter : OpcodeHandler { public override string GetName() => GetType().Name; public override void Execute(InterpreterContext vmContext, Instruction instruction, out FlowResult state)
         {
-            _ = (int)instruction.Operand.zh();
-            StackValue value = vmContext.Stack.zc();
-            if (value.zr())
+            _ = (int)instruction.Operand.GetValue();
+            StackValue value = vmContext.Stack.Pop();
+            if (value.IsInt16())
             {
-                short shortValue = (short)value.zh();
+                short shortValue = (short)value.GetValue();
 
-                vmContext.Stack.yz((object)(double)shortValue);
+                vmContext.Stack.Push((object)(double)shortValue);
             }
-            else if (value.zt())
+            else if (value.IsInt32())
             {
-                int intValue = (int)value.zh();
+                int intValue = (int)value.GetValue();
 
-                vmContext.Stack.yz((object)(double)intValue);
+                vmContext.Stack.Push((object)(double)intValue);
             }
-            else if (value.zu())
+            else if (value.IsInt64())
             {
-                long longValue = (long)value.zh();
+                long longValue = (long)value.GetValue();
 
-                vmContext.Stack.yz((object)(double)longValue);
+                vmContext.Stack.Push((object)(double)longValue);
             }
-            else if (value.zo())
+            else if (value.IsUInt16())
             {
-                ushort ushortValue = (ushort)value.zh();
+                ushort ushortValue = (ushort)value.GetValue();
 
-                vmContext.Stack.yz((object)(double)ushortValue);
+                vmContext.Stack.Push((object)(double)ushortValue);
             }
-            else if (value.zp())
+            else if (value.IsUInt32())
             {
-                uint uintValue = (uint)value.zh();
+                uint uintValue = (uint)value.GetValue();
 
-                vmContext.Stack.yz((object)(double)uintValue);
+                vmContext.Stack.Push((object)(double)uintValue);
             }
-            else if (value.zq())
+            else if (value.IsUInt64())
             {
-                ulong ulongValue = (ulong)value.zh();
+                ulong ulongValue = (ulong)value.GetValue();
 
-                vmContext.Stack.yz((object)(double)ulongValue);
+                vmContext.Stack.Push((object)(double)ulongValue);
             }
-            else if (value.zw())
+            else if (value.IsDouble())
             {
-                double doubleValue = (double)value.zh();
+                double doubleValue = (double)value.GetValue();
 
-                vmContext.Stack.yz((object)doubleValue);
+                vmContext.Stack.Push((object)doubleValue);
             }
-            else if (value.zl())
+            else if (value.IsByte())
             {
-                byte byteValue = (byte)value.zh();
+                byte byteValue = (byte)value.GetValue();
 
-                vmContext.Stack.yz((object)(double)byteValue);
+                vmContext.Stack.Push((object)(double)byteValue);
             }
-            else if (value.zv())
+            else if (value.IsDecimal())
             {
-                decimal decimalValue = (decimal)value.zh();
+                decimal decimalValue = (decimal)value.GetValue();
 
-                vmContext.Stack.yz((object)(double)decimalValue);
+                vmContext.Stack.Push((object)(double)decimalValue);
             }
-            else if (value.zm())
+            else if (value.IsSByte())
             {
-                sbyte sbyteValue = (sbyte)value.zh();
+                sbyte sbyteValue = (sbyte)value.GetValue();
 
-                vmContext.Stack.yz((object)(double)sbyteValue);
+                vmContext.Stack.Push((object)(double)sbyteValue);
             }
-            else if (value.aab())
+            else if (value.IsSingle())
             {
-                float floatValue = (float)value.zh();
+                float floatValue = (float)value.GetValue();
 
-                vmContext.Stack.yz((object)(double)floatValue);
+                vmContext.Stack.Push((object)(double)floatValue);
             }
-            else if (value.zx())
+            else if (value.IsChar())
             {
-                char charValue = (char)value.zh();
+                char charValue = (char)value.GetValue();
 
-                vmContext.Stack.yz((object)(double)charValue);
+                vmContext.Stack.Push((object)(double)charValue);
             }
             // Advanced on every path, including a value matching no branch.
             state = FlowResult.Next;

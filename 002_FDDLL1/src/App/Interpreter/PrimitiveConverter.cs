@@ -13,16 +13,16 @@ namespace App.Interpreter
         {
             // Only codes 1 to 11 produce output in the switches below. Code 0, negative codes and
             // anything above 11 fall through without passing anything to yz.
-            int code = (int)instruction.Operand.zh();
-            StackValue value = vmContext.Stack.zc();
+            int code = (int)instruction.Operand.GetValue();
+            StackValue value = vmContext.Stack.Pop();
             // The tests run in the order shown, and the first that holds decides which type the
             // value is read as. A value matching none of them passes nothing to yz, but the
             // program counter still advances.
-            if (value.zr())
+            if (value.IsInt16())
             {
                 // Read as short, the value lies in -32768..32767. Every unsigned target therefore
                 // needs the check: -1 fails even for ulong, while 300 fails only for byte.
-                short shortValue = (short)value.zh();
+                short shortValue = (short)value.GetValue();
                 // Bit 4 of Flags changes only codes 1 to 4. Codes 5 to 11 give the same result in
                 // both switches, and every branch below follows this rule.
                 if ((instruction.Flags & 4u) != 0U)
@@ -37,43 +37,43 @@ namespace App.Interpreter
                             break;
                         case 1:
                             // 255 becomes byte 255, while 256 or -1 raises OverflowException.
-                            vmContext.Stack.yz((object)checked((byte)shortValue));
+                            vmContext.Stack.Push((object)checked((byte)shortValue));
                             break;
                         case 2:
-                            vmContext.Stack.yz((object)checked((ushort)shortValue));
+                            vmContext.Stack.Push((object)checked((ushort)shortValue));
                             break;
                         case 3:
-                            vmContext.Stack.yz((object)checked((uint)shortValue));
+                            vmContext.Stack.Push((object)checked((uint)shortValue));
                             break;
                         case 4:
                             // Any negative short fails here too, since ulong has no negative
                             // range.
-                            vmContext.Stack.yz((object)checked((ulong)shortValue));
+                            vmContext.Stack.Push((object)checked((ulong)shortValue));
                             break;
                         case 5:
-                            vmContext.Stack.yz((object)checked((byte)shortValue));
+                            vmContext.Stack.Push((object)checked((byte)shortValue));
                             break;
                         case 6:
-                            vmContext.Stack.yz((object)checked((ushort)shortValue));
+                            vmContext.Stack.Push((object)checked((ushort)shortValue));
                             break;
                         case 7:
-                            vmContext.Stack.yz((object)checked((uint)shortValue));
+                            vmContext.Stack.Push((object)checked((uint)shortValue));
                             break;
                         case 8:
-                            vmContext.Stack.yz((object)checked((ulong)shortValue));
+                            vmContext.Stack.Push((object)checked((ulong)shortValue));
                             break;
                         case 9:
                             // Every short is held exactly by both double and float, so codes 9 and
                             // 10 need no check.
-                            vmContext.Stack.yz((object)(double)shortValue);
+                            vmContext.Stack.Push((object)(double)shortValue);
                             break;
                         case 10:
-                            vmContext.Stack.yz((object)(float)shortValue);
+                            vmContext.Stack.Push((object)(float)shortValue);
                             break;
                         case 11:
                             // The cast fixes the static type passed to yz as StackValue rather
                             // than object.
-                            vmContext.Stack.yz((StackValue)null);
+                            vmContext.Stack.Push((StackValue)null);
                             break;
                     }
                 }
@@ -89,50 +89,50 @@ namespace App.Interpreter
                             break;
                         case 1:
                             // Sbyte range is -128..127, so 200 raises OverflowException.
-                            vmContext.Stack.yz((object)checked((sbyte)shortValue));
+                            vmContext.Stack.Push((object)checked((sbyte)shortValue));
                             break;
                         case 2:
                             // Short to short is an identity, so the value goes to yz unchanged.
-                            vmContext.Stack.yz((object)shortValue);
+                            vmContext.Stack.Push((object)shortValue);
                             break;
                         case 3:
                             // Widening to int or long can never overflow, so there is no check.
-                            vmContext.Stack.yz((object)(int)shortValue);
+                            vmContext.Stack.Push((object)(int)shortValue);
                             break;
                         case 4:
-                            vmContext.Stack.yz((object)(long)shortValue);
+                            vmContext.Stack.Push((object)(long)shortValue);
                             break;
                         case 5:
                             // Codes 5 to 8 are unsigned even in this switch, so a negative short
                             // still raises OverflowException.
-                            vmContext.Stack.yz((object)checked((byte)shortValue));
+                            vmContext.Stack.Push((object)checked((byte)shortValue));
                             break;
                         case 6:
-                            vmContext.Stack.yz((object)checked((ushort)shortValue));
+                            vmContext.Stack.Push((object)checked((ushort)shortValue));
                             break;
                         case 7:
-                            vmContext.Stack.yz((object)checked((uint)shortValue));
+                            vmContext.Stack.Push((object)checked((uint)shortValue));
                             break;
                         case 8:
-                            vmContext.Stack.yz((object)checked((ulong)shortValue));
+                            vmContext.Stack.Push((object)checked((ulong)shortValue));
                             break;
                         case 9:
-                            vmContext.Stack.yz((object)(double)shortValue);
+                            vmContext.Stack.Push((object)(double)shortValue);
                             break;
                         case 10:
-                            vmContext.Stack.yz((object)(float)shortValue);
+                            vmContext.Stack.Push((object)(float)shortValue);
                             break;
                         case 11:
-                            vmContext.Stack.yz((StackValue)null);
+                            vmContext.Stack.Push((StackValue)null);
                             break;
                     }
                 }
             }
-            else if (value.zt())
+            else if (value.IsInt32())
             {
                 // Read as int, the value reaches about ±2.1 billion, so the short target is
                 // checked as well as the byte targets.
-                int intValue = (int)value.zh();
+                int intValue = (int)value.GetValue();
                 if ((instruction.Flags & 4u) != 0U)
                 {
                     switch (code)
@@ -144,39 +144,39 @@ namespace App.Interpreter
                         case 1:
                             // 70000 fails for byte and ushort but fits uint and ulong. Any
                             // negative int fails all four.
-                            vmContext.Stack.yz((object)checked((byte)intValue));
+                            vmContext.Stack.Push((object)checked((byte)intValue));
                             break;
                         case 2:
-                            vmContext.Stack.yz((object)checked((ushort)intValue));
+                            vmContext.Stack.Push((object)checked((ushort)intValue));
                             break;
                         case 3:
-                            vmContext.Stack.yz((object)checked((uint)intValue));
+                            vmContext.Stack.Push((object)checked((uint)intValue));
                             break;
                         case 4:
-                            vmContext.Stack.yz((object)checked((ulong)intValue));
+                            vmContext.Stack.Push((object)checked((ulong)intValue));
                             break;
                         case 5:
-                            vmContext.Stack.yz((object)checked((byte)intValue));
+                            vmContext.Stack.Push((object)checked((byte)intValue));
                             break;
                         case 6:
-                            vmContext.Stack.yz((object)checked((ushort)intValue));
+                            vmContext.Stack.Push((object)checked((ushort)intValue));
                             break;
                         case 7:
-                            vmContext.Stack.yz((object)checked((uint)intValue));
+                            vmContext.Stack.Push((object)checked((uint)intValue));
                             break;
                         case 8:
-                            vmContext.Stack.yz((object)checked((ulong)intValue));
+                            vmContext.Stack.Push((object)checked((ulong)intValue));
                             break;
                         case 9:
-                            vmContext.Stack.yz((object)(double)intValue);
+                            vmContext.Stack.Push((object)(double)intValue);
                             break;
                         case 10:
                             // Float holds 24 significant bits, so ints past 16777216 round;
                             // 16777217 becomes 16777216. Double holds every int exactly.
-                            vmContext.Stack.yz((object)(float)intValue);
+                            vmContext.Stack.Push((object)(float)intValue);
                             break;
                         case 11:
-                            vmContext.Stack.yz((StackValue)null);
+                            vmContext.Stack.Push((StackValue)null);
                             break;
                     }
                 }
@@ -189,48 +189,48 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.yz((object)checked((sbyte)intValue));
+                            vmContext.Stack.Push((object)checked((sbyte)intValue));
                             break;
                         case 2:
                             // 70000 raises OverflowException, while -32768..32767 pass.
-                            vmContext.Stack.yz((object)checked((short)intValue));
+                            vmContext.Stack.Push((object)checked((short)intValue));
                             break;
                         case 3:
                             // Int to int is an identity.
-                            vmContext.Stack.yz((object)intValue);
+                            vmContext.Stack.Push((object)intValue);
                             break;
                         case 4:
-                            vmContext.Stack.yz((object)(long)intValue);
+                            vmContext.Stack.Push((object)(long)intValue);
                             break;
                         case 5:
-                            vmContext.Stack.yz((object)checked((byte)intValue));
+                            vmContext.Stack.Push((object)checked((byte)intValue));
                             break;
                         case 6:
-                            vmContext.Stack.yz((object)checked((ushort)intValue));
+                            vmContext.Stack.Push((object)checked((ushort)intValue));
                             break;
                         case 7:
-                            vmContext.Stack.yz((object)checked((uint)intValue));
+                            vmContext.Stack.Push((object)checked((uint)intValue));
                             break;
                         case 8:
-                            vmContext.Stack.yz((object)checked((ulong)intValue));
+                            vmContext.Stack.Push((object)checked((ulong)intValue));
                             break;
                         case 9:
-                            vmContext.Stack.yz((object)(double)intValue);
+                            vmContext.Stack.Push((object)(double)intValue);
                             break;
                         case 10:
-                            vmContext.Stack.yz((object)(float)intValue);
+                            vmContext.Stack.Push((object)(float)intValue);
                             break;
                         case 11:
-                            vmContext.Stack.yz((StackValue)null);
+                            vmContext.Stack.Push((StackValue)null);
                             break;
                     }
                 }
             }
-            else if (value.zu())
+            else if (value.IsInt64())
             {
                 // Read as long, only the long and ulong targets are wide enough, and ulong still
                 // rejects negatives.
-                long longValue = (long)value.zh();
+                long longValue = (long)value.GetValue();
                 if ((instruction.Flags & 4u) != 0U)
                 {
                     switch (code)
@@ -240,40 +240,40 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.yz((object)checked((byte)longValue));
+                            vmContext.Stack.Push((object)checked((byte)longValue));
                             break;
                         case 2:
-                            vmContext.Stack.yz((object)checked((ushort)longValue));
+                            vmContext.Stack.Push((object)checked((ushort)longValue));
                             break;
                         case 3:
                             // 4294967296 raises OverflowException, while 4294967295 fits.
-                            vmContext.Stack.yz((object)checked((uint)longValue));
+                            vmContext.Stack.Push((object)checked((uint)longValue));
                             break;
                         case 4:
-                            vmContext.Stack.yz((object)checked((ulong)longValue));
+                            vmContext.Stack.Push((object)checked((ulong)longValue));
                             break;
                         case 5:
-                            vmContext.Stack.yz((object)checked((byte)longValue));
+                            vmContext.Stack.Push((object)checked((byte)longValue));
                             break;
                         case 6:
-                            vmContext.Stack.yz((object)checked((ushort)longValue));
+                            vmContext.Stack.Push((object)checked((ushort)longValue));
                             break;
                         case 7:
-                            vmContext.Stack.yz((object)checked((uint)longValue));
+                            vmContext.Stack.Push((object)checked((uint)longValue));
                             break;
                         case 8:
-                            vmContext.Stack.yz((object)checked((ulong)longValue));
+                            vmContext.Stack.Push((object)checked((ulong)longValue));
                             break;
                         case 9:
                             // Double keeps 53 significant bits, so 9007199254740993 becomes
                             // 9007199254740992. Float rounds sooner, past 16777216.
-                            vmContext.Stack.yz((object)(double)longValue);
+                            vmContext.Stack.Push((object)(double)longValue);
                             break;
                         case 10:
-                            vmContext.Stack.yz((object)(float)longValue);
+                            vmContext.Stack.Push((object)(float)longValue);
                             break;
                         case 11:
-                            vmContext.Stack.yz((StackValue)null);
+                            vmContext.Stack.Push((StackValue)null);
                             break;
                     }
                 }
@@ -286,47 +286,47 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.yz((object)checked((sbyte)longValue));
+                            vmContext.Stack.Push((object)checked((sbyte)longValue));
                             break;
                         case 2:
-                            vmContext.Stack.yz((object)checked((short)longValue));
+                            vmContext.Stack.Push((object)checked((short)longValue));
                             break;
                         case 3:
                             // 2147483648 raises OverflowException.
-                            vmContext.Stack.yz((object)checked((int)longValue));
+                            vmContext.Stack.Push((object)checked((int)longValue));
                             break;
                         case 4:
-                            vmContext.Stack.yz((object)longValue);
+                            vmContext.Stack.Push((object)longValue);
                             break;
                         case 5:
-                            vmContext.Stack.yz((object)checked((byte)longValue));
+                            vmContext.Stack.Push((object)checked((byte)longValue));
                             break;
                         case 6:
-                            vmContext.Stack.yz((object)checked((ushort)longValue));
+                            vmContext.Stack.Push((object)checked((ushort)longValue));
                             break;
                         case 7:
-                            vmContext.Stack.yz((object)checked((uint)longValue));
+                            vmContext.Stack.Push((object)checked((uint)longValue));
                             break;
                         case 8:
-                            vmContext.Stack.yz((object)checked((ulong)longValue));
+                            vmContext.Stack.Push((object)checked((ulong)longValue));
                             break;
                         case 9:
-                            vmContext.Stack.yz((object)(double)longValue);
+                            vmContext.Stack.Push((object)(double)longValue);
                             break;
                         case 10:
-                            vmContext.Stack.yz((object)(float)longValue);
+                            vmContext.Stack.Push((object)(float)longValue);
                             break;
                         case 11:
-                            vmContext.Stack.yz((StackValue)null);
+                            vmContext.Stack.Push((StackValue)null);
                             break;
                     }
                 }
             }
-            else if (value.zo())
+            else if (value.IsUInt16())
             {
                 // Read as ushort, the value is 0..65535. Widening to uint, ulong, int or long
                 // needs no check; only the byte, sbyte and short targets can fail.
-                ushort ushortValue = (ushort)value.zh();
+                ushort ushortValue = (ushort)value.GetValue();
                 if ((instruction.Flags & 4u) != 0U)
                 {
                     switch (code)
@@ -336,38 +336,38 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.yz((object)checked((byte)ushortValue));
+                            vmContext.Stack.Push((object)checked((byte)ushortValue));
                             break;
                         case 2:
                             // With the flag set, codes 2 and 6 both pass the value unchanged.
-                            vmContext.Stack.yz((object)ushortValue);
+                            vmContext.Stack.Push((object)ushortValue);
                             break;
                         case 3:
-                            vmContext.Stack.yz((object)(uint)ushortValue);
+                            vmContext.Stack.Push((object)(uint)ushortValue);
                             break;
                         case 4:
-                            vmContext.Stack.yz((object)(ulong)ushortValue);
+                            vmContext.Stack.Push((object)(ulong)ushortValue);
                             break;
                         case 5:
-                            vmContext.Stack.yz((object)checked((byte)ushortValue));
+                            vmContext.Stack.Push((object)checked((byte)ushortValue));
                             break;
                         case 6:
-                            vmContext.Stack.yz((object)ushortValue);
+                            vmContext.Stack.Push((object)ushortValue);
                             break;
                         case 7:
-                            vmContext.Stack.yz((object)(uint)ushortValue);
+                            vmContext.Stack.Push((object)(uint)ushortValue);
                             break;
                         case 8:
-                            vmContext.Stack.yz((object)(ulong)ushortValue);
+                            vmContext.Stack.Push((object)(ulong)ushortValue);
                             break;
                         case 9:
-                            vmContext.Stack.yz((object)(double)ushortValue);
+                            vmContext.Stack.Push((object)(double)ushortValue);
                             break;
                         case 10:
-                            vmContext.Stack.yz((object)(float)ushortValue);
+                            vmContext.Stack.Push((object)(float)ushortValue);
                             break;
                         case 11:
-                            vmContext.Stack.yz((StackValue)null);
+                            vmContext.Stack.Push((StackValue)null);
                             break;
                     }
                 }
@@ -380,48 +380,48 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.yz((object)checked((sbyte)ushortValue));
+                            vmContext.Stack.Push((object)checked((sbyte)ushortValue));
                             break;
                         case 2:
                             // Values above 32767, for example 40000, raise OverflowException
                             // instead of turning negative.
-                            vmContext.Stack.yz((object)checked((short)ushortValue));
+                            vmContext.Stack.Push((object)checked((short)ushortValue));
                             break;
                         case 3:
-                            vmContext.Stack.yz((object)(int)ushortValue);
+                            vmContext.Stack.Push((object)(int)ushortValue);
                             break;
                         case 4:
-                            vmContext.Stack.yz((object)(long)ushortValue);
+                            vmContext.Stack.Push((object)(long)ushortValue);
                             break;
                         case 5:
-                            vmContext.Stack.yz((object)checked((byte)ushortValue));
+                            vmContext.Stack.Push((object)checked((byte)ushortValue));
                             break;
                         case 6:
-                            vmContext.Stack.yz((object)ushortValue);
+                            vmContext.Stack.Push((object)ushortValue);
                             break;
                         case 7:
-                            vmContext.Stack.yz((object)(uint)ushortValue);
+                            vmContext.Stack.Push((object)(uint)ushortValue);
                             break;
                         case 8:
-                            vmContext.Stack.yz((object)(ulong)ushortValue);
+                            vmContext.Stack.Push((object)(ulong)ushortValue);
                             break;
                         case 9:
-                            vmContext.Stack.yz((object)(double)ushortValue);
+                            vmContext.Stack.Push((object)(double)ushortValue);
                             break;
                         case 10:
-                            vmContext.Stack.yz((object)(float)ushortValue);
+                            vmContext.Stack.Push((object)(float)ushortValue);
                             break;
                         case 11:
-                            vmContext.Stack.yz((StackValue)null);
+                            vmContext.Stack.Push((StackValue)null);
                             break;
                     }
                 }
             }
-            else if (value.zp())
+            else if (value.IsUInt32())
             {
                 // Read as uint, the value is 0..4294967295. Ulong and long hold all of it; int
                 // holds it only up to 2147483647.
-                uint uintValue = (uint)value.zh();
+                uint uintValue = (uint)value.GetValue();
                 if ((instruction.Flags & 4u) != 0U)
                 {
                     switch (code)
@@ -431,39 +431,39 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.yz((object)checked((byte)uintValue));
+                            vmContext.Stack.Push((object)checked((byte)uintValue));
                             break;
                         case 2:
-                            vmContext.Stack.yz((object)checked((ushort)uintValue));
+                            vmContext.Stack.Push((object)checked((ushort)uintValue));
                             break;
                         case 3:
-                            vmContext.Stack.yz((object)uintValue);
+                            vmContext.Stack.Push((object)uintValue);
                             break;
                         case 4:
-                            vmContext.Stack.yz((object)(ulong)uintValue);
+                            vmContext.Stack.Push((object)(ulong)uintValue);
                             break;
                         case 5:
-                            vmContext.Stack.yz((object)checked((byte)uintValue));
+                            vmContext.Stack.Push((object)checked((byte)uintValue));
                             break;
                         case 6:
-                            vmContext.Stack.yz((object)checked((ushort)uintValue));
+                            vmContext.Stack.Push((object)checked((ushort)uintValue));
                             break;
                         case 7:
-                            vmContext.Stack.yz((object)uintValue);
+                            vmContext.Stack.Push((object)uintValue);
                             break;
                         case 8:
-                            vmContext.Stack.yz((object)(ulong)uintValue);
+                            vmContext.Stack.Push((object)(ulong)uintValue);
                             break;
                         case 9:
-                            vmContext.Stack.yz((object)(double)uintValue);
+                            vmContext.Stack.Push((object)(double)uintValue);
                             break;
                         case 10:
                             // Float rounds uints past 16777216, while double holds every uint
                             // exactly.
-                            vmContext.Stack.yz((object)(float)uintValue);
+                            vmContext.Stack.Push((object)(float)uintValue);
                             break;
                         case 11:
-                            vmContext.Stack.yz((StackValue)null);
+                            vmContext.Stack.Push((StackValue)null);
                             break;
                     }
                 }
@@ -476,48 +476,48 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.yz((object)checked((sbyte)uintValue));
+                            vmContext.Stack.Push((object)checked((sbyte)uintValue));
                             break;
                         case 2:
-                            vmContext.Stack.yz((object)checked((short)uintValue));
+                            vmContext.Stack.Push((object)checked((short)uintValue));
                             break;
                         case 3:
                             // 3000000000 raises OverflowException instead of wrapping to a
                             // negative int.
-                            vmContext.Stack.yz((object)checked((int)uintValue));
+                            vmContext.Stack.Push((object)checked((int)uintValue));
                             break;
                         case 4:
-                            vmContext.Stack.yz((object)(long)uintValue);
+                            vmContext.Stack.Push((object)(long)uintValue);
                             break;
                         case 5:
-                            vmContext.Stack.yz((object)checked((byte)uintValue));
+                            vmContext.Stack.Push((object)checked((byte)uintValue));
                             break;
                         case 6:
-                            vmContext.Stack.yz((object)checked((ushort)uintValue));
+                            vmContext.Stack.Push((object)checked((ushort)uintValue));
                             break;
                         case 7:
-                            vmContext.Stack.yz((object)uintValue);
+                            vmContext.Stack.Push((object)uintValue);
                             break;
                         case 8:
-                            vmContext.Stack.yz((object)(ulong)uintValue);
+                            vmContext.Stack.Push((object)(ulong)uintValue);
                             break;
                         case 9:
-                            vmContext.Stack.yz((object)(double)uintValue);
+                            vmContext.Stack.Push((object)(double)uintValue);
                             break;
                         case 10:
-                            vmContext.Stack.yz((object)(float)uintValue);
+                            vmContext.Stack.Push((object)(float)uintValue);
                             break;
                         case 11:
-                            vmContext.Stack.yz((StackValue)null);
+                            vmContext.Stack.Push((StackValue)null);
                             break;
                     }
                 }
             }
-            else if (value.zq())
+            else if (value.IsUInt64())
             {
                 // This is the one branch where the long target is checked too, since values above
                 // 9223372036854775807 don't fit.
-                ulong ulongValue = (ulong)value.zh();
+                ulong ulongValue = (ulong)value.GetValue();
                 if ((instruction.Flags & 4u) != 0U)
                 {
                     switch (code)
@@ -527,40 +527,40 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.yz((object)checked((byte)ulongValue));
+                            vmContext.Stack.Push((object)checked((byte)ulongValue));
                             break;
                         case 2:
-                            vmContext.Stack.yz((object)checked((ushort)ulongValue));
+                            vmContext.Stack.Push((object)checked((ushort)ulongValue));
                             break;
                         case 3:
-                            vmContext.Stack.yz((object)checked((uint)ulongValue));
+                            vmContext.Stack.Push((object)checked((uint)ulongValue));
                             break;
                         case 4:
-                            vmContext.Stack.yz((object)ulongValue);
+                            vmContext.Stack.Push((object)ulongValue);
                             break;
                         case 5:
-                            vmContext.Stack.yz((object)checked((byte)ulongValue));
+                            vmContext.Stack.Push((object)checked((byte)ulongValue));
                             break;
                         case 6:
-                            vmContext.Stack.yz((object)checked((ushort)ulongValue));
+                            vmContext.Stack.Push((object)checked((ushort)ulongValue));
                             break;
                         case 7:
-                            vmContext.Stack.yz((object)checked((uint)ulongValue));
+                            vmContext.Stack.Push((object)checked((uint)ulongValue));
                             break;
                         case 8:
-                            vmContext.Stack.yz((object)ulongValue);
+                            vmContext.Stack.Push((object)ulongValue);
                             break;
                         case 9:
                             // Precision is lost above 2^53. ulong.MaxValue becomes
                             // 1.8446744073709552E19, which is 2^64 and no longer fits ulong when
                             // converted back.
-                            vmContext.Stack.yz((object)(double)ulongValue);
+                            vmContext.Stack.Push((object)(double)ulongValue);
                             break;
                         case 10:
-                            vmContext.Stack.yz((object)(float)ulongValue);
+                            vmContext.Stack.Push((object)(float)ulongValue);
                             break;
                         case 11:
-                            vmContext.Stack.yz((StackValue)null);
+                            vmContext.Stack.Push((StackValue)null);
                             break;
                     }
                 }
@@ -573,48 +573,48 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.yz((object)checked((sbyte)ulongValue));
+                            vmContext.Stack.Push((object)checked((sbyte)ulongValue));
                             break;
                         case 2:
-                            vmContext.Stack.yz((object)checked((short)ulongValue));
+                            vmContext.Stack.Push((object)checked((short)ulongValue));
                             break;
                         case 3:
-                            vmContext.Stack.yz((object)checked((int)ulongValue));
+                            vmContext.Stack.Push((object)checked((int)ulongValue));
                             break;
                         case 4:
                             // 9223372036854775808 raises OverflowException.
-                            vmContext.Stack.yz((object)checked((long)ulongValue));
+                            vmContext.Stack.Push((object)checked((long)ulongValue));
                             break;
                         case 5:
-                            vmContext.Stack.yz((object)checked((byte)ulongValue));
+                            vmContext.Stack.Push((object)checked((byte)ulongValue));
                             break;
                         case 6:
-                            vmContext.Stack.yz((object)checked((ushort)ulongValue));
+                            vmContext.Stack.Push((object)checked((ushort)ulongValue));
                             break;
                         case 7:
-                            vmContext.Stack.yz((object)checked((uint)ulongValue));
+                            vmContext.Stack.Push((object)checked((uint)ulongValue));
                             break;
                         case 8:
-                            vmContext.Stack.yz((object)ulongValue);
+                            vmContext.Stack.Push((object)ulongValue);
                             break;
                         case 9:
-                            vmContext.Stack.yz((object)(double)ulongValue);
+                            vmContext.Stack.Push((object)(double)ulongValue);
                             break;
                         case 10:
-                            vmContext.Stack.yz((object)(float)ulongValue);
+                            vmContext.Stack.Push((object)(float)ulongValue);
                             break;
                         case 11:
-                            vmContext.Stack.yz((StackValue)null);
+                            vmContext.Stack.Push((StackValue)null);
                             break;
                     }
                 }
             }
-            else if (value.zw())
+            else if (value.IsDouble())
             {
                 // Checked casts from double truncate toward zero and then check the range. So 3.9
                 // becomes 3 and -0.5 becomes 0, while -1.0, NaN and both infinities raise
                 // OverflowException.
-                double doubleValue = (double)value.zh();
+                double doubleValue = (double)value.GetValue();
                 if ((instruction.Flags & 4u) != 0U)
                 {
                     switch (code)
@@ -624,43 +624,43 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.yz((object)checked((byte)doubleValue));
+                            vmContext.Stack.Push((object)checked((byte)doubleValue));
                             break;
                         case 2:
-                            vmContext.Stack.yz((object)checked((ushort)doubleValue));
+                            vmContext.Stack.Push((object)checked((ushort)doubleValue));
                             break;
                         case 3:
-                            vmContext.Stack.yz((object)checked((uint)doubleValue));
+                            vmContext.Stack.Push((object)checked((uint)doubleValue));
                             break;
                         case 4:
-                            vmContext.Stack.yz((object)checked((ulong)doubleValue));
+                            vmContext.Stack.Push((object)checked((ulong)doubleValue));
                             break;
                         case 5:
-                            vmContext.Stack.yz((object)checked((byte)doubleValue));
+                            vmContext.Stack.Push((object)checked((byte)doubleValue));
                             break;
                         case 6:
-                            vmContext.Stack.yz((object)checked((ushort)doubleValue));
+                            vmContext.Stack.Push((object)checked((ushort)doubleValue));
                             break;
                         case 7:
-                            vmContext.Stack.yz((object)checked((uint)doubleValue));
+                            vmContext.Stack.Push((object)checked((uint)doubleValue));
                             break;
                         case 8:
                             // 2^64, the double nearest ulong.MaxValue, is out of range and raises
                             // OverflowException.
-                            vmContext.Stack.yz((object)checked((ulong)doubleValue));
+                            vmContext.Stack.Push((object)checked((ulong)doubleValue));
                             break;
                         case 9:
                             // Code 9 passes the double unchanged.
-                            vmContext.Stack.yz((object)doubleValue);
+                            vmContext.Stack.Push((object)doubleValue);
                             break;
                         case 10:
                             // Double to float has no range check. Doubles beyond float range, such
                             // as 1e300, become infinity, NaN stays NaN, and no exception is
                             // raised.
-                            vmContext.Stack.yz((object)(float)doubleValue);
+                            vmContext.Stack.Push((object)(float)doubleValue);
                             break;
                         case 11:
-                            vmContext.Stack.yz((StackValue)null);
+                            vmContext.Stack.Push((StackValue)null);
                             break;
                     }
                 }
@@ -673,46 +673,46 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.yz((object)checked((sbyte)doubleValue));
+                            vmContext.Stack.Push((object)checked((sbyte)doubleValue));
                             break;
                         case 2:
-                            vmContext.Stack.yz((object)checked((short)doubleValue));
+                            vmContext.Stack.Push((object)checked((short)doubleValue));
                             break;
                         case 3:
-                            vmContext.Stack.yz((object)checked((int)doubleValue));
+                            vmContext.Stack.Push((object)checked((int)doubleValue));
                             break;
                         case 4:
-                            vmContext.Stack.yz((object)checked((long)doubleValue));
+                            vmContext.Stack.Push((object)checked((long)doubleValue));
                             break;
                         case 5:
-                            vmContext.Stack.yz((object)checked((byte)doubleValue));
+                            vmContext.Stack.Push((object)checked((byte)doubleValue));
                             break;
                         case 6:
-                            vmContext.Stack.yz((object)checked((ushort)doubleValue));
+                            vmContext.Stack.Push((object)checked((ushort)doubleValue));
                             break;
                         case 7:
-                            vmContext.Stack.yz((object)checked((uint)doubleValue));
+                            vmContext.Stack.Push((object)checked((uint)doubleValue));
                             break;
                         case 8:
-                            vmContext.Stack.yz((object)checked((ulong)doubleValue));
+                            vmContext.Stack.Push((object)checked((ulong)doubleValue));
                             break;
                         case 9:
-                            vmContext.Stack.yz((object)doubleValue);
+                            vmContext.Stack.Push((object)doubleValue);
                             break;
                         case 10:
-                            vmContext.Stack.yz((object)(float)doubleValue);
+                            vmContext.Stack.Push((object)(float)doubleValue);
                             break;
                         case 11:
-                            vmContext.Stack.yz((StackValue)null);
+                            vmContext.Stack.Push((StackValue)null);
                             break;
                     }
                 }
             }
-            else if (value.zl())
+            else if (value.IsByte())
             {
                 // Read as byte, the value is 0..255. Every target except sbyte holds it, so the
                 // only check is code 1 in the flag-clear switch.
-                byte byteValue = (byte)value.zh();
+                byte byteValue = (byte)value.GetValue();
                 if ((instruction.Flags & 4u) != 0U)
                 {
                     switch (code)
@@ -722,37 +722,37 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.yz((object)byteValue);
+                            vmContext.Stack.Push((object)byteValue);
                             break;
                         case 2:
-                            vmContext.Stack.yz((object)(ushort)byteValue);
+                            vmContext.Stack.Push((object)(ushort)byteValue);
                             break;
                         case 3:
-                            vmContext.Stack.yz((object)(uint)byteValue);
+                            vmContext.Stack.Push((object)(uint)byteValue);
                             break;
                         case 4:
-                            vmContext.Stack.yz((object)(ulong)byteValue);
+                            vmContext.Stack.Push((object)(ulong)byteValue);
                             break;
                         case 5:
-                            vmContext.Stack.yz((object)byteValue);
+                            vmContext.Stack.Push((object)byteValue);
                             break;
                         case 6:
-                            vmContext.Stack.yz((object)(ushort)byteValue);
+                            vmContext.Stack.Push((object)(ushort)byteValue);
                             break;
                         case 7:
-                            vmContext.Stack.yz((object)(uint)byteValue);
+                            vmContext.Stack.Push((object)(uint)byteValue);
                             break;
                         case 8:
-                            vmContext.Stack.yz((object)(ulong)byteValue);
+                            vmContext.Stack.Push((object)(ulong)byteValue);
                             break;
                         case 9:
-                            vmContext.Stack.yz((object)(double)byteValue);
+                            vmContext.Stack.Push((object)(double)byteValue);
                             break;
                         case 10:
-                            vmContext.Stack.yz((object)(float)byteValue);
+                            vmContext.Stack.Push((object)(float)byteValue);
                             break;
                         case 11:
-                            vmContext.Stack.yz((StackValue)null);
+                            vmContext.Stack.Push((StackValue)null);
                             break;
                     }
                 }
@@ -766,48 +766,48 @@ namespace App.Interpreter
                             break;
                         case 1:
                             // 200 raises OverflowException, while 0..127 pass.
-                            vmContext.Stack.yz((object)checked((sbyte)byteValue));
+                            vmContext.Stack.Push((object)checked((sbyte)byteValue));
                             break;
                         case 2:
-                            vmContext.Stack.yz((object)(short)byteValue);
+                            vmContext.Stack.Push((object)(short)byteValue);
                             break;
                         case 3:
-                            vmContext.Stack.yz((object)(int)byteValue);
+                            vmContext.Stack.Push((object)(int)byteValue);
                             break;
                         case 4:
-                            vmContext.Stack.yz((object)(long)byteValue);
+                            vmContext.Stack.Push((object)(long)byteValue);
                             break;
                         case 5:
-                            vmContext.Stack.yz((object)byteValue);
+                            vmContext.Stack.Push((object)byteValue);
                             break;
                         case 6:
-                            vmContext.Stack.yz((object)(ushort)byteValue);
+                            vmContext.Stack.Push((object)(ushort)byteValue);
                             break;
                         case 7:
-                            vmContext.Stack.yz((object)(uint)byteValue);
+                            vmContext.Stack.Push((object)(uint)byteValue);
                             break;
                         case 8:
-                            vmContext.Stack.yz((object)(ulong)byteValue);
+                            vmContext.Stack.Push((object)(ulong)byteValue);
                             break;
                         case 9:
-                            vmContext.Stack.yz((object)(double)byteValue);
+                            vmContext.Stack.Push((object)(double)byteValue);
                             break;
                         case 10:
-                            vmContext.Stack.yz((object)(float)byteValue);
+                            vmContext.Stack.Push((object)(float)byteValue);
                             break;
                         case 11:
-                            vmContext.Stack.yz((StackValue)null);
+                            vmContext.Stack.Push((StackValue)null);
                             break;
                     }
                 }
             }
-            else if (value.zv())
+            else if (value.IsDecimal())
             {
                 // No checked keyword is needed here, because a decimal-to-integer conversion
                 // always range-checks. It truncates toward zero, so 2.7 becomes 2 and -2.7 becomes
                 // -2. It raises OverflowException when the result doesn't fit, for example 300 to
                 // byte or -1 to uint.
-                decimal decimalValue = (decimal)value.zh();
+                decimal decimalValue = (decimal)value.GetValue();
                 if ((instruction.Flags & 4u) != 0U)
                 {
                     switch (code)
@@ -817,40 +817,40 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.yz((object)(byte)decimalValue);
+                            vmContext.Stack.Push((object)(byte)decimalValue);
                             break;
                         case 2:
-                            vmContext.Stack.yz((object)(ushort)decimalValue);
+                            vmContext.Stack.Push((object)(ushort)decimalValue);
                             break;
                         case 3:
-                            vmContext.Stack.yz((object)(uint)decimalValue);
+                            vmContext.Stack.Push((object)(uint)decimalValue);
                             break;
                         case 4:
-                            vmContext.Stack.yz((object)(ulong)decimalValue);
+                            vmContext.Stack.Push((object)(ulong)decimalValue);
                             break;
                         case 5:
-                            vmContext.Stack.yz((object)(byte)decimalValue);
+                            vmContext.Stack.Push((object)(byte)decimalValue);
                             break;
                         case 6:
-                            vmContext.Stack.yz((object)(ushort)decimalValue);
+                            vmContext.Stack.Push((object)(ushort)decimalValue);
                             break;
                         case 7:
-                            vmContext.Stack.yz((object)(uint)decimalValue);
+                            vmContext.Stack.Push((object)(uint)decimalValue);
                             break;
                         case 8:
-                            vmContext.Stack.yz((object)(ulong)decimalValue);
+                            vmContext.Stack.Push((object)(ulong)decimalValue);
                             break;
                         case 9:
                             // Decimal to double or float rounds to the nearest representable
                             // value. It never overflows, since decimal's range lies inside
                             // float's.
-                            vmContext.Stack.yz((object)(double)decimalValue);
+                            vmContext.Stack.Push((object)(double)decimalValue);
                             break;
                         case 10:
-                            vmContext.Stack.yz((object)(float)decimalValue);
+                            vmContext.Stack.Push((object)(float)decimalValue);
                             break;
                         case 11:
-                            vmContext.Stack.yz((StackValue)null);
+                            vmContext.Stack.Push((StackValue)null);
                             break;
                     }
                 }
@@ -863,46 +863,46 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.yz((object)(sbyte)decimalValue);
+                            vmContext.Stack.Push((object)(sbyte)decimalValue);
                             break;
                         case 2:
-                            vmContext.Stack.yz((object)(short)decimalValue);
+                            vmContext.Stack.Push((object)(short)decimalValue);
                             break;
                         case 3:
-                            vmContext.Stack.yz((object)(int)decimalValue);
+                            vmContext.Stack.Push((object)(int)decimalValue);
                             break;
                         case 4:
-                            vmContext.Stack.yz((object)(long)decimalValue);
+                            vmContext.Stack.Push((object)(long)decimalValue);
                             break;
                         case 5:
-                            vmContext.Stack.yz((object)(byte)decimalValue);
+                            vmContext.Stack.Push((object)(byte)decimalValue);
                             break;
                         case 6:
-                            vmContext.Stack.yz((object)(ushort)decimalValue);
+                            vmContext.Stack.Push((object)(ushort)decimalValue);
                             break;
                         case 7:
-                            vmContext.Stack.yz((object)(uint)decimalValue);
+                            vmContext.Stack.Push((object)(uint)decimalValue);
                             break;
                         case 8:
-                            vmContext.Stack.yz((object)(ulong)decimalValue);
+                            vmContext.Stack.Push((object)(ulong)decimalValue);
                             break;
                         case 9:
-                            vmContext.Stack.yz((object)(double)decimalValue);
+                            vmContext.Stack.Push((object)(double)decimalValue);
                             break;
                         case 10:
-                            vmContext.Stack.yz((object)(float)decimalValue);
+                            vmContext.Stack.Push((object)(float)decimalValue);
                             break;
                         case 11:
-                            vmContext.Stack.yz((StackValue)null);
+                            vmContext.Stack.Push((StackValue)null);
                             break;
                     }
                 }
             }
-            else if (value.zm())
+            else if (value.IsSByte())
             {
                 // Read as sbyte, the value is -128..127. With the flag set every integer target is
                 // unsigned, so any negative value, for example -1, raises OverflowException.
-                sbyte sbyteValue = (sbyte)value.zh();
+                sbyte sbyteValue = (sbyte)value.GetValue();
                 if ((instruction.Flags & 4u) != 0U)
                 {
                     switch (code)
@@ -912,37 +912,37 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.yz((object)checked((byte)sbyteValue));
+                            vmContext.Stack.Push((object)checked((byte)sbyteValue));
                             break;
                         case 2:
-                            vmContext.Stack.yz((object)checked((ushort)sbyteValue));
+                            vmContext.Stack.Push((object)checked((ushort)sbyteValue));
                             break;
                         case 3:
-                            vmContext.Stack.yz((object)checked((uint)sbyteValue));
+                            vmContext.Stack.Push((object)checked((uint)sbyteValue));
                             break;
                         case 4:
-                            vmContext.Stack.yz((object)checked((ulong)sbyteValue));
+                            vmContext.Stack.Push((object)checked((ulong)sbyteValue));
                             break;
                         case 5:
-                            vmContext.Stack.yz((object)checked((byte)sbyteValue));
+                            vmContext.Stack.Push((object)checked((byte)sbyteValue));
                             break;
                         case 6:
-                            vmContext.Stack.yz((object)checked((ushort)sbyteValue));
+                            vmContext.Stack.Push((object)checked((ushort)sbyteValue));
                             break;
                         case 7:
-                            vmContext.Stack.yz((object)checked((uint)sbyteValue));
+                            vmContext.Stack.Push((object)checked((uint)sbyteValue));
                             break;
                         case 8:
-                            vmContext.Stack.yz((object)checked((ulong)sbyteValue));
+                            vmContext.Stack.Push((object)checked((ulong)sbyteValue));
                             break;
                         case 9:
-                            vmContext.Stack.yz((object)(double)sbyteValue);
+                            vmContext.Stack.Push((object)(double)sbyteValue);
                             break;
                         case 10:
-                            vmContext.Stack.yz((object)(float)sbyteValue);
+                            vmContext.Stack.Push((object)(float)sbyteValue);
                             break;
                         case 11:
-                            vmContext.Stack.yz((StackValue)null);
+                            vmContext.Stack.Push((StackValue)null);
                             break;
                     }
                 }
@@ -957,48 +957,48 @@ namespace App.Interpreter
                         case 1:
                             // Code 1 is an identity here, and short, int and long widen without
                             // loss.
-                            vmContext.Stack.yz((object)sbyteValue);
+                            vmContext.Stack.Push((object)sbyteValue);
                             break;
                         case 2:
-                            vmContext.Stack.yz((object)(short)sbyteValue);
+                            vmContext.Stack.Push((object)(short)sbyteValue);
                             break;
                         case 3:
-                            vmContext.Stack.yz((object)(int)sbyteValue);
+                            vmContext.Stack.Push((object)(int)sbyteValue);
                             break;
                         case 4:
-                            vmContext.Stack.yz((object)(long)sbyteValue);
+                            vmContext.Stack.Push((object)(long)sbyteValue);
                             break;
                         case 5:
                             // Codes 5 to 8 are unsigned even here, so -1 still raises
                             // OverflowException.
-                            vmContext.Stack.yz((object)checked((byte)sbyteValue));
+                            vmContext.Stack.Push((object)checked((byte)sbyteValue));
                             break;
                         case 6:
-                            vmContext.Stack.yz((object)checked((ushort)sbyteValue));
+                            vmContext.Stack.Push((object)checked((ushort)sbyteValue));
                             break;
                         case 7:
-                            vmContext.Stack.yz((object)checked((uint)sbyteValue));
+                            vmContext.Stack.Push((object)checked((uint)sbyteValue));
                             break;
                         case 8:
-                            vmContext.Stack.yz((object)checked((ulong)sbyteValue));
+                            vmContext.Stack.Push((object)checked((ulong)sbyteValue));
                             break;
                         case 9:
-                            vmContext.Stack.yz((object)(double)sbyteValue);
+                            vmContext.Stack.Push((object)(double)sbyteValue);
                             break;
                         case 10:
-                            vmContext.Stack.yz((object)(float)sbyteValue);
+                            vmContext.Stack.Push((object)(float)sbyteValue);
                             break;
                         case 11:
-                            vmContext.Stack.yz((StackValue)null);
+                            vmContext.Stack.Push((StackValue)null);
                             break;
                     }
                 }
             }
-            else if (value.aab())
+            else if (value.IsSingle())
             {
                 // Same truncate-then-check rule as the double branch: 2.5 becomes 2, while NaN and
                 // infinities raise OverflowException.
-                float floatValue = (float)value.zh();
+                float floatValue = (float)value.GetValue();
                 if ((instruction.Flags & 4u) != 0U)
                 {
                     switch (code)
@@ -1008,40 +1008,40 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.yz((object)checked((byte)floatValue));
+                            vmContext.Stack.Push((object)checked((byte)floatValue));
                             break;
                         case 2:
-                            vmContext.Stack.yz((object)checked((ushort)floatValue));
+                            vmContext.Stack.Push((object)checked((ushort)floatValue));
                             break;
                         case 3:
-                            vmContext.Stack.yz((object)checked((uint)floatValue));
+                            vmContext.Stack.Push((object)checked((uint)floatValue));
                             break;
                         case 4:
                             // 1e19 fits ulong but fails the long target in the flag-clear switch.
-                            vmContext.Stack.yz((object)checked((ulong)floatValue));
+                            vmContext.Stack.Push((object)checked((ulong)floatValue));
                             break;
                         case 5:
-                            vmContext.Stack.yz((object)checked((byte)floatValue));
+                            vmContext.Stack.Push((object)checked((byte)floatValue));
                             break;
                         case 6:
-                            vmContext.Stack.yz((object)checked((ushort)floatValue));
+                            vmContext.Stack.Push((object)checked((ushort)floatValue));
                             break;
                         case 7:
-                            vmContext.Stack.yz((object)checked((uint)floatValue));
+                            vmContext.Stack.Push((object)checked((uint)floatValue));
                             break;
                         case 8:
-                            vmContext.Stack.yz((object)checked((ulong)floatValue));
+                            vmContext.Stack.Push((object)checked((ulong)floatValue));
                             break;
                         case 9:
                             // Float widens to double exactly, and code 10 passes the float
                             // unchanged.
-                            vmContext.Stack.yz((object)(double)floatValue);
+                            vmContext.Stack.Push((object)(double)floatValue);
                             break;
                         case 10:
-                            vmContext.Stack.yz((object)floatValue);
+                            vmContext.Stack.Push((object)floatValue);
                             break;
                         case 11:
-                            vmContext.Stack.yz((StackValue)null);
+                            vmContext.Stack.Push((StackValue)null);
                             break;
                     }
                 }
@@ -1054,46 +1054,46 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.yz((object)checked((sbyte)floatValue));
+                            vmContext.Stack.Push((object)checked((sbyte)floatValue));
                             break;
                         case 2:
-                            vmContext.Stack.yz((object)checked((short)floatValue));
+                            vmContext.Stack.Push((object)checked((short)floatValue));
                             break;
                         case 3:
-                            vmContext.Stack.yz((object)checked((int)floatValue));
+                            vmContext.Stack.Push((object)checked((int)floatValue));
                             break;
                         case 4:
-                            vmContext.Stack.yz((object)checked((long)floatValue));
+                            vmContext.Stack.Push((object)checked((long)floatValue));
                             break;
                         case 5:
-                            vmContext.Stack.yz((object)checked((byte)floatValue));
+                            vmContext.Stack.Push((object)checked((byte)floatValue));
                             break;
                         case 6:
-                            vmContext.Stack.yz((object)checked((ushort)floatValue));
+                            vmContext.Stack.Push((object)checked((ushort)floatValue));
                             break;
                         case 7:
-                            vmContext.Stack.yz((object)checked((uint)floatValue));
+                            vmContext.Stack.Push((object)checked((uint)floatValue));
                             break;
                         case 8:
-                            vmContext.Stack.yz((object)checked((ulong)floatValue));
+                            vmContext.Stack.Push((object)checked((ulong)floatValue));
                             break;
                         case 9:
-                            vmContext.Stack.yz((object)(double)floatValue);
+                            vmContext.Stack.Push((object)(double)floatValue);
                             break;
                         case 10:
-                            vmContext.Stack.yz((object)floatValue);
+                            vmContext.Stack.Push((object)floatValue);
                             break;
                         case 11:
-                            vmContext.Stack.yz((StackValue)null);
+                            vmContext.Stack.Push((StackValue)null);
                             break;
                     }
                 }
             }
-            else if (value.zx())
+            else if (value.IsChar())
             {
                 // Read as char, the value is 0..65535 like ushort. Only the byte, sbyte and short
                 // targets are checked; the rest widen.
-                char charValue = (char)value.zh();
+                char charValue = (char)value.GetValue();
                 if ((instruction.Flags & 4u) != 0U)
                 {
                     switch (code)
@@ -1104,37 +1104,37 @@ namespace App.Interpreter
                             break;
                         case 1:
                             // 65 converts, while any char above 255 raises OverflowException.
-                            vmContext.Stack.yz((object)checked((byte)charValue));
+                            vmContext.Stack.Push((object)checked((byte)charValue));
                             break;
                         case 2:
-                            vmContext.Stack.yz((object)(ushort)charValue);
+                            vmContext.Stack.Push((object)(ushort)charValue);
                             break;
                         case 3:
-                            vmContext.Stack.yz((object)(uint)charValue);
+                            vmContext.Stack.Push((object)(uint)charValue);
                             break;
                         case 4:
-                            vmContext.Stack.yz((object)(ulong)charValue);
+                            vmContext.Stack.Push((object)(ulong)charValue);
                             break;
                         case 5:
-                            vmContext.Stack.yz((object)checked((byte)charValue));
+                            vmContext.Stack.Push((object)checked((byte)charValue));
                             break;
                         case 6:
-                            vmContext.Stack.yz((object)(ushort)charValue);
+                            vmContext.Stack.Push((object)(ushort)charValue);
                             break;
                         case 7:
-                            vmContext.Stack.yz((object)(uint)charValue);
+                            vmContext.Stack.Push((object)(uint)charValue);
                             break;
                         case 8:
-                            vmContext.Stack.yz((object)(ulong)charValue);
+                            vmContext.Stack.Push((object)(ulong)charValue);
                             break;
                         case 9:
-                            vmContext.Stack.yz((object)(double)charValue);
+                            vmContext.Stack.Push((object)(double)charValue);
                             break;
                         case 10:
-                            vmContext.Stack.yz((object)(float)charValue);
+                            vmContext.Stack.Push((object)(float)charValue);
                             break;
                         case 11:
-                            vmContext.Stack.yz((StackValue)null);
+                            vmContext.Stack.Push((StackValue)null);
                             break;
                     }
                 }
@@ -1147,39 +1147,39 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.yz((object)checked((sbyte)charValue));
+                            vmContext.Stack.Push((object)checked((sbyte)charValue));
                             break;
                         case 2:
                             // Chars above 32767, for example 65535, raise OverflowException.
-                            vmContext.Stack.yz((object)checked((short)charValue));
+                            vmContext.Stack.Push((object)checked((short)charValue));
                             break;
                         case 3:
-                            vmContext.Stack.yz((object)(int)charValue);
+                            vmContext.Stack.Push((object)(int)charValue);
                             break;
                         case 4:
-                            vmContext.Stack.yz((object)(long)charValue);
+                            vmContext.Stack.Push((object)(long)charValue);
                             break;
                         case 5:
-                            vmContext.Stack.yz((object)checked((byte)charValue));
+                            vmContext.Stack.Push((object)checked((byte)charValue));
                             break;
                         case 6:
                             // The 16-bit code is kept as is.
-                            vmContext.Stack.yz((object)(ushort)charValue);
+                            vmContext.Stack.Push((object)(ushort)charValue);
                             break;
                         case 7:
-                            vmContext.Stack.yz((object)(uint)charValue);
+                            vmContext.Stack.Push((object)(uint)charValue);
                             break;
                         case 8:
-                            vmContext.Stack.yz((object)(ulong)charValue);
+                            vmContext.Stack.Push((object)(ulong)charValue);
                             break;
                         case 9:
-                            vmContext.Stack.yz((object)(double)charValue);
+                            vmContext.Stack.Push((object)(double)charValue);
                             break;
                         case 10:
-                            vmContext.Stack.yz((object)(float)charValue);
+                            vmContext.Stack.Push((object)(float)charValue);
                             break;
                         case 11:
-                            vmContext.Stack.yz((StackValue)null);
+                            vmContext.Stack.Push((StackValue)null);
                             break;
                     }
                 }

@@ -1,0 +1,6 @@
+namespace FDJC
+{
+    public partial class Form_gxsm : ComponentFactory.Krypton.Toolkit.KryptonForm
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace FDJC
+{
+    public partial class Form_htset : ComponentFactory.Krypton.Toolkit.KryptonForm
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace FDJC
+{
+    public partial class Form_jsset : ComponentFactory.Krypton.Toolkit.KryptonForm
+    {
+    }
+}
