@@ -19,8 +19,9 @@ namespace FDJC
         {
             ToolStripMenuItem subitem;
 
-            // The trailing backslash lets the file names below be appended directly.
-            BL.ProgramPath = Application.StartupPath + "\\";
+            // The trailing separator (a backslash on Windows) lets the file names below be appended
+            // directly; under mono a trailing backslash would keep the CAD program from starting.
+            BL.ProgramPath = Application.StartupPath + Path.DirectorySeparatorChar;
 
             // Menu.ini holds the recent-file list. An empty one is created on first start so later
             // reads find it.

@@ -124,7 +124,7 @@ namespace FDJC
         public static string Sphzxs = "1";//水平荷载系数
         public static string PileM = "0";//沉降计算
         /// <summary>
-        /// Must end with a backslash, because file names are appended to it directly.
+        /// Must end with Path.DirectorySeparatorChar (a backslash on Windows), because file names are appended to it directly.
         /// </summary>
         public static string ProgramPath = "C:\\TLSD_PT\\program\\";
         public static string Mfile = "新建文件";
