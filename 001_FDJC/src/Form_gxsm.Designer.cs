@@ -52,12 +52,13 @@ namespace FDJC
             this.TextBox_gxsm.Name = "TextBox_gxsm";
             this.TextBox_gxsm.ReadOnly = true;
             this.TextBox_gxsm.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-            this.TextBox_gxsm.Size = new System.Drawing.Size(636, 380);
+            this.TextBox_gxsm.Size = new System.Drawing.Size(636, 260);
             this.TextBox_gxsm.TabIndex = 1;
+            this.TextBox_gxsm.TabStop = false;
             // 
             // kryptonButton3
             // 
-            this.kryptonButton3.Location = new System.Drawing.Point(262, 405);
+            this.kryptonButton3.Location = new System.Drawing.Point(262, 285);
             this.kryptonButton3.Name = "kryptonButton3";
             this.kryptonButton3.Size = new System.Drawing.Size(137, 25);
             this.kryptonButton3.TabIndex = 2;
@@ -68,7 +69,7 @@ namespace FDJC
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(660, 442);
+            this.ClientSize = new System.Drawing.Size(660, 322);
             this.Controls.Add(this.kryptonPanel1);
             this.Name = "Form_gxsm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;

@@ -70,7 +70,11 @@ namespace ComponentFactory.Krypton.Toolkit
 
     public class KryptonForm : Form { }
 
-    public class KryptonPanel : Panel { }
+    public class KryptonPanel : Panel, System.ComponentModel.ISupportInitialize
+    {
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
 
     public class KryptonLabel : Label
     {
