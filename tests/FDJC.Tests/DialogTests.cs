@@ -1,0 +1,201 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using FD_Dizhen;
+using FD_DLL1;
+using Xunit;
+
+namespace FDJC.Tests
+{
+    /// <summary>
+    /// The dialogs driven through their own Load and 确定 handlers, and CAD成图 with the CAD
+    /// stand-in. BL.ProgramPath is static, so these run one after another.
+    /// </summary>
+    [Collection("BL")]
+    public class DialogTests : IDisposable
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+        readonly string dir = Path.Combine(Path.GetTempPath(), "fdjc_dlg_" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+        readonly string oldPath;
+
+        public DialogTests()
+        {
+            Directory.CreateDirectory(dir);
+            oldPath = (string)BL("ProgramPath").GetValue(null);
+            BL("ProgramPath").SetValue(null, dir);
+        }
+
+        public void Dispose()
+        {
+            BL("ProgramPath").SetValue(null, oldPath);
+            Directory.Delete(dir, true);
+        }
+
+        static FieldInfo BL(string name) => typeof(Form_main).Assembly.GetType("FDJC.BL").GetField(name);
+        static T Ctl<T>(Form f, string name) => (T)f.GetType().GetField(name, Any).GetValue(f);
+        static void Click(Form f, string handler) => f.GetType().GetMethod(handler, Any).Invoke(f, new object[] { null, EventArgs.Empty });
+
+        static T Open<T>(string load) where T : Form, new()
+        {
+            T f = new T();
+            Click(f, load);
+            return f;
+        }
+
+        [Fact]
+        public void Htset_writes_sheet_and_names_and_reopening_shows_them()
+        {
+            var f = Open<Form_htset>("Form_htset_Load");
+            // No file yet: 1号图 and empty names.
+            Assert.Equal("1号图", Ctl<ComboBox>(f, "ComboBox_tf").Text);
+            Assert.Equal("", Ctl<TextBox>(f, "TextBox_sj").Text);
+            Ctl<ComboBox>(f, "ComboBox_tf").Text = "3号图";
+            Ctl<TextBox>(f, "TextBox_sj").Text = "张工";
+            Ctl<TextBox>(f, "TextBox_jh").Text = "李工";
+            Click(f, "kryptonButton2_Click");
+
+            Assert.Equal(new[] { "3号图", "张工", "李工" }, File.ReadAllLines(dir + "D_NameSm2020.txt", Encoding.UTF8));
+            var g = Open<Form_htset>("Form_htset_Load");
+            Assert.Equal("3号图", Ctl<ComboBox>(g, "ComboBox_tf").Text);
+            Assert.Equal("李工", Ctl<TextBox>(g, "TextBox_jh").Text);
+        }
+
+        [Fact]
+        public void Jsset_writes_C_jsset_beside_FD_DLL1_and_reopening_shows_it()
+        {
+            // FD_DLL1 has no reader of C_jsset.txt yet, so the file's lines are asserted.
+            string oldDll = FDStruct.dir_dll;
+            FDStruct.dir_dll = dir;
+            try
+            {
+                var f = Open<Form_jsset>("Form_jsset_Load");
+                // No file yet: 1 (seismic cases checked) and 0 (0.2 mm).
+                Assert.True(Ctl<CheckBox>(f, "CheckBox_dzjs").Checked);
+                Assert.Equal(0, Ctl<ComboBox>(f, "ComboBox_lfxz").SelectedIndex);
+                Ctl<CheckBox>(f, "CheckBox_dzjs").Checked = false;
+                Ctl<ComboBox>(f, "ComboBox_lfxz").SelectedIndex = 1;
+                Click(f, "kryptonButton2_Click");
+
+                Assert.Equal(new[] { "0", "1" }, File.ReadAllLines(dir + "C_jsset.txt"));
+                var g = Open<Form_jsset>("Form_jsset_Load");
+                Assert.False(Ctl<CheckBox>(g, "CheckBox_dzjs").Checked);
+                Assert.Equal("0.3 mm", Ctl<ComboBox>(g, "ComboBox_lfxz").Text);
+            }
+            finally { FDStruct.dir_dll = oldDll; }
+        }
+
+        [Fact]
+        public void CadPath_writes_D_set_and_reopening_shows_it()
+        {
+            File.WriteAllLines(dir + "D_set.txt", new[] { "0", "acad.exe", "tk.dwg" });
+            var f = Open<Form_CadPath>("Form_CadPath_Load");
+            Assert.Equal("acad.exe", Ctl<TextBox>(f, "kryptonTextBox_cadlj").Text);
+            Ctl<TextBox>(f, "kryptonTextBox_cadlj").Text = "/opt/cad/cad";
+            Ctl<TextBox>(f, "TextBox_tk").Text = "/opt/cad/TK_1_H.dwg";
+            Click(f, "kryptonButton2_Click");
+
+            Assert.Equal(new[] { "0", "/opt/cad/cad", "/opt/cad/TK_1_H.dwg" }, File.ReadAllLines(dir + "D_set.txt"));
+            var g = Open<Form_CadPath>("Form_CadPath_Load");
+            Assert.Equal("/opt/cad/cad", Ctl<TextBox>(g, "kryptonTextBox_cadlj").Text);
+            Assert.Equal("/opt/cad/TK_1_H.dwg", Ctl<TextBox>(g, "TextBox_tk").Text);
+        }
+
+        [Fact]
+        public void Gxsm_shows_version_format_tag_and_type_codes()
+        {
+            string s = Open<Form_gxsm>("Form_gxsm_Load").Controls[0].Controls["TextBox_gxsm"].Text;
+            Assert.Contains("风电基础设计软件(V1.0)", s);
+            Assert.Contains("v202302", s);
+            Assert.Contains("1000、1001 分别按 605(扩展基础)、606(承台桩基础)", s);
+        }
+
+        [Fact]
+        public void Dzhzjs_computes_frequent_and_rare_seismic_loads()
+        {
+            // Button_dzhz_Click shows this dialog modally, so the dialog and its class are driven
+            // directly. Intensity 8: αmax 0.16 (多遇), 0.90 (罕遇); ζ = 0.05 gives γ = 0.9, η2 = 1.
+            // 多遇: Tg = 0.40 < T1 = 1.2 ≤ 5Tg, α = (0.40/1.2)^0.9 × 0.16 = 0.0595266.
+            // 罕遇: Tg + 0.05 = 0.45, α = (0.45/1.2)^0.9 × 0.90 = 0.372281.
+            var f = new Form_dzhzjs();
+            Ctl<ComboBox>(f, "ComboBox_ld").SelectedIndex = 3;
+            string[] box = { "TextBox_Tg", "TextBox_T1", "TextBox_zn", "TextBox_G", "TextBox_H", "TextBox_zhxs" };
+            string[] val = { "0.40", "1.2", "0.05", "10000", "50", "1.3" };
+            for (int i = 0; i < box.Length; i++)
+                Ctl<TextBox>(f, box[i]).Text = val[i];
+            Click(f, "kryptonButton2_Click");
+
+            Dizhenjisuan d = f.dzjis;
+            Assert.Equal(1.3, d.dz_zhxs);
+            Assert.Equal(595.266, d.SEhk_dy, 3);
+            Assert.Equal(780.0, d.SEvk_dy, 6);          // 0.65 × 0.16 × 0.75 × 10000
+            Assert.Equal(29763.28, d.MErk_dy, 2);       // 595.266 × 50
+            Assert.Equal(3722.808, d.SEhk_hy, 3);
+            Assert.Equal(4387.5, d.SEvk_hy, 6);         // 0.65 × 0.90 × 0.75 × 10000
+            Assert.Equal(186140.41, d.MErk_hy, 2);
+            // 退出 leaves every value 0.
+            var g = new Form_dzhzjs();
+            Click(g, "kryptonButton3_Click");
+            Assert.Equal(0, g.dzjis.SEhk_dy + g.dzjis.MErk_hy + g.dzjis.dz_zhxs);
+        }
+
+        [Fact]
+        public void Spectrum_segments_with_damping_adjustment()
+        {
+            // ζ = 0.02: γ = 0.9 + 0.03/0.42 = 0.971429, η1 = 0.02 + 0.03/4.64 = 0.026466,
+            // η2 = 1 + 0.03/0.112 = 1.267857; αmax = 1, Tg = 0.4.
+            Assert.Equal(0.858929, Dizhenjisuan.Alfa(1, 0.4, 0.05, 0.02), 6);   // 0.45 + 10(η2 − 0.45)T
+            Assert.Equal(1.267857, Dizhenjisuan.Alfa(1, 0.4, 0.3, 0.02), 6);    // η2
+            Assert.Equal(0.646608, Dizhenjisuan.Alfa(1, 0.4, 0.8, 0.02), 6);    // (Tg/T)^γ η2
+            Assert.Equal(0.239038, Dizhenjisuan.Alfa(1, 0.4, 3.0, 0.02), 6);    // η2 0.2^γ − η1(T − 5Tg)
+            // ζ = 0.5 would give η2 = 0.489, raised to 0.55.
+            Assert.Equal(0.55, Dizhenjisuan.Alfa(1, 0.4, 0.3, 0.5), 6);
+        }
+
+        [Fact]
+        public void Cad_script_lists_drawings_and_frames_and_the_stand_in_finds_them()
+        {
+            string cad = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(cad, "stubs", "cad", "cad")))
+                cad = Path.GetDirectoryName(cad.TrimEnd(Path.DirectorySeparatorChar));
+            cad = Path.Combine(cad, "stubs", "cad", "cad");
+            string tk = dir + "TK_1_H.dwg", a = dir + "基础甲.dxf", b = dir + "基础乙.dxf";
+            File.WriteAllText(tk, "");
+            File.WriteAllText(a, "0\nTEXT\n1号图\n", Encoding.GetEncoding("GB2312"));
+            File.WriteAllText(b, "0\nEOF\n");
+            // The 1号图 branch keeps WX = WY = 0, so every cell sits at the origin.
+            string[] scr =
+            {
+                "DXFIN " + a, "text 0,-10 10 0 " + dir + "基础甲", "Insert " + tk + " 0,0 1 1 0",
+                "Insert " + b + " 0,0 1 1 0", "text 0,-10 10 0 " + dir + "基础乙", "Insert " + tk + " 0,0 1 1 0",
+                "ZOOM e",
+            };
+            string[] log =
+            {
+                "DXFIN " + a + ": found", "Insert " + tk + ": found", "Insert " + b + ": found", "Insert " + tk + ": found",
+            };
+
+            foreach (string mode in new[] { "0", "2" })
+            {
+                File.WriteAllLines(dir + "D_set.txt", new[] { mode, cad, tk }, Encoding.UTF8);
+                File.Delete(dir + "jc.scr.log");
+                new pub_lic()._CAD成图(new[] { a, b });
+
+                byte[] bytes = File.ReadAllBytes(dir + "jc.scr");
+                // Mode 0 writes UTF-8 (with its byte order mark); mode 2 writes GB2312.
+                Encoding enc = mode == "0" ? Encoding.UTF8 : Encoding.GetEncoding("GB2312");
+                Assert.Equal(mode == "0", bytes[0] == 0xEF && bytes[1] == 0xBB);
+                Assert.Equal(scr, enc.GetString(bytes).TrimStart('\uFEFF').Replace("\r", "").TrimEnd('\n').Split('\n'));
+
+                var wait = Stopwatch.StartNew();
+                while (!File.Exists(dir + "jc.scr.log") && wait.ElapsedMilliseconds < 20000)
+                    Thread.Sleep(100);
+                Thread.Sleep(200);
+                Assert.Equal(log, File.ReadAllLines(dir + "jc.scr.log", Encoding.UTF8));
+            }
+        }
+    }
+}
