@@ -159,9 +159,9 @@ namespace FDJC.Tests
         public void Cad_script_lists_drawings_and_frames_and_the_stand_in_finds_them()
         {
             string cad = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(cad, "stubs", "cad", "cad")))
+            while (!File.Exists(Path.Combine(cad, "stubs", "cad", "cad.exe")))
                 cad = Path.GetDirectoryName(cad.TrimEnd(Path.DirectorySeparatorChar));
-            cad = Path.Combine(cad, "stubs", "cad", "cad");
+            cad = Path.Combine(cad, "stubs", "cad", "cad.exe");
             string tk = dir + "TK_1_H.dwg", a = dir + "基础甲.dxf", b = dir + "基础乙.dxf";
             File.WriteAllText(tk, "");
             File.WriteAllText(a, "0\nTEXT\n1号图\n", Encoding.GetEncoding("GB2312"));
