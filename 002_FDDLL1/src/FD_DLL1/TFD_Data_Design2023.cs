@@ -1381,9 +1381,9 @@ namespace FD_DLL1
         public double[,] Phi;
         public double[] Ls;
         /// <summary>
-        /// FD_DLL1.dll所在文件夹，带结尾分隔符
+        /// FD_DLL1.dll所在文件夹，带结尾分隔符（取CodeBase：影子复制时Location指向缓存文件夹）
         /// </summary>
-        public static string dir_dll = System.IO.Path.GetDirectoryName(typeof(FDStruct).Assembly.Location) + System.IO.Path.DirectorySeparatorChar;
+        public static string dir_dll = System.IO.Path.GetDirectoryName(new System.Uri(typeof(FDStruct).Assembly.CodeBase).LocalPath) + System.IO.Path.DirectorySeparatorChar;
         public FDStruct() { }
         /// <summary>
         /// 去掉首尾空白，连续空白（含制表符）合为一个空格

@@ -41,12 +41,12 @@ namespace App.Interpreter
         public bool IsBoolean() { return value is bool; }
 
         /// <summary>
-        /// 整数、浮点数和decimal；char与bool不算
+        /// 整数、浮点数、decimal和char（比较指令在数值分支里按char比较）；bool不算
         /// </summary>
         public bool IsNumeric()
         {
             return IsInt16() || IsInt32() || IsInt64() || IsUInt16() || IsUInt32() || IsUInt64()
-                || IsByte() || IsSByte() || IsSingle() || IsDouble() || IsDecimal();
+                || IsByte() || IsSByte() || IsSingle() || IsDouble() || IsDecimal() || IsChar();
         }
     }
 
