@@ -34,8 +34,8 @@ namespace FDJC.Tests
             Assert.Equal(new[] { "黏土", "砂土", "砂土" }, soil.tucengs.Select(t => t.Tulei));
             Assert.Equal(new[] { 2.0, 3, 100 }, soil.tucengs.Select(t => t.High));
             Assert.Equal(new[] { 8.0, 3, 20 }, soil.tucengs.Select(t => t.ElasticModulus));
-            // 非软土行把最后一层上部土的重度定为20.8
-            Assert.Equal(new[] { 18, 20.8, 19 }, soil.tucengs.Select(t => t.Gama));
+            // 非软土层的重度定为20.8
+            Assert.Equal(new[] { 20.8, 20.8, 19 }, soil.tucengs.Select(t => t.Gama));
             Assert.Equal(new[] { 0.0, 0, 0 }, soil.tucengs.Select(t => t.Lamda));
         }
 

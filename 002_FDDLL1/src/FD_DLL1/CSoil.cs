@@ -248,10 +248,8 @@ namespace FD_DLL1
             {
                 tucengs[i] = new CSsoilLayer(Convert.ToDouble(mydata.soil[i][4]), Convert.ToDouble(mydata.soil[i][3]), Convert.ToDouble(mydata.soil[i][2]), Convert.ToDouble(mydata.soil[i][1]), 0.3, 0.3, 0.4);
                 tucengs[i].Tulei = mydata.soil[i][0];
-                // This sets Gama on the last upper layer (index UpperLayerCount − 1), not on layer
-                // i, once that layer exists; so only the last row's type decides it.
-                if (tucengs[UpperLayerCount - 1] != null && mydata.soil[i][0].Substring(0, 1) != "粉" && mydata.soil[i][0].Substring(0, 1) != "淤" && mydata.soil[i][0].Substring(0, 1) != "软")
-                    tucengs[UpperLayerCount - 1].Gama = 20.8;
+                if (mydata.soil[i][0].Substring(0, 1) != "粉" && mydata.soil[i][0].Substring(0, 1) != "淤" && mydata.soil[i][0].Substring(0, 1) != "软")
+                    tucengs[i].Gama = 20.8;
             }
             tucengs[UpperLayerCount] = new CSsoilLayer(mydata.Es0, 5, mydata.gama, 100, 0.3, 0.3, 0.4);
             tucengs[UpperLayerCount].Tulei = mydata.soil[UpperLayerCount - 1][0];
