@@ -6,17 +6,17 @@ namespace App.Interpreter
     /// Converts one value to the numeric type picked by the operand code. Codes 1 to 4 pick byte,
     /// ushort, uint, ulong when bit 4 of Flags is set, and sbyte, short, int, long otherwise. Codes
     /// 5 to 8 always pick byte, ushort, uint, ulong. Code 9 picks double, 10 picks float, and 11
-    /// passes a null StackValue to yz. Any integer target that can't hold every source value is
+    /// passes a null StackValue to Push. Any integer target that can't hold every source value is
     /// overflow-checked, so out-of-range input raises OverflowException instead of wrapping.
     /// </summary>
     public class PrimitiveConverter : OpcodeHandler { public override string GetName() => GetType().Name; public override void Execute(InterpreterContext vmContext, Instruction instruction, out FlowResult state)
         {
             // Only codes 1 to 11 produce output in the switches below. Code 0, negative codes and
-            // anything above 11 fall through without passing anything to yz.
+            // anything above 11 fall through without passing anything to Push.
             int code = (int)instruction.Operand.GetValue();
             StackValue value = vmContext.Stack.Pop();
             // The tests run in the order shown, and the first that holds decides which type the
-            // value is read as. A value matching none of them passes nothing to yz, but the
+            // value is read as. A value matching none of them passes nothing to Push, but the
             // program counter still advances.
             if (value.IsInt16())
             {
@@ -71,7 +71,7 @@ namespace App.Interpreter
                             vmContext.Stack.Push((object)(float)shortValue);
                             break;
                         case 11:
-                            // The cast fixes the static type passed to yz as StackValue rather
+                            // The cast fixes the static type passed to Push as StackValue rather
                             // than object.
                             vmContext.Stack.Push((StackValue)null);
                             break;
@@ -92,7 +92,7 @@ namespace App.Interpreter
                             vmContext.Stack.Push((object)checked((sbyte)shortValue));
                             break;
                         case 2:
-                            // Short to short is an identity, so the value goes to yz unchanged.
+                            // Short to short is an identity, so the value goes to Push unchanged.
                             vmContext.Stack.Push((object)shortValue);
                             break;
                         case 3:
