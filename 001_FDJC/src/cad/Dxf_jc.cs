@@ -16,9 +16,10 @@ namespace cad
         const double 比例 = 10;
         StringBuilder sb = new StringBuilder();
 
+        // 数值不用指数写法，保留六位小数
         void 组(int code, object v)
         {
-            sb.Append(code.ToString().PadLeft(3)).Append("\r\n").Append(Convert.ToString(v, CultureInfo.InvariantCulture)).Append("\r\n");
+            sb.Append(code.ToString().PadLeft(3)).Append("\r\n").Append(v is double x ? x.ToString("0.######", CultureInfo.InvariantCulture) : v).Append("\r\n");
         }
 
         void 点(int n, double x, double y)
