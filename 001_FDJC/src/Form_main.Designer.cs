@@ -1,4 +1,8 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Navigator;
@@ -160,6 +164,507 @@ namespace FDJC
 
         private void InitializeComponent()
         {
+            // 每个控件字段建一个实例，Name 取字段名
+            this.components = new System.ComponentModel.Container();
+            foreach (FieldInfo f in typeof(Form_main).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+            {
+                if (typeof(Component).IsAssignableFrom(f.FieldType) && f.GetValue(this) == null)
+                {
+                    object c = Activator.CreateInstance(f.FieldType);
+                    f.SetValue(this, c);
+                    if (c is Control) ((Control)c).Name = f.Name;
+                    if (c is ToolStripItem) ((ToolStripItem)c).Name = f.Name;
+                }
+            }
+            this.SuspendLayout();
+
+            // 菜单：文件菜单前九项固定，最近文件由代码插在第 9 项处，退出在其下
+            MenuStrip menuStrip1 = new MenuStrip();
+            文件ToolStripMenuItem.Text = "文件";
+            文件ToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
+                菜单("新建扩展基础计算数据", 扩展基础计算ToolStripMenuItem_Click),
+                菜单("新建承台桩基础计算数据", 承台桩基础计算ToolStripMenuItem_Click),
+                菜单("新建扩展基础绘图数据", 扩展基础绘图ToolStripMenuItem_Click),
+                菜单("新建承台桩基础绘图数据", 承台桩基础绘图ToolStripMenuItem_Click),
+                new ToolStripSeparator(),
+                菜单("打开计算数据(*.dat)", 打开ToolStripMenuItem_Click),
+                菜单("打开绘图数据(*.cad)", 打开绘图数据文件ToolStripMenuItem_Click),
+                菜单("保存", 保存ToolStripMenuItem_Click),
+                菜单("另存为", 另存为ToolStripMenuItem_Click),
+                new ToolStripSeparator(),
+                菜单("退出", 退出ToolStripMenuItem_Click) });
+            ToolStripMenuItem 设计计算ToolStripMenuItem = 菜单("设计计算", 设计计算ToolStripMenuItem_Click);
+            设计计算ToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
+                菜单("设计计算", 打开计算文件ToolStripMenuItem_Click),
+                菜单("计算参数", 计算参数ToolStripMenuItem_Click) });
+            ToolStripMenuItem 设计绘图ToolStripMenuItem = 菜单("设计绘图", null);
+            设计绘图ToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
+                菜单("设计绘图", 设计绘图ToolStripMenuItem1_Click),
+                菜单("绘图参数", 绘图参数ToolStripMenuItem_Click) });
+            ToolStripMenuItem cADToolStripMenuItem = 菜单("CAD", null);
+            cADToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
+                菜单("CAD成图", cAD成图ToolStripMenuItem_Click),
+                菜单("CAD路径设置", cAD路径设置ToolStripMenuItem_Click) });
+            ToolStripMenuItem 帮助ToolStripMenuItem = 菜单("帮助", null);
+            帮助ToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
+                菜单("更新说明", 更新说明ToolStripMenuItem_Click),
+                菜单("退出程序", 退出程序ToolStripMenuItem_Click) });
+            menuStrip1.Items.AddRange(new ToolStripItem[] { 文件ToolStripMenuItem, 设计计算ToolStripMenuItem, 设计绘图ToolStripMenuItem, cADToolStripMenuItem, 帮助ToolStripMenuItem });
+
+            // 工具栏 toolStripButton1–10
+            ToolStrip toolStrip1 = new ToolStrip();
+            string[] 按钮 = { "打开绘图数据", "设计绘图", "保存", "另存为", "关闭", "CAD成图", "打开计算数据", "设计计算", "计算参数", "绘图参数" };
+            EventHandler[] 按钮事件 = { toolStripButton1_Click, toolStripButton2_Click, toolStripButton3_Click, toolStripButton4_Click, toolStripButton5_Click,
+                toolStripButton6_Click, toolStripButton7_Click, toolStripButton8_Click, toolStripButton9_Click, toolStripButton10_Click };
+            for (int i = 0; i < 按钮.Length; i++)
+            {
+                ToolStripButton b = new ToolStripButton(按钮[i]);
+                b.Name = "toolStripButton" + (i + 1);
+                b.DisplayStyle = ToolStripItemDisplayStyle.Text;
+                b.Click += 按钮事件[i];
+                toolStrip1.Items.Add(b);
+            }
+
+            // 下拉列表
+            string[] 混凝土 = { "C15", "C20", "C25", "C30", "C35", "C40", "C45", "C50", "C55", "C60", "C80", "C100", "C120" };
+            string[] 直径 = { "10", "12", "14", "16", "18", "20", "22", "25", "28", "32", "36", "40" };
+            string[] 道数 = { "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "11", "12", "13", "14", "15" };
+            string[] 桩径 = { "0.6", "0.8", "1", "1.2", "1.5", "1.8", "2" };
+            列表(混凝土, kryptonComboBox_htjchntdj, kryptonComboBox_htdchntdj, kryptonComboBox_htgqgjhntdj, ComboBox_zhntcad, ComboBox_jchntdj,
+                ComboBox_dchntdj, ComboBox_gqhntdj, ComboBox_zhntdj);
+            列表(new[] { "HPB300", "HRB335", "HRB400", "HRB500" }, kryptonComboBox_htgjdj, ComboBox_gjdj);
+            列表(直径, kryptonComboBox_htdbxbjx1zj, kryptonComboBox_htdbxbjx2zj, kryptonComboBox_htdbsbjx1zj, kryptonComboBox_htdbsbjx2zj,
+                ComboBox_htdbsxhxzj1, ComboBox_htdbsxhxzj2, ComboBox_htdbsxhxzj3, ComboBox_htdbsxhxzj11, ComboBox_htdbsxhxzj21, ComboBox_htdbsxhxzj31,
+                kryptonComboBox_htdbdbhxzj, kryptonComboBox_htmdgjzj, kryptonComboBox_htmdhxzj, kryptonComboBox_hbwcgjzj, ComboBox_hthbncgjzj,
+                kryptonComboBox_htsxbmhxgjzj, ComboBox_hthbslgjzj, ComboBox_hthbsl2gjzj, ComboBox_hthbljjzj, ComboBox_hthbljjzjzj, ComboBox_htgjpzj,
+                ComboBox_htgjpzjmid, ComboBox_htgjpzjdown, ComboBox_tzzjsxgjzj, ComboBox_tzzjhxgjzj, ComboBox_tzzjhxgjszj, ComboBox_tzzjhxgjxzj,
+                ComboBox_tzgqhntxhxgjzj, ComboBox_zzjzjcad, ComboBox_dbdpjxgjd, ComboBox_dbdibjxgjd, ComboBox_dbdbhxgjd, ComboBox_dbdibhxgjd,
+                ComboBox_tzhxgjd, ComboBox_httzhxgjzj, ComboBox_jshbslgjzj, ComboBox_jstzhxgj, ComboBox_jstzwcd6, ComboBox_zzjzj);
+            列表(道数, kryptonComboBox_hthbncgjbzup, kryptonComboBox_hthbncgjbzdown, ComboBox_tzzjhxgjssl, ComboBox_tzzjhxgjxsl, ComboBox_mdqs, kryptonComboBox_tun);
+            列表(new[] { "1", "2", "3" }, ComboBox_zbzqscad, ComboBox_zbzqs, kryptonComboBox_htmsqs, ComboBox_msqs);
+            列表(桩径, ComboBox_zjcad, ComboBox_zj);
+            列表(new[] { "8.8", "10.9" }, kryptonComboBox_htmsdj, ComboBox_msdj);
+            列表(new[] { "36", "39", "42", "45", "48", "52", "56", "60", "64" }, kryptonComboBox_htmszj, ComboBox_mszj);
+            列表(new[] { "内嵌", "外露" }, ComboBox_htgqwz, ComboBox_gqgjwz);
+            列表(new[] { "一级", "二级" }, ComboBox_safedj);
+            列表(new[] { "预应力锚栓" }, ComboBox_ljxs);
+            列表(new[] { "24", "25", "26" }, ComboBox_gjhntzd);
+
+            // 导航器：页的次序即代码用的下标
+            kryptonNavigator_htsj.Dock = DockStyle.Fill;
+            kryptonNavigator_htsj.Pages.AddRange(new KryptonPage[] { kryptonPage1, kryptonPage2, kryptonPage3, kryptonPage8, kryptonPage4, kryptonPage5, kryptonPage6, kryptonPage9, kryptonPage7 });
+            kryptonPage1.Text = "基础尺寸";
+            kryptonPage2.Text = "底板钢筋";
+            kryptonPage3.Text = "台柱钢筋";
+            kryptonPage8.Text = "锚栓";
+            kryptonPage4.Text = "工程与荷载";
+            kryptonPage5.Text = "地质参数";
+            kryptonPage6.Text = "基础参数";
+            kryptonPage9.Text = "承台桩";
+            kryptonPage7.Text = "计算结果";
+
+            // 第 0 页 kryptonPage1：绘图尺寸
+            Control p = kryptonPage1;
+            行(p, 0, 0, "基础类型：", Label_jclxcad, "");
+            行(p, 0, 1, "基础混凝土等级：", kryptonComboBox_htjchntdj, "");
+            行(p, 0, 2, "垫层混凝土等级：", kryptonComboBox_htdchntdj, "");
+            行(p, 0, 3, "灌浆料等级：", kryptonComboBox_htgqgjhntdj, "");
+            行(p, 0, 4, "钢筋等级：", kryptonComboBox_htgjdj, "");
+            行(p, 0, 5, "垫层外伸宽度：", kryptonTextBox_htdcwsk, "mm");
+            行(p, 0, 6, "垫层厚度：", kryptonTextBox_htdcg, "mm");
+            行(p, 0, 7, "保护层(上)：", kryptonTextBox_htthick45, "mm");
+            行(p, 0, 8, "保护层(下)：", kryptonTextBox_htthick70, "mm");
+            行(p, 1, 0, "台柱半径r：", textBox_httzbj, "m");
+            行(p, 1, 1, kryptonLabel2, TextBox_htdbbj, "m");
+            行(p, 1, 2, "台柱高H3：", TextBox_httzgd, "m");
+            行(p, 1, 3, kryptonLabel6, TextBox_htdbpg, "m");
+            行(p, 1, 4, kryptonLabel5, TextBox_htdbdg, "m");
+            行(p, 1, 5, "基础埋深H4：", TextBox_httzms, "m");
+            行(p, 1, 6, "台柱露出地面：", Label_jcms, "m");
+            放(p, Panel_jccadht, 650, 8, 560, 330);
+            放(p, GroupBox_ctzht, 8, 270, 630, 330);
+            GroupBox_ctzht.Text = "承台桩";
+            p = GroupBox_ctzht;
+            行(p, 0, 0, "布桩圈数：", ComboBox_zbzqscad, "");
+            行(p, 0, 1, "桩混凝土等级：", ComboBox_zhntcad, "");
+            行(p, 0, 2, "桩径：", ComboBox_zjcad, "m");
+            行(p, 0, 3, "桩长：", TextBox_zmscad, "m");
+            行(p, 1, 0, "桩主筋根数：", TextBox_zzjslcad, "根");
+            行(p, 1, 1, "桩主筋直径：", ComboBox_zzjzjcad, "mm");
+            行(p, 1, 2, kryptonLabel206, TextBox_htzbhc, kryptonLabel207);
+            表(p, DataGridView_zbzcad, 8, 140, 610, 180, "布置半径(m)", "桩数(根)", "起始桩与X轴夹角(°)");
+            放(kryptonPage1, Panel_htctzcad, 650, 345, 560, 330);
+
+            // 第 1 页 kryptonPage2：底板钢筋
+            p = kryptonPage2;
+            行(p, 0, 0, "下部径向筋1 直径/根数：", kryptonComboBox_htdbxbjx1zj, "mm", kryptonTextBox_htdbxbjx1sl, "根");
+            行(p, 0, 1, "下部径向筋2 直径/根数：", kryptonComboBox_htdbxbjx2zj, "mm", kryptonTextBox_htdbxbjx2sl, "根");
+            行(p, 0, 2, "上部径向筋1 直径/根数：", kryptonComboBox_htdbsbjx1zj, "mm", kryptonTextBox_htdbsbjx1sl, "根");
+            行(p, 0, 3, "上部径向筋2 直径/根数：", kryptonComboBox_htdbsbjx2zj, "mm", kryptonTextBox_htdbsbjx2sl, "根");
+            行(p, 0, 4, "顶面环向筋 直径/道数：", kryptonComboBox_htdbdbhxzj, "mm", kryptonTextBox_htdbdbhxsl, "道");
+            放(p, CheckBox_dbsxxtbz, 8, 152, 400, 24);
+            CheckBox_dbsxxtbz.Text = "上、下部环向筋统一布置";
+            行(p, 0, 6, "下部环向筋一 直径/间距/宽度：", ComboBox_htdbsxhxzj1, "mm", TextBox_dbsxhxjj1, "mm", TextBox_dbsxhxkd1, "mm");
+            行(p, 0, 7, "下部环向筋二 直径/间距/宽度：", ComboBox_htdbsxhxzj2, "mm", TextBox_dbsxhxjj2, "mm", TextBox_dbsxhxkd2, "mm");
+            行(p, 0, 8, "下部环向筋三 直径/间距：", ComboBox_htdbsxhxzj3, "mm", TextBox_dbsxhxjj3, "mm");
+            行(p, 0, 9, "上部环向筋起始半径：", TextBox_dbsxhxqsbj, "mm");
+            放(p, kryptonGroupBox23, 8, 292, 560, 130);
+            kryptonGroupBox23.Text = "上部环向筋";
+            行(kryptonGroupBox23, 0, 0, "一 直径/间距/宽度：", ComboBox_htdbsxhxzj11, "mm", TextBox_dbsxhxjj11, "mm", TextBox_dbsxhxkd11, "mm");
+            行(kryptonGroupBox23, 0, 1, "二 直径/间距/宽度：", ComboBox_htdbsxhxzj21, "mm", TextBox_dbsxhxjj21, "mm", TextBox_dbsxhxkd21, "mm");
+            行(kryptonGroupBox23, 0, 2, "三 直径/间距：", ComboBox_htdbsxhxzj31, "mm", TextBox_dbsxhxjj31, "mm");
+            放(p, CheckBox_mdgj, 650, 8, 300, 24);
+            CheckBox_mdgj.Text = "分圈钢筋自动布置";
+            行(p, 2, 1, "分圈圈数：", ComboBox_mdqs, "");
+            行(p, 2, 2, "分圈钢筋直径：", kryptonComboBox_htmdgjzj, "mm");
+            表(p, DataGridView_mdgj, 650, 100, 420, 220, "半径(m)", "间距(m)", "根数");
+            放(p, CheckBox_mdhxgj, 650, 330, 300, 24);
+            CheckBox_mdhxgj.Text = "分圈环向钢筋";
+            放(p, GroupBox_mdhx, 650, 358, 420, 90);
+            GroupBox_mdhx.Text = "分圈环向钢筋";
+            行(GroupBox_mdhx, 0, 0, "直径：", kryptonComboBox_htmdhxzj, "mm");
+            行(GroupBox_mdhx, 0, 1, "间距：", kryptonTextBox_htmdhxjj, "mm");
+
+            // 第 2 页 kryptonPage3：台柱钢筋
+            p = kryptonPage3;
+            放(p, CheckBox_tzhxgj3, 8, 8, 300, 24);
+            CheckBox_tzhxgj3.Text = "台柱环向筋三排布置";
+            KryptonGroupBox kryptonGroupBox22 = new KryptonGroupBox();
+            kryptonGroupBox22.Text = "台柱环向钢筋";
+            kryptonGroupBox22.Paint += new PaintEventHandler(this.kryptonGroupBox22_Panel_Paint);
+            放(p, kryptonGroupBox22, 8, 36, 630, 200);
+            行(kryptonGroupBox22, 0, 0, "外侧 直径/间距/间距2：", kryptonComboBox_hbwcgjzj, "mm", kryptonTextBox_hthbwcgjjj, "mm", kryptonTextBox_hthbwcgjjj2, "mm");
+            行(kryptonGroupBox22, 0, 1, "内侧 直径/上间距/道数：", ComboBox_hthbncgjzj, "mm", kryptonTextBox_hthbncgjjjup, "mm", kryptonComboBox_hthbncgjbzup, "道");
+            行(kryptonGroupBox22, 0, 2, "内侧 下间距/道数：", kryptonTextBox_hthbncgjjjdown, "mm", kryptonComboBox_hthbncgjbzdown, "道");
+            行(kryptonGroupBox22, 0, 3, "内侧 中间距/锚栓处间距：", kryptonTextBox_hthbncgjjjmid, "mm", kryptonTextBox_hthbncgjmsjj, "mm");
+            行(kryptonGroupBox22, 0, 4, "水平面环向筋 直径/间距：", kryptonComboBox_htsxbmhxgjzj, "mm", kryptonTextBox_htsxbmhxgjjj, "mm");
+            放(p, GroupBox_tzsx, 8, 240, 630, 80);
+            GroupBox_tzsx.Text = "台柱竖向钢筋";
+            行(GroupBox_tzsx, 0, 0, "竖筋直径(外/内)：", ComboBox_hthbslgjzj, "mm", ComboBox_hthbsl2gjzj, "mm");
+            行(GroupBox_tzsx, 0, 1, "竖筋宽度：", kryptonTextBox_httzsxgjkd, "mm");
+            行(p, 0, 11, "拉结筋直径(1/2)：", ComboBox_hthbljjzj, "mm", ComboBox_hthbljjzjzj, "mm");
+            行(p, 0, 12, "灌浆下钢筋网(上/中/下)：", ComboBox_htgjpzj, "mm", ComboBox_htgjpzjmid, "mm", ComboBox_htgjpzjdown, "mm");
+            行(p, 0, 13, "钢筋网间距：", kryptonTextBox_htgjpjj, "mm");
+            放(p, CheckBox_tzzjsxhxgj, 650, 8, 300, 24);
+            CheckBox_tzzjsxhxgj.Text = "台柱中间竖向、环向钢筋";
+            放(p, kryptonGroupBox25, 650, 36, 420, 220);
+            kryptonGroupBox25.Text = "台柱中间钢筋";
+            行(kryptonGroupBox25, 0, 0, "竖向筋直径：", ComboBox_tzzjsxgjzj, "mm");
+            行(kryptonGroupBox25, 0, 1, "竖向筋布置半径：", TextBox_tzzjsxgjbj, "mm");
+            行(kryptonGroupBox25, 0, 2, "竖向筋间距：", TextBox__tzzjsxgjjj, "mm");
+            行(kryptonGroupBox25, 0, 3, "竖向筋根数：", TextBox__tzzjsxgjsl, "根");
+            行(kryptonGroupBox25, 0, 4, "环向筋直径：", ComboBox_tzzjhxgjzj, "mm");
+            行(kryptonGroupBox25, 0, 5, "上部环向筋 直径/道数：", ComboBox_tzzjhxgjszj, "mm", ComboBox_tzzjhxgjssl, "道");
+            行(kryptonGroupBox25, 0, 6, "下部环向筋 直径/道数：", ComboBox_tzzjhxgjxzj, "mm", ComboBox_tzzjhxgjxsl, "道");
+            放(p, CheckBox_tzgqhntxhxgj, 650, 262, 300, 24);
+            CheckBox_tzgqhntxhxgj.Text = "灌浆层下环向钢筋";
+            放(p, kryptonGroupBox26, 650, 290, 420, 60);
+            kryptonGroupBox26.Text = "灌浆层下环向钢筋";
+            行(kryptonGroupBox26, 0, 0, "直径：", ComboBox_tzgqhntxhxgjzj, "mm");
+            放(p, pictureBox_tzhxgj, 1080, 8, 280, 400);
+            pictureBox_tzhxgj.SizeMode = PictureBoxSizeMode.Zoom;
+
+            // 第 3 页 kryptonPage8：锚栓
+            p = kryptonPage8;
+            行(p, 0, 0, "锚栓等级：", kryptonComboBox_htmsdj, "");
+            行(p, 0, 1, "每圈锚栓数：", kryptonTextBox_htmssl, "根");
+            行(p, 0, 2, "锚栓直径：", kryptonComboBox_htmszj, "mm");
+            行(p, 0, 3, "锚栓圈数：", kryptonComboBox_htmsqs, "");
+            行(p, 0, 4, "内圈直径：", kryptonTextBox_htnlxyzj, "mm");
+            行(p, 0, 5, "外圈直径：", kryptonTextBox_htwlxyzj, "mm");
+            行(p, 0, 6, "锚栓露头长度：", kryptonTextBox_htmslt, "mm");
+            行(p, 0, 7, "锚栓底部长度：", kryptonTextBox_htmsdbcd, "mm");
+            行(p, 1, 0, "上锚板内径：", kryptonTextBox_htsmbnj, "mm");
+            行(p, 1, 1, "上锚板外径：", kryptonTextBox_htsmbwj, "mm");
+            行(p, 1, 2, "上锚板厚度：", kryptonTextBox_htsmbhd, "mm");
+            行(p, 1, 3, "下锚板内径：", kryptonTextBox_htxmbnj, "mm");
+            行(p, 1, 4, "下锚板外径：", kryptonTextBox_htxmbwj, "mm");
+            行(p, 1, 5, "下锚板厚度：", kryptonTextBox_htxmbhd, "mm");
+            行(p, 1, 6, "灌浆层厚度：", kryptonTextBox_htgqhntgd, "mm");
+            行(p, 1, 7, "灌浆层位置：", ComboBox_htgqwz, "");
+
+            // 第 4 页 kryptonPage4：工程与荷载
+            p = kryptonPage4;
+            行(p, 0, 0, "基础类型：", kryptonLabel_jclx, "");
+            行(p, 0, 1, "工程名称：", kryptonTextBox_gcmc, "");
+            kryptonTextBox_gcmc.Width = 400;
+            行(p, 0, 2, "风机基础设计级别：", ComboBox_safedj, "");
+            行(p, 0, 3, "风机轮毂高度：", TextBox_fljgd, "m");
+            表(p, dataGridView_hz, 8, 130, 1000, 200, "工况", "Fx或Fr(kN)", "Fy(kN)", "Fz(kN)", "Mx或Mr(kN·m)", "My(kN·m)", "Mz(kN·m)");
+            dataGridView_hz.Columns[0].Width = 160;
+            放(p, Button_dzhz, 8, 340, 160, 28);
+            Button_dzhz.Values.Text = "地震荷载计算";
+
+            // 第 5 页 kryptonPage5：地质参数
+            p = kryptonPage5;
+            行(p, 0, 0, "土层数：", kryptonComboBox_tun, "");
+            表(p, DataGridView_tun, 8, 40, 1300, 220, "土层类型", "厚度h(m)", "重度γ(kN/m³)", "压缩模量Es(MPa)", "黏聚力c(kPa)",
+                "内摩擦角φ(°)", "承载力fak(kPa)", "宽度修正ηb", "深度修正ηd", "抗震调整ζa", "泊松比ν");
+            表(p, DataGridView_tuctz, 8, 40, 1300, 220, "土层类型", "厚度h(m)", "重度γ(kN/m³)", "压缩模量Es(MPa)", "水平抗力系数m(kN/m⁴)",
+                "内摩擦角φ(°)", "承载力fak(kPa)", "侧阻力qsik(kPa)", "端阻力qpk(kPa)", "抗拔系数λ", "侧阻效应ψsi", "端阻效应ψp",
+                "深度修正ηd", "负摩阻系数ξn", "液化折减ψl");
+            行(p, 0, 10, "回填土重度：", TextBox_httzd, "kN/m³");
+            行(p, 0, 11, "附加覆土厚度：", TextBox_fjfthd, "m");
+            行(p, 0, 12, "地下水位：", TextBox_dxsgd, "m");
+            行(p, 0, 13, "沉降允许值：", TextBox_cjyxz, "mm");
+            行(p, 0, 14, "倾斜率允许值：", TextBox_qxlyxz, "tanθ");
+            放(p, Panel_qfgd, 330, 288, 330, 70);
+            行(Panel_qfgd, 0, 0, "最小抗倾覆刚度：", TextBox_zddtgd, "GN·m/rad");
+            行(Panel_qfgd, 0, 1, "最小水平刚度：", TextBox_zdspgd, "GN/m");
+            放(p, Panel_ctwy, 660, 288, 330, 100);
+            行(Panel_ctwy, 0, 0, "负摩阻中性点深度：", TextBox_zcmzlsd, "m");
+            行(Panel_ctwy, 0, 1, "承台底摩擦系数μ：", TextBox_cttmcxxs, "");
+            行(Panel_ctwy, 0, 2, "桩顶允许水平位移：", TextBox_zdwy, "mm");
+
+            // 第 6 页 kryptonPage6：基础尺寸、材料、钢筋、锚栓
+            p = kryptonPage6;
+            行(p, 0, 0, "底板半径R：", TextBox_dbbjr, "m");
+            行(p, 0, 1, "台柱半径r1：", TextBox_tzbjr2, "m");
+            行(p, 0, 2, "塔筒直径R3：", TextBox_ttzjR3, "m");
+            行(p, 0, 3, "底板边缘高H1：", TextBox_dbbyH1, "m");
+            行(p, 0, 4, "底板圆台高H2：", TextBox_dbytH2, "m");
+            行(p, 0, 5, "台柱高H3：", TextBox_tzH3, "m");
+            行(p, 0, 6, "基础埋深H4：", TextBox_jcmsH4, "m");
+            行(p, 0, 7, "荷载作用标高H5：", TextBox_sbhzgd, "m");
+            行(p, 0, 8, "台柱露出地面：", Label_ltdat, "m");
+            行(p, 0, 9, "保护层(台柱/底板)：", TextBox_tzbhc, "mm", TextBox_dbbhc, "mm");
+            行(p, 0, 10, "保护层(底板底)：", TextBox_dbdbbhc, "mm");
+            行(p, 0, 11, "垫层厚度：", TextBox_dchd, "mm");
+            行(p, 0, 12, "基础混凝土等级：", ComboBox_jchntdj, "");
+            行(p, 0, 13, "垫层混凝土等级：", ComboBox_dchntdj, "");
+            行(p, 0, 14, "混凝土重度：", ComboBox_gjhntzd, "kN/m³");
+            行(p, 0, 15, "钢筋等级：", ComboBox_gjdj, "");
+            行(p, 0, 16, "连接形式：", ComboBox_ljxs, "");
+            ComboBox_ljxs.Width = 110;
+            行(p, 1, 0, "底板径向筋(上/下)：", ComboBox_dbdpjxgjd, "mm", ComboBox_dbdibjxgjd, "mm");
+            行(p, 1, 1, "底板环向筋(上/下)：", ComboBox_dbdbhxgjd, "mm", ComboBox_dbdibhxgjd, "mm");
+            行(p, 1, 2, "台柱环向筋(外/内)：", ComboBox_httzhxgjzj, "mm", ComboBox_tzhxgjd, "mm");
+            行(p, 1, 3, "台柱竖筋直径：", ComboBox_jshbslgjzj, "mm");
+            行(p, 1, 4, "台柱竖筋数量：", Label_N1, "根");
+            行(p, 1, 5, "台柱竖筋宽度：", TextBox_jstzsxgjkd, "mm");
+            行(p, 1, 6, "台柱拉结筋直径：", ComboBox_jstzhxgj, "mm");
+            行(p, 1, 7, "台柱外侧竖筋直径：", ComboBox_jstzwcd6, "mm");
+            KryptonLabel[] 圈位置 = { Label_D1, Label_D2, Label_D3, Label_D4, Label_D5 };
+            for (int i = 0; i < 圈位置.Length; i++)
+            {
+                行(p, 1, 8 + i, "第" + (i + 1) + "圈钢筋位置：", 圈位置[i], "mm");
+            }
+            行(p, 2, 0, "锚栓等级：", ComboBox_msdj, "");
+            行(p, 2, 1, "锚栓直径：", ComboBox_mszj, "mm");
+            行(p, 2, 2, "锚孔直径(上/下)：", TextBox_mskj, "mm", TextBox_xmskj, "mm");
+            行(p, 2, 3, "厂家提供的预拉力：", TextBox_mscjyllz, "kN");
+            行(p, 2, 4, "锚栓圈数：", ComboBox_msqs, "");
+            行(p, 2, 5, "每圈锚栓数：", TextBox_msmqsl, "根");
+            行(p, 2, 6, "露头/底部长度：", TextBox_mslt, "mm", TextBox_msdbcd, "mm");
+            行(p, 2, 7, "锚栓圈直径(内/外)：", TextBox_msnj, "mm", TextBox_mswj, "mm");
+            行(p, 2, 8, "上锚板直径(内/外)：", TextBox_smbnj, "mm", TextBox_smbwj, "mm");
+            行(p, 2, 9, "上锚板厚度：", TextBox_smbhd, "mm");
+            行(p, 2, 10, "下锚板直径(内/外)：", TextBox_xmbnj, "mm", TextBox_xmbwj, "mm");
+            行(p, 2, 11, "下锚板厚度：", TextBox_xmbhd, "mm");
+            行(p, 2, 12, "高强灌浆位置：", ComboBox_gqgjwz, "");
+            行(p, 2, 13, "灌浆混凝土等级：", ComboBox_gqhntdj, "");
+            行(p, 2, 14, "灌浆槽厚度：", TextBox_gjcgd, "mm");
+            行(p, 2, 15, "灌浆槽直径(外/内)：", TextBox_gjcwj, "mm", TextBox_gjcnj, "mm");
+            放(p, Panel_jcht, 975, 8, 390, 380);
+            放(p, Label_txpd, 975, 396, 390, 60);
+            Label_txpd.AutoSize = false;
+
+            // 第 7 页 kryptonPage9：承台桩
+            p = kryptonPage9;
+            行(p, 0, 0, "桩径：", ComboBox_zj, "m");
+            行(p, 0, 1, "桩长：", TextBox_zms, "m");
+            行(p, 0, 2, "布桩圈数：", ComboBox_zbzqs, "");
+            行(p, 0, 3, "桩保护层：", TextBox_zbhc, "mm");
+            行(p, 0, 4, "桩混凝土等级：", ComboBox_zhntdj, "");
+            行(p, 0, 5, "桩主筋直径：", ComboBox_zzjzj, "mm");
+            表(p, DataGridView_zbz, 8, 180, 420, 150, "布置半径(m)", "桩数(根)", "起始桩与X轴夹角(°)");
+            放(p, Panelctht, 450, 8, 480, 480);
+
+            // 第 8 页 kryptonPage7：计算结果
+            webBrowser1.Dock = DockStyle.Fill;
+            kryptonPage7.Controls.Add(webBrowser1);
+
+            // 初值：代码不填的框用这些值，保存出的每行字段齐全
+            Label_jclxcad.Text = "";
+            kryptonLabel206.Text = "桩保护层：";
+            kryptonLabel207.Text = "mm";
+            kryptonLabel_jclx.Text = "";
+            ComboBox_htgjpzjmid.Text = "25";
+            ComboBox_tzzjhxgjszj.Text = "16";
+            ComboBox_tzzjhxgjxzj.Text = "16";
+            ComboBox_tzzjhxgjssl.Text = "3";
+            ComboBox_tzzjhxgjxsl.Text = "3";
+            TextBox_tzzjsxgjbj.Text = "3000";
+            TextBox__tzzjsxgjjj.Text = "200";
+            TextBox__tzzjsxgjsl.Text = "94";
+            ComboBox_zbzqscad.Text = "2";
+            ComboBox_zhntcad.Text = "C35";
+            ComboBox_zjcad.Text = "1";
+            TextBox_zmscad.Text = "22";
+            TextBox_zzjslcad.Text = "20";
+            ComboBox_zzjzjcad.Text = "25";
+            TextBox_htzbhc.Text = "50";
+            TextBox_fjfthd.Text = "0";
+            TextBox_zcmzlsd.Text = "0";
+            TextBox_cttmcxxs.Text = "0.3";
+            TextBox_zdwy.Text = "10";
+            TextBox_mscjyllz.Text = "500";
+            TextBox_gjcgd.Text = "80";
+            TextBox_gjcwj.Text = "4934";
+            TextBox_gjcnj.Text = "4056";
+            ComboBox_jshbslgjzj.Text = "32";
+            Label_N1.Text = "96";
+            TextBox_jstzsxgjkd.Text = "1100";
+            ComboBox_jstzhxgj.Text = "20";
+            ComboBox_jstzwcd6.Text = "28";
+            ComboBox_httzhxgjzj.Text = "22";
+            string[] 圈位置初值 = { "6500", "5639", "4875", "4115", "3335" };
+            for (int i = 0; i < 圈位置.Length; i++) 圈位置[i].Text = 圈位置初值[i];
+            TextBox_zbhc.Text = "50";
+            ComboBox_zhntdj.Text = "C35";
+            ComboBox_zzjzj.Text = "25";
+
+            // 数字框只收数字：计算页用 textBox_KeyPress，绘图页用 tabControl_KeyPress
+            数字框(new Control[] { kryptonPage4, kryptonPage5, kryptonPage6, kryptonPage9 }, textBox_KeyPress);
+            数字框(new Control[] { kryptonPage1, kryptonPage2, kryptonPage3, kryptonPage8 }, tabControl_KeyPress);
+            kryptonTextBox_gcmc.KeyPress -= textBox_KeyPress;
+
+            // 事件
+            this.Load += new EventHandler(this.Form1_Load);
+            kryptonNavigator_htsj.SelectedPageChanged += new EventHandler(this.kryptonNavigator_htsj_SelectedPageChanged);
+            kryptonTextBox_htmssl.TextChanged += new EventHandler(this.kryptonTextBox_htmssl_TextChanged);
+            CheckBox_tzhxgj3.CheckedChanged += new EventHandler(this.kryptonCheckBox_tzhxgj3_CheckedChanged);
+            CheckBox_mdhxgj.CheckedChanged += new EventHandler(this.kryptonCheckBox1_CheckedChanged);
+            CheckBox_mdgj.CheckedChanged += new EventHandler(this.CheckBox_mdgj_CheckedChanged);
+            CheckBox_dbsxxtbz.CheckedChanged += new EventHandler(this.CheckBox_dbsxxtbz_CheckedChanged);
+            CheckBox_tzzjsxhxgj.CheckedChanged += new EventHandler(this.CheckBox_tzzjsxhxgj_CheckedChanged);
+            CheckBox_tzgqhntxhxgj.CheckedChanged += new EventHandler(this.CheckBox_tzgqhntxhxgj_CheckedChanged);
+            kryptonComboBox_tun.SelectedIndexChanged += new EventHandler(this.kryptonComboBox_tun_SelectedIndexChanged);
+            ComboBox_mdqs.SelectedIndexChanged += new EventHandler(this.ComboBox_mdqs_SelectedIndexChanged);
+            ComboBox_zbzqscad.SelectedIndexChanged += new EventHandler(this.ComboBox_zbzqscad_SelectedIndexChanged);
+            ComboBox_zjcad.SelectedIndexChanged += new EventHandler(this.ComboBox_zjcad_SelectedIndexChanged);
+            ComboBox_zjcad.TextChanged += new EventHandler(this.ComboBox_zjcad_TextChanged);
+            ComboBox_zj.SelectedIndexChanged += new EventHandler(this.ComboBox_zj_SelectedIndexChanged);
+            ComboBox_zj.TextChanged += new EventHandler(this.ComboBox_zj_TextChanged);
+            DataGridView_zbzcad.CurrentCellDirtyStateChanged += new EventHandler(this.DataGridView_zbzcad_CurrentCellDirtyStateChanged);
+            DataGridView_zbzcad.CellValueChanged += new DataGridViewCellEventHandler(this.DataGridView_zbzcad_CellValueChanged);
+            DataGridView_zbz.CurrentCellDirtyStateChanged += new EventHandler(this.DataGridView_zbz_CurrentCellDirtyStateChanged);
+            DataGridView_zbz.CellValueChanged += new DataGridViewCellEventHandler(this.DataGridView_zbz_CellValueChanged);
+            DataGridView_mdgj.CurrentCellDirtyStateChanged += new EventHandler(this.DataGridView_mdgj_CurrentCellDirtyStateChanged);
+            DataGridView_mdgj.CellValueChanged += new DataGridViewCellEventHandler(this.DataGridView_mdgj_CellValueChanged);
+            Button_dzhz.Click += new EventHandler(this.Button_dzhz_Click);
+            TextBox_tzzjsxgjbj.TextChanged += new EventHandler(this.TextBox_tzzjsxgjbj_TextChanged);
+            TextBox__tzzjsxgjjj.TextChanged += new EventHandler(this.TextBox__tzzjsxgjjj_TextChanged);
+            TextBox_msmqsl.TextChanged += new EventHandler(this.TextBox_msmqsl_TextChanged);
+            TextBox_jstzsxgjkd.TextChanged += new EventHandler(this.TextBox_jstzsxgjkd_TextChanged);
+            TextBox_msnj.TextChanged += new EventHandler(this.TextBox_msnj_TextChanged);
+            TextBox_mswj.TextChanged += new EventHandler(this.TextBox_mswj_TextChanged);
+            TextBox_tzbhc.TextChanged += new EventHandler(this.TextBox_tzbhc_TextChanged);
+            TextBox_dbbjr.TextChanged += new EventHandler(this.TextBox_dbbjr_TextChanged);
+            TextBox_tzbjr2.TextChanged += new EventHandler(this.TextBox_tzbjr2_TextChanged);
+            TextBox_dbbyH1.TextChanged += new EventHandler(this.TextBox_dbbyH1_TextChanged);
+            TextBox_dbytH2.TextChanged += new EventHandler(this.TextBox_dbytH2_TextChanged);
+            TextBox_tzH3.TextChanged += new EventHandler(this.TextBox_tzH3_TextChanged);
+            TextBox_jcmsH4.TextChanged += new EventHandler(this.TextBox_jcmsH4_TextChanged);
+            TextBox_htdbbj.TextChanged += new EventHandler(this.TextBox_htdbzj_TextChanged);
+            textBox_httzbj.TextChanged += new EventHandler(this.textBox_httzzj_TextChanged);
+            TextBox_htdbdg.TextChanged += new EventHandler(this.TextBox_htdbdg_TextChanged);
+            TextBox_httzgd.TextChanged += new EventHandler(this.TextBox_httzgd_TextChanged);
+            TextBox_htdbpg.TextChanged += new EventHandler(this.TextBox_htdbpg_TextChanged);
+            TextBox_httzms.TextChanged += new EventHandler(this.TextBox_httzlt_TextChanged);
+            TextBox_dbbjr.MouseEnter += new EventHandler(this.TextBox_dbbjr_MouseEnter);
+            TextBox_dbbyH1.MouseEnter += new EventHandler(this.TextBox_dbbyH1_MouseEnter);
+            TextBox_tzH3.MouseEnter += new EventHandler(this.TextBox_tzH3_MouseEnter);
+            TextBox_htdbbj.MouseEnter += new EventHandler(this.TextBox_htdbbj_MouseEnter);
+            TextBox_htdbdg.MouseEnter += new EventHandler(this.TextBox_htdbdg_MouseEnter);
+            TextBox_httzgd.MouseEnter += new EventHandler(this.TextBox_httzgd_MouseEnter);
+            Panel_jccadht.MouseEnter += new EventHandler(this.Panel_jccadht_MouseEnter);
+
+            // 窗体：导航器起初隐藏，由菜单选计算或绘图
+            kryptonNavigator_htsj.Visible = false;
+            Label_sm.Dock = DockStyle.Bottom;
+            Label_sm.AutoSize = false;
+            Label_sm.Height = 26;
+            menuStrip1.Dock = DockStyle.Top;
+            toolStrip1.Dock = DockStyle.Top;
+            this.Controls.Add(kryptonNavigator_htsj);
+            this.Controls.Add(Label_sm);
+            this.Controls.Add(toolStrip1);
+            this.Controls.Add(menuStrip1);
+            this.MainMenuStrip = menuStrip1;
+            this.ClientSize = new Size(1400, 860);
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = BL.V_TFOD;
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        private KryptonButton Button_dzhz;
+
+        /// <summary>菜单项；click 为空时只作下拉菜单</summary>
+        private ToolStripMenuItem 菜单(string text, EventHandler click)
+        {
+            ToolStripMenuItem item = new ToolStripMenuItem(text);
+            if (click != null) item.Click += click;
+            return item;
+        }
+
+        private static void 列表(string[] items, params ComboBox[] boxes)
+        {
+            foreach (ComboBox c in boxes) c.Items.AddRange(items);
+        }
+
+        private static void 放(Control parent, Control c, int x, int y, int w, int h)
+        {
+            c.Location = new Point(x, y);
+            c.Size = new Size(w, h);
+            parent.Controls.Add(c);
+        }
+
+        private static void 表(Control parent, DataGridView grid, int x, int y, int w, int h, params string[] headers)
+        {
+            放(parent, grid, x, y, w, h);
+            grid.AllowUserToAddRows = false;
+            foreach (string s in headers) grid.Columns.Add("Column" + grid.Columns.Count, s);
+        }
+
+        /// <summary>
+        /// 第 col 列第 row 行放一条输入：说明标签，再接一个或几个“输入框, 单位”对。
+        /// 说明与单位可为字符串，也可为代码要用的标签控件。
+        /// </summary>
+        private static void 行(Control parent, int col, int row, object caption, params object[] boxUnits)
+        {
+            int x = 8 + col * 322, y = (parent is GroupBox ? 20 : 8) + row * 28;
+            标签(parent, caption, x, y + 3, 150);
+            x += 152;
+            for (int i = 0; i < boxUnits.Length; i += 2)
+            {
+                Control box = (Control)boxUnits[i];
+                放(parent, box, x, y, box is Label ? 60 : 62, 24);
+                标签(parent, boxUnits[i + 1], x + 64, y + 3, 34);
+                x += 64 + (boxUnits[i + 1] is string && ((string)boxUnits[i + 1]).Length > 4 ? 70 : 36);
+            }
+        }
+
+        private static void 标签(Control parent, object text, int x, int y, int w)
+        {
+            Label label = text as Label ?? new KryptonLabel { Text = (string)text };
+            label.AutoSize = true;
+            label.Location = new Point(x, y);
+            parent.Controls.Add(label);
+        }
+
+        /// <summary>这些页上的文本框只收数字</summary>
+        private static void 数字框(Control[] pages, KeyPressEventHandler handler)
+        {
+            foreach (Control page in pages)
+            {
+                foreach (Control c in page.Controls)
+                {
+                    if (c is TextBox) c.KeyPress += handler;
+                    if (c is GroupBox || c is Panel) 数字框(new[] { c }, handler);
+                }
+            }
         }
 
         private KryptonTextBox kryptonTextBox_gcmc;
