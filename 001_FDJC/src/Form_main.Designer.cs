@@ -625,6 +625,8 @@ namespace FDJC
         {
             放(parent, grid, x, y, w, h);
             grid.AllowUserToAddRows = false;
+            // 行号画在行头，用行样式的字体
+            grid.RowTemplate.DefaultCellStyle.Font = grid.Font;
             foreach (string s in headers) grid.Columns.Add("Column" + grid.Columns.Count, s);
         }
 

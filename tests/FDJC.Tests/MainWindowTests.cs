@@ -1,0 +1,368 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Navigator;
+using Xunit;
+
+namespace FDJC.Tests
+{
+    /// <summary>
+    /// Drives Form_main through its own menu handlers and methods on files in a temporary folder.
+    /// Paths that end in a MessageBox or a file dialog are never taken.
+    /// </summary>
+    [Collection("UI")]
+    public class MainWindowTests : IDisposable
+    {
+        private readonly Form_main form;
+        private readonly string dir;
+
+        public MainWindowTests()
+        {
+            dir = Path.Combine(Path.GetTempPath(), "fdjc_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            // The counts the grids are measured against are static and start at zero in a program run.
+            foreach (string n in new[] { "Mdqs_N", "CTZBZ_N", "TU_N_kzjc", "TU_N_ctzjc" }) SetBL(n, 0);
+            SetBL("DATopen", false);
+            SetBL("CADopen", false);
+            form = new Form_main();
+            form.Show();
+            form.Activate();
+            Application.DoEvents();
+            // Under Xvfb no window manager marks a window active, and Mono's Form.ActiveForm
+            // reads the root window's _NET_ACTIVE_WINDOW; the test sets it as a manager would.
+            IntPtr display = XOpenDisplay(null);
+            IntPtr window = form.Handle;
+            XChangeProperty(display, XDefaultRootWindow(display), XInternAtom(display, "_NET_ACTIVE_WINDOW", false), (IntPtr)33, 32, 0, ref window, 1);
+            XCloseDisplay(display);
+            Assert.Same(form, Form.ActiveForm);
+            // Menu.ini and the other program files go to the temporary folder.
+            SetBL("ProgramPath", dir + Path.DirectorySeparatorChar);
+            File.WriteAllText(Str("ProgramPath") + "Menu.ini", "");
+        }
+
+        [DllImport("libX11")] private static extern IntPtr XOpenDisplay(string name);
+        [DllImport("libX11")] private static extern IntPtr XDefaultRootWindow(IntPtr display);
+        [DllImport("libX11")] private static extern IntPtr XInternAtom(IntPtr display, string name, bool onlyIfExists);
+        [DllImport("libX11")] private static extern int XChangeProperty(IntPtr display, IntPtr w, IntPtr property, IntPtr type, int format, int mode, ref IntPtr data, int count);
+        [DllImport("libX11")] private static extern int XCloseDisplay(IntPtr display);
+
+        public void Dispose()
+        {
+            form.Dispose();
+            Directory.Delete(dir, true);
+        }
+
+        private static readonly Type BL = typeof(Form_main).Assembly.GetType("FDJC.BL");
+        private static object GetBL(string name) => BL.GetField(name).GetValue(null);
+        private static string Str(string name) => (string)GetBL(name);
+        private static void SetBL(string name, object value) => BL.GetField(name).SetValue(null, value);
+        private T F<T>(string name) => (T)typeof(Form_main).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        private object Call(string name, params object[] args) =>
+            typeof(Form_main).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, args);
+        private void Menu(string handler) => Call(handler, form, EventArgs.Empty);
+        private string Text(string name) => F<Control>(name).Text;
+        private void Set(string name, string text) => F<Control>(name).Text = text;
+        private KryptonNavigator Nav => F<KryptonNavigator>("kryptonNavigator_htsj");
+        private ToolStripMenuItem FileMenu => F<ToolStripMenuItem>("文件ToolStripMenuItem");
+
+        /// <summary>Every text box, combo box and label on the given pages, and every grid cell, by name.</summary>
+        private Dictionary<string, string> Values(string[] skip, params string[] pages)
+        {
+            var d = new Dictionary<string, string>();
+            void Walk(Control c)
+            {
+                foreach (Control x in c.Controls)
+                {
+                    if (skip.Contains(x.Name)) continue;
+                    if (x is DataGridView g)
+                    {
+                        for (int r = 0; r < g.Rows.Count; r++)
+                            for (int k = 0; k < g.Columns.Count; k++) d[x.Name + "[" + r + "," + k + "]"] = g.Rows[r].Cells[k].Value?.ToString();
+                    }
+                    else if ((x is TextBox || x is ComboBox || x.Name.StartsWith("Label_D") || x.Name == "Label_N1") && x.Name != "") d[x.Name] = x.Text;
+                    Walk(x);
+                }
+            }
+            foreach (string p in pages) Walk(F<Control>(p));
+            return d;
+        }
+
+        private static string[] Differ(Dictionary<string, string> a, Dictionary<string, string> b) =>
+            a.Keys.Union(b.Keys).Where(k => !a.ContainsKey(k) || !b.ContainsKey(k) || a[k] != b[k]).OrderBy(k => k).ToArray();
+
+        private string SaveDat(string name)
+        {
+            SetBL("CurrentFileName", Path.Combine(dir, name));
+            Call("toolStripButton3_Click", form, EventArgs.Empty);
+            return Str("CurrentFileName");
+        }
+
+        private void OpenDat(string path)
+        {
+            SetBL("CurrentFileName", path);
+            form._打开DAT2();
+        }
+
+        [Fact]
+        public void Start_shows_menus_and_hides_the_navigator()
+        {
+            Assert.False(Nav.Visible);
+            Assert.Equal(new[] { "kryptonPage1", "kryptonPage2", "kryptonPage3", "kryptonPage8", "kryptonPage4", "kryptonPage5", "kryptonPage6", "kryptonPage9", "kryptonPage7" },
+                Nav.Pages.Select(p => p.Name));
+            Assert.IsType<ToolStripSeparator>(FileMenu.DropDownItems[9]);
+            Assert.Equal("退出", FileMenu.DropDownItems[10].Text);
+        }
+
+        [Fact]
+        public void New_spread_calculation_shows_sample_values_and_checks_the_shape()
+        {
+            Menu("扩展基础计算ToolStripMenuItem_Click");
+            Assert.True(Nav.Visible);
+            Assert.Equal(4, Nav.SelectedIndex);
+            Assert.Same(F<KryptonPage>("kryptonPage4"), Nav.SelectedTab);
+            Assert.False(F<KryptonPage>("kryptonPage9").Visible);
+            Assert.Equal(4, Nav.TabPages.Count);
+            Assert.Equal("测试扩展基础", Text("kryptonTextBox_gcmc"));
+            Assert.Equal("63343", F<DataGridView>("dataGridView_hz").Rows[0].Cells[4].Value);
+            Assert.Equal(2, F<DataGridView>("DataGridView_tun").Rows.Count);
+            Assert.True(F<DataGridView>("DataGridView_tun").Visible || !F<Control>("kryptonPage5").Visible);
+            Assert.Equal("0.2", Text("Label_ltdat"));
+            Set("TextBox_dbbjr", "15");
+            Assert.Contains("不满足规范7.2.3", Text("Label_txpd"));
+            Set("TextBox_dbbjr", "10");
+            Assert.Contains("满足规范7.2.3要求,(R-r1)/(h1+h2)=2.48<2.5", Text("Label_txpd"));
+        }
+
+        [Fact]
+        public void New_pile_cap_calculation_shows_the_pile_page()
+        {
+            Menu("承台桩基础计算ToolStripMenuItem_Click");
+            Assert.True(F<KryptonPage>("kryptonPage9").Visible);
+            Assert.Equal(2, F<DataGridView>("DataGridView_tuctz").Rows.Count);
+            Assert.Equal("8.6", F<DataGridView>("DataGridView_zbz").Rows[0].Cells[0].Value);
+            Nav.SelectedIndex = 7;
+            Assert.Same(F<KryptonPage>("kryptonPage9"), Nav.SelectedTab);
+        }
+
+        [Theory]
+        [InlineData("扩展基础计算ToolStripMenuItem_Click")]
+        [InlineData("承台桩基础计算ToolStripMenuItem_Click")]
+        public void Saved_dat_opens_with_the_same_values(string newData)
+        {
+            Menu(newData);
+            Set("TextBox_dbbjr", "11.5");
+            Set("kryptonTextBox_gcmc", "风场A");
+            F<DataGridView>("dataGridView_hz").Rows[1].Cells[3].Value = "3800";
+            bool spread = newData == "扩展基础计算ToolStripMenuItem_Click";
+            string[] pages = { "kryptonPage4", "kryptonPage5", "kryptonPage6", spread ? "kryptonPage6" : "kryptonPage9" };
+            // Each type carries its own soil grid; the pile boxes are 606 only.
+            string[] skip = spread ? new[] { "DataGridView_tuctz", "Panel_ctwy" } : new[] { "DataGridView_tun" };
+            var before = Values(skip, pages);
+            string path = SaveDat("a.dat");
+            Assert.Contains("v202302", File.ReadAllLines(path)[2]);
+            Menu(spread ? "承台桩基础计算ToolStripMenuItem_Click" : "扩展基础计算ToolStripMenuItem_Click");
+            foreach (var name in before.Keys.Where(k => !k.Contains("[") && !k.StartsWith("Label_D") && k != "Label_N1"))
+                if (F<Control>(name) is TextBox || F<Control>(name) is ComboBox) Set(name, "7");
+            OpenDat(path);
+            var after = Values(skip, pages);
+            // Load case names are the reader's own; the format does not carry these boxes.
+            string[] notCarried = { "ComboBox_ljxs", "TextBox_msdbcd", "TextBox_mslt" };
+            var diff = Differ(before, after).Where(k => !k.StartsWith("dataGridView_hz[") || !k.EndsWith(",0]")).Except(notCarried);
+            Assert.Empty(diff);
+            Assert.Equal(path, Str("CurrentFileName"));
+            Assert.Equal(4, Nav.SelectedIndex);
+        }
+
+        [Fact]
+        public void Older_dat_without_tag_takes_the_fixed_bar_values()
+        {
+            Menu("扩展基础计算ToolStripMenuItem_Click");
+            Set("ComboBox_jshbslgjzj", "28");
+            Set("ComboBox_gqgjwz", "内嵌");
+            var lines = File.ReadAllLines(SaveDat("new.dat")).ToList();
+            lines[2] = " 605 0";
+            int jshb = lines.FindIndex(l => l.Contains("台柱中水平钢筋直径"));
+            lines.RemoveRange(jshb + 1, 5);
+            string old = Path.Combine(dir, "old.dat");
+            File.WriteAllLines(old, lines);
+            Set("TextBox_dbbjr", "1");
+            OpenDat(old);
+            Assert.Equal("32", Text("ComboBox_jshbslgjzj"));
+            Assert.Equal("外露", Text("ComboBox_gqgjwz"));
+            Assert.Equal("16", Text("ComboBox_tzhxgjd"));
+            Assert.Equal("10", Text("TextBox_dbbjr"));
+            Assert.Equal("C120", Text("ComboBox_gqhntdj"));
+        }
+
+        [Fact]
+        public void Recent_list_keeps_ten_files_newest_first_and_reopens_one()
+        {
+            Menu("扩展基础计算ToolStripMenuItem_Click");
+            var paths = new List<string>();
+            for (int i = 0; i < 11; i++)
+            {
+                Set("kryptonTextBox_gcmc", "工程" + i);
+                paths.Add(SaveDat("f" + i + ".dat"));
+                OpenDat(paths[i]);
+            }
+            OpenDat(paths[5]);
+            Assert.Equal(paths.Skip(1), File.ReadAllLines(Str("ProgramPath") + "Menu.ini"));
+            Assert.Equal(Enumerable.Range(1, 10).Reverse().Select(i => paths[i]), Enumerable.Range(9, 10).Select(i => FileMenu.DropDownItems[i].Text));
+            Assert.IsType<ToolStripSeparator>(FileMenu.DropDownItems[19]);
+            Set("kryptonTextBox_gcmc", "x");
+            var item = FileMenu.DropDownItems[12];
+            item.PerformClick();
+            Assert.Equal(paths[7], Str("CurrentFileName"));
+            Assert.Equal("工程7", Text("kryptonTextBox_gcmc"));
+        }
+
+        [Theory]
+        [InlineData("扩展基础绘图ToolStripMenuItem_Click", "605", "底板半径R：")]
+        [InlineData("承台桩基础绘图ToolStripMenuItem_Click", "606", "承台半径R：")]
+        public void New_drawing_data_saves_every_field_where_the_reader_looks(string newData, string type, string caption)
+        {
+            Menu(newData);
+            Assert.Equal(0, Nav.SelectedIndex);
+            Assert.Equal(new[] { "kryptonPage1", "kryptonPage2", "kryptonPage3", "kryptonPage8" }, Nav.TabPages.Cast<TabPage>().Select(p => p.Name));
+            Assert.Equal(caption, Text("kryptonLabel2"));
+            Assert.Equal(type == "606", F<Control>("GroupBox_ctzht").Enabled);
+            SetBL("CurrentFileName", Path.Combine(dir, "a.cad"));
+            Call("toolStripButton3_Click", form, EventArgs.Empty);
+            var rd = new ReadStr();
+            string[] l = File.ReadAllLines(Str("CurrentFileName"));
+            rd.DealString(l[1]);
+            Assert.Equal(new[] { type, "0", "v202302" }, rd.result);
+            // DESI: the 11-field ring line, the "sd" count with its six grid rows, both v202302 flags.
+            Assert.Equal(11, rd.DealString(l[8]));
+            Assert.Equal("0", rd.result[10]);
+            rd.DealString(l[11]);
+            Assert.Equal(new[] { "sd", "6", "HRB400", "20" }, rd.result);
+            Assert.Equal(5, rd.DealString(l[25]));
+            Assert.Equal("25", rd.result[2]);
+            rd.DealString(l[26]);
+            Assert.Equal(new[] { "HRB400", "1" }, rd.result);
+            Assert.Equal(5, rd.DealString(l[27]));
+            Assert.Equal(6, rd.DealString(l[28]));
+            Assert.Equal(3, rd.DealString(l[29]));
+            int size = Array.IndexOf(l, "SIZE");
+            Assert.Equal(type == "606" ? size + 7 : size + 3, Array.IndexOf(l, "BOLT"));
+            if (type == "606")
+            {
+                rd.DealString(l[size + 3]);
+                Assert.Equal(new[] { "2", "C35", "1", "22" }, rd.result);
+                rd.DealString(l[size + 6]);
+                Assert.Equal(new[] { "HRB400", "20", "25", "50" }, rd.result);
+            }
+        }
+
+        [Fact]
+        public void Close_hides_the_navigator_and_exit_closes_the_window()
+        {
+            Menu("扩展基础计算ToolStripMenuItem_Click");
+            Call("toolStripButton5_Click", form, EventArgs.Empty);
+            Assert.False(Nav.Visible);
+            Assert.Equal("", Str("DEDR"));
+            Menu("退出ToolStripMenuItem_Click");
+            Assert.True(form.IsDisposed || !form.Visible);
+        }
+
+        [Fact]
+        public void Number_boxes_take_digits_through_the_number_check()
+        {
+            Menu("扩展基础计算ToolStripMenuItem_Click");
+            var events = typeof(Component).GetProperty("Events", BindingFlags.Instance | BindingFlags.NonPublic);
+            object key = typeof(Control).GetField("KeyPressEvent", BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null);
+            foreach (string name in new[] { "TextBox_dbbjr", "TextBox_msmqsl", "kryptonTextBox_htmssl", "TextBox_dbsxhxjj11" })
+            {
+                var box = F<TextBox>(name);
+                var handlers = ((EventHandlerList)events.GetValue(box))[key];
+                Assert.Contains(handlers.GetInvocationList(), h => h.Method.Name == "textBox_KeyPress" || h.Method.Name == "tabControl_KeyPress");
+                foreach (char ch in "5.\b")
+                {
+                    var e = new KeyPressEventArgs(ch);
+                    handlers.DynamicInvoke(box, e);
+                    Assert.False(e.Handled);
+                }
+            }
+        }
+
+        [Fact]
+        public void Counts_grow_and_shrink_their_grids()
+        {
+            Menu("扩展基础计算ToolStripMenuItem_Click");
+            var tun = F<DataGridView>("DataGridView_tun");
+            Set("kryptonComboBox_tun", "4");
+            Call("kryptonComboBox_tun_SelectedIndexChanged", form, EventArgs.Empty);
+            Assert.Equal(4, tun.Rows.Count);
+            Assert.Equal("4", tun.Rows[3].Cells[0].Value);
+            Assert.Equal("砂土", tun.Rows[0].Cells[0].Value);
+            Set("kryptonComboBox_tun", "1");
+            Call("kryptonComboBox_tun_SelectedIndexChanged", form, EventArgs.Empty);
+            Assert.Equal(1, tun.Rows.Count);
+
+            Menu("承台桩基础绘图ToolStripMenuItem_Click");
+            var mdgj = F<DataGridView>("DataGridView_mdgj");
+            Set("ComboBox_mdqs", "8");
+            Call("ComboBox_mdqs_SelectedIndexChanged", form, EventArgs.Empty);
+            Assert.Equal(8, mdgj.Rows.Count);
+            Assert.Equal("1.2", mdgj.Rows[7].Cells[1].Value);
+            Set("ComboBox_mdqs", "3");
+            Call("ComboBox_mdqs_SelectedIndexChanged", form, EventArgs.Empty);
+            Assert.Equal(3, mdgj.Rows.Count);
+            var zbz = F<DataGridView>("DataGridView_zbzcad");
+            Set("ComboBox_zbzqscad", "3");
+            Call("ComboBox_zbzqscad_SelectedIndexChanged", form, EventArgs.Empty);
+            Assert.Equal(3, zbz.Rows.Count);
+            Assert.Equal("12", zbz.Rows[2].Cells[1].Value);
+            Set("ComboBox_zbzqscad", "1");
+            Call("ComboBox_zbzqscad_SelectedIndexChanged", form, EventArgs.Empty);
+            Assert.Equal(1, zbz.Rows.Count);
+            Assert.Equal(1, GetBL("CTZBZ_N"));
+        }
+
+        [Fact]
+        public void Check_boxes_enable_their_groups()
+        {
+            Menu("扩展基础绘图ToolStripMenuItem_Click");
+            var pairs = new[] { ("CheckBox_tzzjsxhxgj", "kryptonGroupBox25"), ("CheckBox_tzgqhntxhxgj", "kryptonGroupBox26"), ("CheckBox_mdhxgj", "GroupBox_mdhx"), ("CheckBox_tzhxgj3", "GroupBox_tzsx") };
+            foreach (var (box, group) in pairs)
+            {
+                F<CheckBox>(box).Checked = false;
+                Assert.False(F<Control>(group).Enabled, group);
+                F<CheckBox>(box).Checked = true;
+                Assert.True(F<Control>(group).Enabled, group);
+            }
+            F<CheckBox>("CheckBox_dbsxxtbz").Checked = true;
+            Assert.False(F<Control>("kryptonGroupBox23").Enabled);
+            Assert.False(F<Control>("TextBox_dbsxhxqsbj").Enabled);
+            F<CheckBox>("CheckBox_mdgj").Checked = true;
+            Assert.False(F<Control>("DataGridView_mdgj").Enabled);
+        }
+
+        [Fact]
+        public void Bar_counts_follow_radius_and_spacing_and_hints_show()
+        {
+            Menu("扩展基础绘图ToolStripMenuItem_Click");
+            Set("TextBox__tzzjsxgjjj", "300");
+            Set("TextBox__tzzjsxgjjj", "200");
+            Assert.Equal("93", Text("TextBox__tzzjsxgjsl"));
+            Set("TextBox_tzzjsxgjbj", "2000");
+            Assert.Equal("63", Text("TextBox__tzzjsxgjsl"));
+            var mdgj = F<DataGridView>("DataGridView_mdgj");
+            mdgj.Rows[0].Cells[0].Value = "3";
+            Assert.Equal("38", mdgj.Rows[0].Cells[2].Value);
+            Set("kryptonTextBox_htmssl", "120");
+            Assert.Equal("120", Text("kryptonTextBox_htdbsbjx2sl"));
+            var enter = typeof(Control).GetMethod("OnMouseEnter", BindingFlags.Instance | BindingFlags.NonPublic);
+            enter.Invoke(F<Control>("TextBox_htdbdg"), new object[] { EventArgs.Empty });
+            Assert.StartsWith("扩展基础边缘高度H1", Text("Label_sm"));
+            Set("TextBox_htdbbj", "20");
+            Assert.Contains("不满足规范7.2.3", Text("Label_sm"));
+        }
+    }
+}
