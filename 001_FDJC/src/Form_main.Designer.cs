@@ -361,7 +361,7 @@ namespace FDJC
             放(p, kryptonGroupBox26, 650, 290, 420, 60);
             kryptonGroupBox26.Text = "灌浆层下环向钢筋";
             行(kryptonGroupBox26, 0, 0, "直径：", ComboBox_tzgqhntxhxgjzj, "mm");
-            放(p, pictureBox_tzhxgj, 1080, 8, 280, 400);
+            放(p, pictureBox_tzhxgj, 1090, 8, 280, 400);
             pictureBox_tzhxgj.SizeMode = PictureBoxSizeMode.Zoom;
 
             // 第 3 页 kryptonPage8：锚栓
@@ -465,8 +465,8 @@ namespace FDJC
             行(p, 2, 13, "灌浆混凝土等级：", ComboBox_gqhntdj, "");
             行(p, 2, 14, "灌浆槽厚度：", TextBox_gjcgd, "mm");
             行(p, 2, 15, "灌浆槽直径(外/内)：", TextBox_gjcwj, "mm", TextBox_gjcnj, "mm");
-            放(p, Panel_jcht, 975, 8, 390, 380);
-            放(p, Label_txpd, 975, 396, 390, 60);
+            放(p, Panel_jcht, 1030, 8, 350, 380);
+            放(p, Label_txpd, 1030, 396, 350, 60);
             Label_txpd.AutoSize = false;
 
             // 第 7 页 kryptonPage9：承台桩
@@ -483,6 +483,12 @@ namespace FDJC
             // 第 8 页 kryptonPage7：计算结果
             webBrowser1.Dock = DockStyle.Fill;
             kryptonPage7.Controls.Add(webBrowser1);
+
+            foreach (Panel 图 in new[] { Panel_jccadht, Panel_htctzcad, Panel_jcht, Panelctht })
+            {
+                图.BackColor = Color.White;
+                图.BorderStyle = BorderStyle.FixedSingle;
+            }
 
             // 初值：代码不填的框用这些值，保存出的每行字段齐全
             Label_jclxcad.Text = "";
@@ -636,24 +642,24 @@ namespace FDJC
         /// </summary>
         private static void 行(Control parent, int col, int row, object caption, params object[] boxUnits)
         {
-            int x = 8 + col * 322, y = (parent is GroupBox ? 20 : 8) + row * 28;
-            标签(parent, caption, x, y + 3, 150);
-            x += 152;
+            int x = 8 + col * 340, y = (parent is GroupBox ? 20 : 8) + row * 28;
+            x += Math.Max(128, 标签(parent, caption, x, y + 3).PreferredWidth + 6);
             for (int i = 0; i < boxUnits.Length; i += 2)
             {
                 Control box = (Control)boxUnits[i];
-                放(parent, box, x, y, box is Label ? 60 : 62, 24);
-                标签(parent, boxUnits[i + 1], x + 64, y + 3, 34);
-                x += 64 + (boxUnits[i + 1] is string && ((string)boxUnits[i + 1]).Length > 4 ? 70 : 36);
+                放(parent, box, x, y, 70, 24);
+                标签(parent, boxUnits[i + 1], x + 72, y + 3);
+                x += 106 + (boxUnits[i + 1] is string && ((string)boxUnits[i + 1]).Length > 4 ? 36 : 0);
             }
         }
 
-        private static void 标签(Control parent, object text, int x, int y, int w)
+        private static Label 标签(Control parent, object text, int x, int y)
         {
             Label label = text as Label ?? new KryptonLabel { Text = (string)text };
             label.AutoSize = true;
             label.Location = new Point(x, y);
             parent.Controls.Add(label);
+            return label;
         }
 
         /// <summary>这些页上的文本框只收数字</summary>
