@@ -884,9 +884,10 @@ namespace FD_DLL1
             int nz = ms_qs * ms_n;
             double rw = ms_Dw / 2000, rn = ms_qs > 1 ? ms_Dn / 2000 : rw;
             double sr2 = ms_n * (rw * rw + (ms_qs > 1 ? rn * rn : 0)) / 2;
-            double[] luoju = { 3, 3, 3, 3.5, 3.5, 4, 4, 4.5, 4.5, 5, 5, 5.5, 5.5, 6, 6 };
-            int kd = (int)Math.Round((ms_d - 24) / 3);
-            double p = luoju[Math.Max(0, Math.Min(luoju.Length - 1, ms_d > 52 ? kd - 1 : kd))];
+            //粗牙螺距：M24～M72
+            double[] zj = { 24, 27, 30, 33, 36, 39, 42, 45, 48, 52, 56, 60, 64, 68, 72 }, luoju = { 3, 3, 3.5, 3.5, 4, 4, 4.5, 4.5, 5, 5, 5.5, 5.5, 6, 6, 6 };
+            int kd = Array.FindIndex(zj, x => x >= ms_d);
+            double p = luoju[kd < 0 ? luoju.Length - 1 : kd];
             double Ae = Math.PI / 4 * Math.Pow(ms_d - 0.9382 * p, 2);
             double ftb = ms_dj == "10.9" ? 500 : ms_dj == "8.8" ? 400 : ms_dj == "5.6" ? 210 : 170;
             Ms_gkName = mydata.gongk_name;
@@ -2085,7 +2086,7 @@ namespace FD_DLL1
             {
                 int i = 1;
                 while (i < e_R_Z.Length - 1 && e_R_Z[i] < eeR) i++;
-                double k = (eeR - e_R_Z[i - 1]) / (e_R_Z[i] - e_R_Z[i - 1]), s0, s1, s2;
+                double k = Math.Min(1, (eeR - e_R_Z[i - 1]) / (e_R_Z[i] - e_R_Z[i - 1])), s0, s1, s2;
                 tao = tao_Z[i - 1] + k * (tao_Z[i] - tao_Z[i - 1]);
                 kexi = kexiz[i - 1] + k * (kexiz[i] - kexiz[i - 1]);
                 jifen(1 - 2 * kexi, out s0, out s1, out s2);
