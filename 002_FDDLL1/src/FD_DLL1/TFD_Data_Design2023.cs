@@ -611,11 +611,8 @@ namespace FD_DLL1
             t = Hang(); d_hx_s = Shu(t, 1); d_hx_x = Shu(t, 2);
             t = Hang(); n_jx_s = Shu(t, 1); n_jx_x = Shu(t, 2);
             t = Hang(); c_tz = Shu(t, 1); c_db_s = Shu(t, 2); c_db_x = Shu(t, 3); h_dc = Shu(t, 4);
-            Hang();
-            t = Hang(); tz_d = v2023 ? new[] { Shu(t, 1), Shu(t, 2), Shu(t, 3), Shu(t, 4), Shu(t, 5) } : new double[] { 22, 22, 16, 16, 22 };
-            t = Hang(); tz_D = v2023 ? new[] { Shu(t, 1), Shu(t, 2), Shu(t, 3), Shu(t, 4), Shu(t, 5) } : new double[] { 6500, 5639, 4875, 4115, 3335 };
-            Hang(); Hang();
-            if (v2023) for (int i = 0; i < 5; i++) Hang();
+            //台柱钢筋（圈数、直径、位置、水平筋、v202302 的五行竖筋）不参与计算
+            for (int i = v2023 ? 10 : 5; i > 0; i--) Hang();
             try
             {
                 new Dhnt().readfcft(hnt, out fc, out ft, out Ec, out fck);
@@ -1145,7 +1142,7 @@ namespace FD_DLL1
         private int sjjb, ms_qs, ms_n;
         private string hnt, dchnt, gjdj, ms_dj;
         private double d_jx_s, d_jx_x, d_hx_s, d_hx_x, n_jx_s, n_jx_x, c_tz, c_db_s, c_db_x, h_dc;
-        private double[] tz_d, tz_D, mb_s, mb_x, tz_sc, tz_st;
+        private double[] mb_s, mb_x, tz_sc, tz_st;
         private double ms_d, ms_P, ms_Dn, ms_Dw, kong_s, kong_x;
         /// <summary>
         /// 计算中间值：gm 设计值系数 γ0×1.35，zeta_a 持力层抗震调整系数，esbar 压缩模量当量值，As_x/As_s 底板底/顶径向钢筋 mm²/m
