@@ -77,7 +77,86 @@ namespace name_TFD_C606
         /// <returns></returns>
         public string FD606_Main_calculation(string outfilename)
         {
+            FileSet filep = new FileSet();
+            datname = filep.PileDataFileName;
+            read_606();
+            //承台部分按扩展基础的数据格式交TFD_605计算
+            string tmp = Path.Combine(Path.GetTempPath(), "fd606_" + Guid.NewGuid().ToString("N"));
+            write_605(tmp + ".dat");
+            cap = new TFD_605();
+            cap.filep = new FileSet(tmp);
+            try
+            {
+                cap.pre_treat();
+            }
+            catch (Exception ex)
+            {
+                throw new Exception(ex.Message.Replace(tmp + ".dat", datname));
+            }
+            finally
+            {
+                File.Delete(tmp + ".dat");
+            }
+            cap.jisuan_VF();
+            cap.jis_ftz();
+            cap.jisuan_hz_Qingf();
+            cap.js_DJCZL();
+            cap.js_QF_HY();
+            cap.FD_DB_pj();
+            cap.FD_DB_Liefeng(cap.db_lief_method);
+            cap.FD_DB_jianQie();
+            H4 = cap.zshu.Hb;
+            gk = cap.mydata.gongk_name;
+            N = new double[6];
+            H = new double[6];
+            M = new double[6];
+            gk_dz = new bool[6];
+            for (int i = 0; i < 6; i++)
+            {
+                N[i] = cap.fli.db_bZ[i, 0];
+                H[i] = cap.fli.db_bZ[i, 1];
+                M[i] = cap.fli.db_bZ[i, 2];
+                gk_dz[i] = i == 2 || i == 3;
+            }
+            gk_js = cap.Gamma.dizjisuan == 0 ? new[] { 0, 1, 4, 5 } : new[] { 0, 1, 2, 3, 4, 5 };
+            pile_buzhi();
+            pile_force();
+            js_Quk();
+            js_Rha();
+            js_kh();
+            cap.print_js(outfilename);
+            cap.print_force(outfilename);
+            cap.print_fd_LF_JQ_CQ(outfilename);
+            print_pile(outfilename);
+            cap.print_end(outfilename);
             return outfilename;
+        }
+
+        /// <summary>
+        /// 写出承台部分的扩展基础格式数据：类型605，土层11个值（606无c、ηb、ζa、ν，取0、0、1、0.3），
+        /// 去掉中性点深度行和桩的相关参数
+        /// </summary>
+        private void write_605(string fn)
+        {
+            string[] lines = File.ReadAllLines(datname, Encoding.UTF8);
+            StringBuilder sb = new StringBuilder();
+            int g = Array.FindIndex(lines, x => x.Trim() == "GEOLOGY") + 4;
+            int z = Array.FindIndex(lines, x => x.Trim().StartsWith("桩的相关参数"));
+            for (int i = 0; i < lines.Length; i++)
+            {
+                if (i == 2)
+                    sb.AppendLine(" 605 " + string.Join(" ", Common.stringSplit(lines[i]), 1, Common.stringSplit(lines[i]).Length - 1));
+                else if (i >= g && i < g + ntu)
+                {
+                    string[] s = Common.stringSplit(lines[i]);
+                    sb.AppendLine(string.Join(" ", s[0], s[1], s[2], s[3], "0", s[5], s[6], "0", s[12], "1", "0.3"));
+                }
+                else if (i == g + ntu || (i >= z && lines[i].Trim() != "END"))
+                    continue;
+                else
+                    sb.AppendLine(lines[i]);
+            }
+            File.WriteAllText(fn, sb.ToString(), Encoding.UTF8);
         }
 
         /// <summary>
@@ -102,11 +181,20 @@ namespace name_TFD_C606
                     for (int j = 1; j < 15; j++)
                         tu[k, j] = FDStruct.StringToDouble(s[j]);
                 }
-                zxd = FDStruct.StringToDouble(Common.stringSplit(lines[i])[1]);
+                zxd = zval(lines[i], 1);
+                water = zval(lines[i + 2], 1);
             }
             catch (Exception)
             {
                 throw new Exception("基础文件 " + datname + " 中 GEOLOGY 数据有误，请核对");
+            }
+            try
+            {
+                gamac = zval(lines[Array.FindIndex(lines, x => x.Trim() == "DESIGN") + 3], 3);
+            }
+            catch (Exception)
+            {
+                throw new Exception("基础文件 " + datname + " 中 DESIGN 数据有误，请核对");
             }
             try
             {
