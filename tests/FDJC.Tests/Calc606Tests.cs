@@ -67,7 +67,7 @@ namespace FDJC.Tests
                 new TFD_C606().FD606_Main_calculation(filep.ResultsFilename);
                 return File.ReadAllText(filep.ResultsFilename, System.Text.Encoding.UTF8);
             }
-            finally { Environment.CurrentDirectory = cwd; }
+            finally { Environment.CurrentDirectory = cwd; Directory.Delete(dir, true); }
         }
 
         [Fact]
@@ -77,7 +77,13 @@ namespace FDJC.Tests
             string r = Job(Rock, Rings);
             Assert.Contains("Quk = 6898.94 kN", r);
             Assert.Contains("Ra = Quk/2 = 3449.47 kN", r);
-            Assert.Contains("承台抗滑", r);
+            // 水平：hm=2(d+1)=4 m（砂土1.5 m、岩石2.5 m）m = (14000·1.5² + 35000(4²−1.5²))/4² = 32046.9；b0 = 1.8；
+            // C30 Ec=3.0e4，HRB400 Es=2.0e5，d0=0.9，ρg=0.65%：W0 = π/32(1 + 2(6.667−1)·0.0065·0.81) = 0.104033，
+            // EI = 0.85·3e7·W0·0.45 = 1193777，α = (m b0/EI)^0.2 = 0.54554，αh>4 取 νx=0.940，Rha = 0.75α³EI·0.010/0.94
+            Assert.Contains("m = 32046.9 kN/m⁴", r);
+            Assert.Contains("EI = 1193777.1 kN·m²", r);
+            Assert.Contains("Rha = 1546.46 kN", r);
+            Assert.Contains("抗滑 Fr/Fs", r);
             Assert.Contains("</html>", r);
         }
 

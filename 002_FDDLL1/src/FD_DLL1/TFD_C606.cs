@@ -8,7 +8,7 @@ namespace name_TFD_C606
     /// <summary>
     /// 承台桩基础606计算类
     /// 承台部分（读数、重量、承台底荷载、抗倾覆、底板验算、报告格式）用TFD_605的步骤，
-    /// 桩部分（桩位、桩顶力、竖向承载力、抗拔、水平承载力、承台抗滑）在本类
+    /// 桩部分（桩位、桩顶力、竖向承载力、抗拔、水平承载力）在本类
     /// </summary>
     public class TFD_C606
     {
@@ -54,11 +54,14 @@ namespace name_TFD_C606
         private string[] gk;
         private double[] N, H, M;
         private bool[] gk_dz;
-        private int[] gk_js;
         /// <summary>
-        /// 各工况桩顶力：平均、最大、最小、单桩水平力；承台抗滑安全系数
+        /// 验算的工况（前四个，不算地震时去掉地震两个）；列桩顶力的工况
         /// </summary>
-        private double[] Nk, Nkmax, Nkmin, Hk, Ksl;
+        private int[] gk_js, gk_all;
+        /// <summary>
+        /// 各工况桩顶力：平均、最大、最小、单桩水平力
+        /// </summary>
+        private double[] Nk, Nkmax, Nkmin, Hk;
         /// <summary>
         /// 竖向：u、Ap、侧阻、端阻、负摩阻下拉荷载、Quk、Ra；抗拔：Tuk、桩自重
         /// </summary>
@@ -97,14 +100,19 @@ namespace name_TFD_C606
             {
                 File.Delete(tmp + ".dat");
             }
+            cap.filep = filep;
             cap.jisuan_VF();
             cap.jis_ftz();
             cap.jisuan_hz_Qingf();
             cap.js_DJCZL();
             cap.js_QF_HY();
+            cap.jisuan_Maos();
+            cap.jisuan_Jubuya();
+            cap.FD_taizhu();
             cap.FD_DB_pj();
             cap.FD_DB_Liefeng(cap.db_lief_method);
             cap.FD_DB_jianQie();
+            cap.jisuan_pi_lao();
             H4 = cap.zshu.Hb;
             gk = cap.mydata.gongk_name;
             N = new double[6];
@@ -118,23 +126,29 @@ namespace name_TFD_C606
                 M[i] = cap.fli.db_bZ[i, 2];
                 gk_dz[i] = i == 2 || i == 3;
             }
-            gk_js = cap.Gamma.dizjisuan == 0 ? new[] { 0, 1, 4, 5 } : new[] { 0, 1, 2, 3, 4, 5 };
+            gk_js = cap.Gamma.dizjisuan == 0 ? new[] { 0, 1 } : new[] { 0, 1, 2, 3 };
+            gk_all = cap.Gamma.dizjisuan == 0 ? new[] { 0, 1, 4, 5 } : new[] { 0, 1, 2, 3, 4, 5 };
             pile_buzhi();
             pile_force();
             js_Quk();
             js_Rha();
-            js_kh();
             cap.print_js(outfilename);
+            File.WriteAllText(outfilename, File.ReadAllText(outfilename, Encoding.UTF8).Replace("风电扩展基础计算书", "风电承台桩基础计算书"), new UTF8Encoding(false));
             cap.print_force(outfilename);
+            cap.print_fd_js(outfilename);
+            cap.print_Maos(outfilename);
+            cap.print_Jubu(outfilename);
+            cap.print_zzhu_yansuan(outfilename);
             cap.print_fd_LF_JQ_CQ(outfilename);
+            cap.print_fd_pilao(outfilename);
             print_pile(outfilename);
             cap.print_end(outfilename);
             return outfilename;
         }
 
         /// <summary>
-        /// 写出承台部分的扩展基础格式数据：类型605，土层11个值（606无c、ηb、ζa、ν，取0、0、1、0.3），
-        /// 去掉中性点深度行和桩的相关参数
+        /// 写出承台部分的扩展基础格式数据：类型605，土层11个值（606无c、ηb、ζa、ν，取0、0、1、0.3；
+        /// φ取 arctan μ，使TFD_605的抗滑 N·tanφ 即承台底摩擦 μN），去掉中性点深度行和桩的相关参数
         /// </summary>
         private void write_605(string fn)
         {
@@ -149,7 +163,7 @@ namespace name_TFD_C606
                 else if (i >= g && i < g + ntu)
                 {
                     string[] s = Common.stringSplit(lines[i]);
-                    sb.AppendLine(string.Join(" ", s[0], s[1], s[2], s[3], "0", s[5], s[6], "0", s[12], "1", "0.3"));
+                    sb.AppendLine(string.Join(" ", s[0], s[1], s[2], s[3], "0", (Math.Atan(mu) * 180 / Math.PI).ToString("R", System.Globalization.CultureInfo.InvariantCulture), s[6], "0", s[12], "1", "0.3"));
                 }
                 else if (i == g + ntu || (i >= z && lines[i].Trim() != "END"))
                     continue;
@@ -373,16 +387,6 @@ namespace name_TFD_C606
             Rha = 0.75 * Math.Pow(alpha, 3) * EI * zdwy / 1000 / vx;
         }
 
-        /// <summary>
-        /// 承台抗滑 K = μ(F+G)/H ≥ 1.3
-        /// </summary>
-        private void js_kh()
-        {
-            Ksl = new double[N.Length];
-            for (int i = 0; i < N.Length; i++)
-                Ksl[i] = H[i] > 0 ? mu * N[i] / H[i] : 0;
-        }
-
         private static string pd(bool ok)
         {
             return ok ? "满足" : "不满足";
@@ -395,7 +399,7 @@ namespace name_TFD_C606
         private void print_pile(string outfilename)
         {
             StreamWriter sw = new StreamWriter(outfilename, true, Encoding.UTF8);
-            sw.WriteLine("<h2>桩基础</h2>");
+            sw.WriteLine("<h2>十二、桩基础（承台抗滑见五，按承台底摩擦系数 μ = {0:F2}）</h2>", mu);
             sw.WriteLine("<h3>桩的布置</h3>");
             sw.WriteLine("<p>桩径 d = {0:F2} m，桩长 l = {1:F2} m，桩数 n = {2}，桩混凝土 {3}，主筋 {4} 直径 {5} mm，保护层 {6} mm</p>", zj, zcd, zs, zhntdj, zgjdj, zzjzj, zbhc);
             sw.WriteLine("<table border=1><tr><th>桩号</th><th>x (m)</th><th>y (m)</th></tr>");
@@ -405,7 +409,7 @@ namespace name_TFD_C606
 
             sw.WriteLine("<h3>桩顶作用力 Ni = (F+G)/n ± M·xi/Σxj²</h3>");
             sw.WriteLine("<table border=1><tr><th>工况</th><th>F+G (kN)</th><th>M (kN·m)</th><th>Nk (kN)</th><th>Nkmax (kN)</th><th>Nkmin (kN)</th><th>H/n (kN)</th></tr>");
-            foreach (int i in gk_js)
+            foreach (int i in gk_all)
                 sw.WriteLine("<tr><td>{0}</td><td>{1:F2}</td><td>{2:F2}</td><td>{3:F2}</td><td>{4:F2}</td><td>{5:F2}</td><td>{6:F2}</td></tr>", gk[i], N[i], M[i], Nk[i], Nkmax[i], Nkmin[i], Hk[i]);
             sw.WriteLine("</table>");
 
@@ -435,12 +439,6 @@ namespace name_TFD_C606
                 double r = gk_dz[i] ? 1.25 * Rha : Rha;
                 sw.WriteLine("<tr><td>{0}</td><td>{1:F2}</td><td>{2:F2}</td><td>{3}</td></tr>", gk[i], Hk[i], r, pd(Hk[i] <= r));
             }
-            sw.WriteLine("</table>");
-
-            sw.WriteLine("<h3>承台抗滑 K = μ(F+G)/H</h3>");
-            sw.WriteLine("<table border=1><tr><th>工况</th><th>μ</th><th>K</th><th>限值</th><th>结论</th></tr>");
-            foreach (int i in gk_js)
-                sw.WriteLine("<tr><td>{0}</td><td>{1:F2}</td><td>{2:F2}</td><td>1.30</td><td>{3}</td></tr>", gk[i], mu, Ksl[i], pd(H[i] <= 0 || Ksl[i] >= 1.3));
             sw.WriteLine("</table>");
             sw.Close();
         }
