@@ -83,24 +83,12 @@ namespace name_TFD_C606
             FileSet filep = new FileSet();
             datname = filep.PileDataFileName;
             read_606();
-            //承台部分按扩展基础的数据格式交TFD_605计算
-            string tmp = Path.Combine(Path.GetTempPath(), "fd606_" + Guid.NewGuid().ToString("N"));
-            write_605(tmp + ".dat");
+            //承台部分交TFD_605计算；承台底抗滑按摩擦系数：φ取 arctan μ，使 N·tanφ 即 μN
             cap = new TFD_605();
-            cap.filep = new FileSet(tmp);
-            try
-            {
-                cap.pre_treat();
-            }
-            catch (Exception ex)
-            {
-                throw new Exception(ex.Message.Replace(tmp + ".dat", datname));
-            }
-            finally
-            {
-                File.Delete(tmp + ".dat");
-            }
             cap.filep = filep;
+            cap.pre_treat();
+            for (int k = 0; k < ntu; k++)
+                cap.tu[k, 4] = Math.Atan(mu) * 180 / Math.PI;
             cap.jisuan_VF();
             cap.jis_ftz();
             cap.jisuan_hz_Qingf();
@@ -144,33 +132,6 @@ namespace name_TFD_C606
             print_pile(outfilename);
             cap.print_end(outfilename);
             return outfilename;
-        }
-
-        /// <summary>
-        /// 写出承台部分的扩展基础格式数据：类型605，土层11个值（606无c、ηb、ζa、ν，取0、0、1、0.3；
-        /// φ取 arctan μ，使TFD_605的抗滑 N·tanφ 即承台底摩擦 μN），去掉中性点深度行和桩的相关参数
-        /// </summary>
-        private void write_605(string fn)
-        {
-            string[] lines = File.ReadAllLines(datname, Encoding.UTF8);
-            StringBuilder sb = new StringBuilder();
-            int g = Array.FindIndex(lines, x => x.Trim() == "GEOLOGY") + 4;
-            int z = Array.FindIndex(lines, x => x.Trim().StartsWith("桩的相关参数"));
-            for (int i = 0; i < lines.Length; i++)
-            {
-                if (i == 2)
-                    sb.AppendLine(" 605 " + string.Join(" ", Common.stringSplit(lines[i]), 1, Common.stringSplit(lines[i]).Length - 1));
-                else if (i >= g && i < g + ntu)
-                {
-                    string[] s = Common.stringSplit(lines[i]);
-                    sb.AppendLine(string.Join(" ", s[0], s[1], s[2], s[3], "0", (Math.Atan(mu) * 180 / Math.PI).ToString("R", System.Globalization.CultureInfo.InvariantCulture), s[6], "0", s[12], "1", "0.3"));
-                }
-                else if (i == g + ntu || (i >= z && lines[i].Trim() != "END"))
-                    continue;
-                else
-                    sb.AppendLine(lines[i]);
-            }
-            File.WriteAllText(fn, sb.ToString(), Encoding.UTF8);
         }
 
         /// <summary>

@@ -569,7 +569,8 @@ namespace FD_DLL1
             gongch_name = t.Length > 1 ? string.Join(" ", t, 1, t.Length - 1) : "";
             if (Hang()[0] != "TYPE") throw Cuo();
             t = Hang();
-            if (t[0] != "605" && t[0] != "1000") throw Cuo();
+            if (t[0] != "605" && t[0] != "1000" && t[0] != "606" && t[0] != "1001") throw Cuo();
+            bool c606 = t[0] == "606" || t[0] == "1001";
             banbenH = t.Length > 2 ? t[2] : "V2022";
             bool v2023 = banbenH == "v202302";
             //LOAD：六个工况，Fx Fy Fz Mx My Mz
@@ -584,7 +585,8 @@ namespace FD_DLL1
                 mydata.gongk_name[i] = t[0];
                 for (int j = 1; j < 7; j++) mydata.hezai[i, j - 1] = Shu(t, j);
             }
-            //GEOLOGY：每行 类型 h γ Es c φ fak ηb ηd ζa ν
+            //GEOLOGY：每行 类型 h γ Es c φ fak ηb ηd ζa ν；606每行 类型 h γ Es m φ fak qsik qpk λ ψsi ψp ηd ξn ψl，
+            //无 c、ηb、ζa、ν，取 0、0、1、0.3，其后多一行中性点深度
             Duan("GEOLOGY");
             int n = (int)Du();
             if (n < 1) throw Cuo();
@@ -594,8 +596,10 @@ namespace FD_DLL1
             for (int i = 0; i < n; i++)
             {
                 mydata.soil[i] = t = Hang();
-                for (int j = 1; j < 11; j++) tu[i, j - 1] = Shu(t, j);
+                double[] v606 = c606 ? new[] { Shu(t, 1), Shu(t, 2), Shu(t, 3), 0, Shu(t, 5), Shu(t, 6), 0, Shu(t, 12), 1, 0.3 } : null;
+                for (int j = 1; j < 11; j++) tu[i, j - 1] = c606 ? v606[j - 1] : Shu(t, j);
             }
+            if (c606) Hang();
             mydata.Es0 = tu[n - 1, 2];
             mydata.gama = tu[n - 1, 1];
             t = Hang();
@@ -1137,7 +1141,7 @@ namespace FD_DLL1
         /// <summary>
         /// 605 输入（pre_treat 读入）：土层数值 tu[i,0..9] = h γ Es c φ fak ηb ηd ζa ν；回填、水位、限值；材料；钢筋(mm)；锚栓锚板(mm)
         /// </summary>
-        private double[,] tu;
+        internal double[,] tu;
         private double gama_ht, h_fj, dxsw, Kqmin, Khmin, cjyx, qxyx, lgh, gama_c, fc, ft, ftk, fck, Ec, fy, Es;
         private int sjjb, ms_qs, ms_n;
         private string hnt, dchnt, gjdj, ms_dj;
