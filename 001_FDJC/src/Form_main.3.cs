@@ -168,7 +168,7 @@ namespace FDJC
                 return;
             }
             // Reached only after a successful save; the error path returns before this line.
-            Form.ActiveForm.Text = BL.V_TFOD + " - " + BL.TYPENAME + " - " + BL.CurrentFileName;
+            this.Text = BL.V_TFOD + " - " + BL.TYPENAME + " - " + BL.CurrentFileName;
         }
 
         private void 设计绘图ToolStripMenuItem1_Click(object sender, EventArgs e)
@@ -417,7 +417,7 @@ namespace FDJC
             BL.DEDR = "设计绘图";
             BL.DAT_CAD = "CAD";
             BL.CADopen = true;
-            Form.ActiveForm.Text = BL.V_TFOD + " - 新建扩展基础绘图.cad";
+            this.Text = BL.V_TFOD + " - 新建扩展基础绘图.cad";
             Label_jclxcad.Text = "风电扩展基础";
             kryptonGroupBox23.Enabled = false;
             TextBox_dbsxhxqsbj.Enabled = false;

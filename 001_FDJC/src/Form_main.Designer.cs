@@ -1007,7 +1007,7 @@ namespace FDJC
                 SW.Close();
                 return;
             }
-            Form.ActiveForm.Text = BL.V_TFOD + " - " + BL.TYPENAME + " - " + BL.CurrentFileName;
+            this.Text = BL.V_TFOD + " - " + BL.TYPENAME + " - " + BL.CurrentFileName;
         }
     }
 }

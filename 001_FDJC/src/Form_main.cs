@@ -566,9 +566,7 @@ namespace FDJC
                     kryptonPage9.Visible = false;
                     kryptonNavigator_htsj.SelectedIndex = 0;
                     BL.DEDR = "设计绘图";
-                    // Form.ActiveForm is null when another application has focus. The outer catch
-                    // would then report it as a drawing parameter error.
-                    Form.ActiveForm.Text = BL.V_TFOD + " - " + BL.CurrentFileName;
+                    this.Text = BL.V_TFOD + " - " + BL.CurrentFileName;
 
                     _基础cad绘图();
                     // Pile layout drawing applies only to type 606 and runs after the foundation

@@ -404,7 +404,7 @@ namespace FDJC
             BL.CADopen = true;
             BL.DEDR = "设计绘图";
             BL.DAT_CAD = "CAD";
-            ActiveForm.Text = BL.V_TFOD + " - " + "新建承台桩基础绘图.cad";
+            this.Text = BL.V_TFOD + " - " + "新建承台桩基础绘图.cad";
             // This setting is undone at once, because _基础绘图设置 sets kryptonGroupBox23.Enabled back
             // to true; only TextBox_dbsxhxqsbj stays disabled.
             kryptonGroupBox23.Enabled = false;

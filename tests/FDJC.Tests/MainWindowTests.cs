@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Navigator;
 using Xunit;
@@ -33,23 +32,10 @@ namespace FDJC.Tests
             form.Show();
             form.Activate();
             Application.DoEvents();
-            // Under Xvfb no window manager marks a window active, and Mono's Form.ActiveForm
-            // reads the root window's _NET_ACTIVE_WINDOW; the test sets it as a manager would.
-            IntPtr display = XOpenDisplay(null);
-            IntPtr window = form.Handle;
-            XChangeProperty(display, XDefaultRootWindow(display), XInternAtom(display, "_NET_ACTIVE_WINDOW", false), (IntPtr)33, 32, 0, ref window, 1);
-            XCloseDisplay(display);
-            Assert.Same(form, Form.ActiveForm);
             // Menu.ini and the other program files go to the temporary folder.
             SetBL("ProgramPath", dir + Path.DirectorySeparatorChar);
             File.WriteAllText(Str("ProgramPath") + "Menu.ini", "");
         }
-
-        [DllImport("libX11")] private static extern IntPtr XOpenDisplay(string name);
-        [DllImport("libX11")] private static extern IntPtr XDefaultRootWindow(IntPtr display);
-        [DllImport("libX11")] private static extern IntPtr XInternAtom(IntPtr display, string name, bool onlyIfExists);
-        [DllImport("libX11")] private static extern int XChangeProperty(IntPtr display, IntPtr w, IntPtr property, IntPtr type, int format, int mode, ref IntPtr data, int count);
-        [DllImport("libX11")] private static extern int XCloseDisplay(IntPtr display);
 
         public void Dispose()
         {
