@@ -350,5 +350,34 @@ namespace FDJC.Tests
             Set("TextBox_htdbbj", "20");
             Assert.Contains("不满足规范7.2.3", Text("Label_sm"));
         }
+        [Theory]
+        [InlineData("扩展基础计算ToolStripMenuItem_Click", "扩展基础绘图ToolStripMenuItem_Click", "风电扩展基础计算书")]
+        [InlineData("承台桩基础计算ToolStripMenuItem_Click", "承台桩基础绘图ToolStripMenuItem_Click", "风电承台桩基础计算书")]
+        public void Design_calculation_and_drawing_run_on_saved_sample_data(string newDat, string newCad, string title)
+        {
+            // _计算存在文件 hands the file name on through _namedat.txt in the current folder.
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = dir;
+            try
+            {
+                Menu(newDat);
+                form._计算存在文件(SaveDat("j.dat"));
+                string report = File.ReadAllText(Path.Combine(dir, "j.htm"));
+                Assert.Contains(title, report);
+                Assert.Contains("满足", report);
+                Assert.Equal(8, Nav.SelectedIndex);
+                Assert.True(F<KryptonPage>("kryptonPage7").Visible);
+
+                Menu(newCad);
+                SetBL("CurrentFileName", Path.Combine(dir, "j.cad"));
+                Call("toolStripButton3_Click", form, EventArgs.Empty);
+                form._绘图存在文件(Path.Combine(dir, "j.cad"));
+                Assert.Contains("CIRCLE", File.ReadAllText(Path.Combine(dir, "j.dxf")));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+            }
+        }
     }
 }
