@@ -61,6 +61,10 @@ namespace ComponentFactory.Krypton.Navigator
         {
             showing = true;
             TabPage sel = SelectedTab;
+            // Mono moves the focus out of a removed page through the tab control, which then reads
+            // a tab that is already gone; so the focus moves from the pages to the navigator first.
+            Form form = FindForm();
+            if (form != null && form.ActiveControl != null && Contains(form.ActiveControl)) form.ActiveControl = this;
             SuspendLayout();
             TabPages.Clear();
             foreach (KryptonPage p in Pages)
