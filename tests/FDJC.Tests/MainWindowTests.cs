@@ -350,6 +350,45 @@ namespace FDJC.Tests
             Set("TextBox_htdbbj", "20");
             Assert.Contains("不满足规范7.2.3", Text("Label_sm"));
         }
+        [Fact]
+        public void Seismic_loads_from_the_dialog_fill_the_frequent_and_rare_rows()
+        {
+            Menu("扩展基础计算ToolStripMenuItem_Click");
+            // Button_dzhz_Click shows the dialog modally; a timer fills it in and presses 确定
+            // (the case of DialogTests: SEhk 595.266 / 3722.808, SEvk 780 / 4387.5, MErk 29763.28 / 186140.41).
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (o, e) =>
+            {
+                Form_dzhzjs dlg = Application.OpenForms.OfType<Form_dzhzjs>().FirstOrDefault();
+                if (dlg == null) return;
+                timer.Stop();
+                try
+                {
+                    ((ComboBox)dlg.Controls.Find("ComboBox_ld", true)[0]).SelectedIndex = 3;
+                    string[] box = { "TextBox_Tg", "TextBox_T1", "TextBox_zn", "TextBox_G", "TextBox_H", "TextBox_zhxs" };
+                    string[] val = { "0.40", "1.2", "0.05", "10000", "50", "1.3" };
+                    for (int i = 0; i < box.Length; i++) dlg.Controls.Find(box[i], true)[0].Text = val[i];
+                    typeof(Form_dzhzjs).GetMethod("kryptonButton2_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dlg, new object[] { dlg, EventArgs.Empty });
+                }
+                finally
+                {
+                    if (dlg.Visible) dlg.Close();
+                }
+            };
+            timer.Start();
+            Menu("Button_dzhz_Click");
+            var hz = F<DataGridView>("dataGridView_hz");
+            double Cell(int r, int c) => Convert.ToDouble(hz.Rows[r].Cells[c].Value);
+            // 正常 row: Fx 731, Fz 3694, Mx 63343; 多遇 row 2 and 罕遇 row 3 take them plus 1.3 × the seismic values.
+            Assert.Equal(731 + 1.3 * 595.266, Cell(2, 1), 3);
+            Assert.Equal(3694 - 1.3 * 780, Cell(2, 3), 3);
+            Assert.Equal(63343 + 1.3 * 29763.28, Cell(2, 4), 1);
+            Assert.Equal(731 + 1.3 * 3722.808, Cell(3, 1), 3);
+            Assert.Equal(3694 - 1.3 * 4387.5, Cell(3, 3), 3);
+            Assert.Equal(63343 + 1.3 * 186140.41, Cell(3, 4), 1);
+            Assert.Equal("935", hz.Rows[1].Cells[1].Value?.ToString());
+        }
+
         [Theory]
         [InlineData("扩展基础计算ToolStripMenuItem_Click", "扩展基础绘图ToolStripMenuItem_Click", "风电扩展基础计算书")]
         [InlineData("承台桩基础计算ToolStripMenuItem_Click", "承台桩基础绘图ToolStripMenuItem_Click", "风电承台桩基础计算书")]
