@@ -246,6 +246,58 @@ namespace FDJC.Tests
             }
         }
 
+        /// <summary>Runs an action that shows a modal dialog, and presses the dialog's accept button.</summary>
+        private void Accepting(Action action)
+        {
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (o, e) =>
+            {
+                Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Visible);
+                if (dlg == null) return;
+                timer.Stop();
+                dlg.AcceptButton.PerformClick();
+            };
+            timer.Start();
+            action();
+        }
+
+        [Theory]
+        [InlineData("扩展基础绘图ToolStripMenuItem_Click")]
+        [InlineData("承台桩基础绘图ToolStripMenuItem_Click")]
+        public void Drawing_data_opened_again_shows_what_was_saved(string newData)
+        {
+            string[] pages = { "kryptonPage1", "kryptonPage2", "kryptonPage3", "kryptonPage8" };
+            Menu(newData);
+            Set("TextBox_htdbbj", "11.5");
+            Set("kryptonTextBox_htmssl", "150");
+            string path = Path.Combine(dir, "b.cad");
+            SetBL("CurrentFileName", path);
+            Call("toolStripButton3_Click", form, EventArgs.Empty);
+            var saved = Values(new string[0], pages);
+            Menu(newData);
+            SetBL("Mfile", path);
+            Accepting(() => form._打开CAD());
+            Assert.Equal(path, Str("CurrentFileName"));
+            Assert.True((bool)GetBL("CADopen"));
+            Assert.Equal("11.5", Text("TextBox_htdbbj"));
+            Assert.Empty(Differ(saved, Values(new string[0], pages)));
+        }
+
+        [Theory]
+        [InlineData("扩展基础计算ToolStripMenuItem_Click", ".dat")]
+        [InlineData("扩展基础绘图ToolStripMenuItem_Click", ".cad")]
+        public void Save_as_writes_the_file_chosen_in_the_dialog(string newData, string ext)
+        {
+            Menu(newData);
+            string path = Path.Combine(dir, "c" + ext);
+            SetBL("Mfile", path);
+            Accepting(() => Call("toolStripButton4_Click", form, EventArgs.Empty));
+            Assert.Equal(path, Str("CurrentFileName"));
+            Assert.Contains("TYPE", File.ReadAllLines(path).Take(2).Select(l => l.Trim()));
+            Assert.EndsWith(path, form.Text);
+            Assert.Equal(ext == ".dat", File.ReadAllLines(Str("ProgramPath") + "Menu.ini").Contains(path));
+        }
+
         [Fact]
         public void Close_hides_the_navigator_and_exit_closes_the_window()
         {
