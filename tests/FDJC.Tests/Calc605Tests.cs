@@ -19,10 +19,10 @@ namespace FDJC.Tests
         public void Dispose() { Directory.Delete(dir, true); }
 
         // FDJC's sample loads (_新建DAT文件_风电基础, 605)
-        private static readonly double[,] SampleLoads = {
+        internal static readonly double[,] SampleLoads = {
             { 731, 0, 3694, 63343, 0, 700 }, { 935, 0, 3700, 92688, 0, 656 }, { 836, 0, 3657, 68866, 0, 700 },
             { 1018, 0, 3474, 96284, 0, 700 }, { 486, 96, 4153, 9972, 44687, 3403 }, { 139, 84, 4052, 3993, 13455, 2130 } };
-        private static readonly string[][] SampleSoil = {
+        internal static readonly string[][] SampleSoil = {
             new[] { "砂土", "3", "16", "22", "20", "28", "300", "0", "1", "1.5", "0.2" },
             new[] { "岩土", "50", "19", "50", "21", "24", "500", "0", "1", "1.5", "0.21" } };
         private static readonly string[] Names = { "正常运行荷载工况", "极端荷载工况", "多遇地震工况", "罕遇地震工况", "疲劳荷载工况上限", "疲劳荷载工况下限" };
@@ -30,7 +30,7 @@ namespace FDJC.Tests
         /// <summary>
         /// The writer's lines; v overrides the sample text boxes (keys are the labels' short names).
         /// </summary>
-        private string Dat(double[,] hz, string[][] soil, Dictionary<string, string> v = null)
+        internal string Dat(double[,] hz, string[][] soil, Dictionary<string, string> v = null)
         {
             var d = new Dictionary<string, string> {
                 ["hnt"] = "C40", ["R"] = "10", ["R2"] = "3.3", ["H1"] = "0.9", ["H2"] = "1.8", ["H3"] = "1.5", ["H5"] = "0.5", ["H4"] = "4",
@@ -66,7 +66,7 @@ namespace FDJC.Tests
             return name;
         }
 
-        private static TFD_605 Run(string name, out string report)
+        internal static TFD_605 Run(string name, out string report)
         {
             var c = new TFD_605 { filep = new FileSet(name) };
             report = File.ReadAllText(c.FD605_Main_calculation(c.filep.ResultsFilename), Encoding.UTF8);

@@ -62,12 +62,17 @@ namespace FDJC.Tests
             var g = Open<Form_htset>("Form_htset_Load");
             Assert.Equal("3号图", Ctl<ComboBox>(g, "ComboBox_tf").Text);
             Assert.Equal("李工", Ctl<TextBox>(g, "TextBox_jh").Text);
+            // Program_D605 reads it into the drawing's title.
+            File.WriteAllText(dir + "h.cad", DrawingTests.Cad("605"), Encoding.UTF8);
+            new cad.Program_D605().Main_605(1, dir + "h.cad");
+            string dxf = File.ReadAllText(dir + "h.dxf", Encoding.GetEncoding("GB2312"));
+            Assert.Contains("3号图", dxf);
+            Assert.Contains("张工", dxf);
         }
 
         [Fact]
         public void Jsset_writes_C_jsset_beside_FD_DLL1_and_reopening_shows_it()
         {
-            // FD_DLL1 has no reader of C_jsset.txt yet, so the file's lines are asserted.
             string oldDll = FDStruct.dir_dll;
             FDStruct.dir_dll = dir;
             try
@@ -84,6 +89,13 @@ namespace FDJC.Tests
                 var g = Open<Form_jsset>("Form_jsset_Load");
                 Assert.False(Ctl<CheckBox>(g, "CheckBox_dzjs").Checked);
                 Assert.Equal("0.3 mm", Ctl<ComboBox>(g, "ComboBox_lfxz").Text);
+                // TFD_605 reads it: no seismic cases, crack width limit 0.3 mm.
+                using (var calc = new Calc605Tests())
+                {
+                    TFD_605 c = Calc605Tests.Run(calc.Dat(Calc605Tests.SampleLoads, Calc605Tests.SampleSoil), out _);
+                    Assert.Equal(0, c.Gamma.dizjisuan);
+                    Assert.Equal(0.3, c.dB_Liefeng.wlim);
+                }
             }
             finally { FDStruct.dir_dll = oldDll; }
         }

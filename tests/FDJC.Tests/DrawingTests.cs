@@ -28,7 +28,7 @@ namespace FDJC.Tests
         // The boxes that _基础绘图设置 leaves unset (ComboBox_htgjpzjmid, the 台柱中间 bars and the
         // 606 pile boxes) carry the values given here; the empty middle diameter is kept, as the
         // writer puts it, so that line has four fields.
-        static string Cad(string type, bool v202302 = true)
+        internal static string Cad(string type, bool v202302 = true)
         {
             var l = new List<string>
             {
