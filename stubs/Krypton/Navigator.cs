@@ -73,6 +73,9 @@ namespace ComponentFactory.Krypton.Navigator
             }
             if (sel != null && TabPages.Contains(sel)) SelectedTab = sel;
             ResumeLayout();
+            // Mono shows the pages' windows asynchronously; the events that follow would repaint a
+            // page after the program has drawn on it, so they are handled here, before it draws.
+            if (IsHandleCreated) Application.DoEvents();
             showing = false;
             PageChanged();
         }
