@@ -283,6 +283,23 @@ namespace FDJC.Tests
             Assert.Empty(Differ(saved, Values(new string[0], pages)));
         }
 
+        [Fact]
+        public void Older_drawing_data_opens_with_the_defaults_of_its_format()
+        {
+            string path = Path.Combine(dir, "old.cad");
+            File.WriteAllText(path, DrawingTests.Cad("605", false), System.Text.Encoding.UTF8);
+            Menu("扩展基础绘图ToolStripMenuItem_Click");
+            F<CheckBox>("CheckBox_tzzjsxhxgj").Checked = false;
+            Set("ComboBox_htgqwz", "外露");
+            SetBL("Mfile", path);
+            Accepting(() => form._打开CAD());
+            Assert.True((bool)GetBL("CADopen"));
+            // No v202302 tag: both pedestal bar boxes ticked, grout position 内嵌.
+            Assert.True(F<CheckBox>("CheckBox_tzzjsxhxgj").Checked);
+            Assert.True(F<CheckBox>("CheckBox_tzgqhntxhxgj").Checked);
+            Assert.Equal("内嵌", Text("ComboBox_htgqwz"));
+        }
+
         [Theory]
         [InlineData("扩展基础计算ToolStripMenuItem_Click", ".dat")]
         [InlineData("扩展基础绘图ToolStripMenuItem_Click", ".cad")]
