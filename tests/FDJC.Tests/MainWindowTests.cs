@@ -246,8 +246,8 @@ namespace FDJC.Tests
             }
         }
 
-        /// <summary>Runs an action that shows a modal dialog, and presses the dialog's accept button.</summary>
-        private void Accepting(Action action)
+        /// <summary>Runs an action that shows a modal dialog, and answers the dialog once it is up.</summary>
+        private void Answering(Action action, Action<Form> answer)
         {
             var timer = new Timer { Interval = 200 };
             timer.Tick += (o, e) =>
@@ -255,11 +255,21 @@ namespace FDJC.Tests
                 Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Visible);
                 if (dlg == null) return;
                 timer.Stop();
-                dlg.AcceptButton.PerformClick();
+                try
+                {
+                    answer(dlg);
+                }
+                finally
+                {
+                    if (dlg.Visible) dlg.Close();
+                }
             };
             timer.Start();
             action();
         }
+
+        /// <summary>Runs an action that shows a modal dialog, and presses the dialog's accept button.</summary>
+        private void Accepting(Action action) => Answering(action, dlg => dlg.AcceptButton.PerformClick());
 
         [Theory]
         [InlineData("扩展基础绘图ToolStripMenuItem_Click")]
@@ -423,29 +433,16 @@ namespace FDJC.Tests
         public void Seismic_loads_from_the_dialog_fill_the_frequent_and_rare_rows()
         {
             Menu("扩展基础计算ToolStripMenuItem_Click");
-            // Button_dzhz_Click shows the dialog modally; a timer fills it in and presses 确定
+            // Button_dzhz_Click shows the dialog modally; it is filled in and 确定 pressed
             // (the case of DialogTests: SEhk 595.266 / 3722.808, SEvk 780 / 4387.5, MErk 29763.28 / 186140.41).
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (o, e) =>
+            Answering(() => Menu("Button_dzhz_Click"), dlg =>
             {
-                Form_dzhzjs dlg = Application.OpenForms.OfType<Form_dzhzjs>().FirstOrDefault();
-                if (dlg == null) return;
-                timer.Stop();
-                try
-                {
-                    ((ComboBox)dlg.Controls.Find("ComboBox_ld", true)[0]).SelectedIndex = 3;
-                    string[] box = { "TextBox_Tg", "TextBox_T1", "TextBox_zn", "TextBox_G", "TextBox_H", "TextBox_zhxs" };
-                    string[] val = { "0.40", "1.2", "0.05", "10000", "50", "1.3" };
-                    for (int i = 0; i < box.Length; i++) dlg.Controls.Find(box[i], true)[0].Text = val[i];
-                    typeof(Form_dzhzjs).GetMethod("kryptonButton2_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dlg, new object[] { dlg, EventArgs.Empty });
-                }
-                finally
-                {
-                    if (dlg.Visible) dlg.Close();
-                }
-            };
-            timer.Start();
-            Menu("Button_dzhz_Click");
+                ((ComboBox)dlg.Controls.Find("ComboBox_ld", true)[0]).SelectedIndex = 3;
+                string[] box = { "TextBox_Tg", "TextBox_T1", "TextBox_zn", "TextBox_G", "TextBox_H", "TextBox_zhxs" };
+                string[] val = { "0.40", "1.2", "0.05", "10000", "50", "1.3" };
+                for (int i = 0; i < box.Length; i++) dlg.Controls.Find(box[i], true)[0].Text = val[i];
+                typeof(Form_dzhzjs).GetMethod("kryptonButton2_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dlg, new object[] { dlg, EventArgs.Empty });
+            });
             var hz = F<DataGridView>("dataGridView_hz");
             double Cell(int r, int c) => Convert.ToDouble(hz.Rows[r].Cells[c].Value);
             // 正常 row: Fx 731, Fz 3694, Mx 63343; 多遇 row 2 and 罕遇 row 3 take them plus 1.3 × the seismic values.
