@@ -279,7 +279,7 @@ namespace FDJC
             double one_x = Panel_jcht.Width - 80;
             double one_y = Panel_jcht.Height;
 
-            double D1, H, H_t, H_m, H_y, H_d, tz_r2;//直径，总高度
+            double D1, H, H_t, H_m, H_y, H_d, tz_r2, tz_r1;//直径，总高度
 
             // If any entry fails to parse, the panel stays cleared and nothing is drawn.
             try
@@ -287,6 +287,7 @@ namespace FDJC
                 D1 = double.Parse(TextBox_jcmsH4.Text);
 
                 tz_r2 = 2.0 * double.Parse(TextBox_dbbjr.Text);
+                tz_r1 = double.Parse(TextBox_tzbjr2.Text);
 
                 H_m = double.Parse(TextBox_tzH3.Text);
                 H_y = double.Parse(TextBox_dbytH2.Text);
@@ -324,7 +325,7 @@ namespace FDJC
 
             // dd is the pedestal radius in pixels. The pedestal spans twice dd, centred on one_x/2
             // plus the a10 margin.
-            double dd = 2.0 * double.Parse(TextBox_tzbjr2.Text) / 2.0 / bl;
+            double dd = 2.0 * tz_r1 / 2.0 / bl;
             p0.X = (int)(one_x / 2.0 - dd + a10);
             p0.Y = a00;
 
@@ -641,11 +642,12 @@ namespace FDJC
             double one_x = Panel_jccadht.Width - 80;
             double one_y = Panel_jccadht.Height;
 
-            double D1, H, H_t, H_m, H_y, H_d, tz_r2;//直径，总高度
+            double D1, H, H_t, H_m, H_y, H_d, tz_r2, tz_r1;//直径，总高度
 
             try
             {
                 tz_r2 = 2.0 * double.Parse(TextBox_htdbbj.Text);
+                tz_r1 = double.Parse(textBox_httzbj.Text);
 
                 H_m = double.Parse(TextBox_httzgd.Text);
                 H_y = double.Parse(TextBox_htdbpg.Text);
@@ -678,7 +680,7 @@ namespace FDJC
 
             p5 = p4 = p3 = p1_2 = p0 = p00;
 
-            double dd = 2.0 * double.Parse(textBox_httzbj.Text) / 2.0 / bl;
+            double dd = 2.0 * tz_r1 / 2.0 / bl;
             p0.X = (int)(one_x / 2.0 - dd + a10);
             p0.Y = a00;
 
@@ -1095,11 +1097,10 @@ namespace FDJC
                 {
                     for (int jj = 0; jj < gszu_sl[ii]; jj++)
                     {
-                        // Piles are spaced at 360/n degrees using integer division, starting at
-                        // the row's angle. For example, 8 piles are 45° apart, while 7 piles are
-                        // 51° apart. The minus sign turns the angles counter-clockwise on screen,
-                        // where y grows downward. A ring with 0 piles skips this loop.
-                        dt2 = -(gszu_gjcad[ii] + jj * (360 / gszu_sl[ii])) * Math.PI / 180.0;
+                        // Piles are spaced at 360/n degrees, starting at the row's angle. The minus
+                        // sign turns the angles counter-clockwise on screen, where y grows
+                        // downward. A ring with 0 piles skips this loop.
+                        dt2 = -(gszu_gjcad[ii] + jj * (360.0 / gszu_sl[ii])) * Math.PI / 180.0;
 
                         // Rings are coloured black, yellow and green in row order.
                         if (ii == 0)

@@ -52,8 +52,8 @@ namespace FDJC
                 // Stays false on every failed return, so a partly filled form is never flagged as
                 // opened.
                 BL.DATopen = false;
-                TEXTHH.DealString(DATread.ReadLine());
-                kryptonTextBox_gcmc.Text = TEXTHH.result[1];//工程名称
+                int n0 = TEXTHH.DealString(DATread.ReadLine());
+                kryptonTextBox_gcmc.Text = string.Join(" ", TEXTHH.result, 1, n0 - 1);//工程名称：标签后的全部文字
                 TEXTHH.DealString(DATread.ReadLine());//铁塔
                 // DealString returns the field count. Three fields on this line means the file
                 // carries a format tag in result[2]. Two fields means an older file without one.

@@ -227,11 +227,13 @@ namespace FDJC
 
             // 下拉列表
             string[] 混凝土 = { "C15", "C20", "C25", "C30", "C35", "C40", "C45", "C50", "C55", "C60", "C80", "C100", "C120" };
+            // 计算查表（Dhnt）的等级：C15～C80
+            string[] 计算混凝土 = { "C15", "C20", "C25", "C30", "C35", "C40", "C45", "C50", "C55", "C60", "C65", "C70", "C75", "C80" };
             string[] 直径 = { "10", "12", "14", "16", "18", "20", "22", "25", "28", "32", "36", "40" };
             string[] 道数 = { "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "11", "12", "13", "14", "15" };
             string[] 桩径 = { "0.6", "0.8", "1", "1.2", "1.5", "1.8", "2" };
-            列表(混凝土, kryptonComboBox_htjchntdj, kryptonComboBox_htdchntdj, kryptonComboBox_htgqgjhntdj, ComboBox_zhntcad, ComboBox_jchntdj,
-                ComboBox_dchntdj, ComboBox_gqhntdj, ComboBox_zhntdj);
+            列表(混凝土, kryptonComboBox_htjchntdj, kryptonComboBox_htdchntdj, kryptonComboBox_htgqgjhntdj, ComboBox_zhntcad, ComboBox_dchntdj, ComboBox_gqhntdj);
+            列表(计算混凝土, ComboBox_jchntdj, ComboBox_zhntdj);
             列表(new[] { "HPB300", "HRB335", "HRB400", "HRB500" }, kryptonComboBox_htgjdj, ComboBox_gjdj);
             列表(直径, kryptonComboBox_htdbxbjx1zj, kryptonComboBox_htdbxbjx2zj, kryptonComboBox_htdbsbjx1zj, kryptonComboBox_htdbsbjx2zj,
                 ComboBox_htdbsxhxzj1, ComboBox_htdbsxhxzj2, ComboBox_htdbsxhxzj3, ComboBox_htdbsxhxzj11, ComboBox_htdbsxhxzj21, ComboBox_htdbsxhxzj31,
@@ -242,6 +244,8 @@ namespace FDJC
                 ComboBox_tzhxgjd, ComboBox_httzhxgjzj, ComboBox_jshbslgjzj, ComboBox_jstzhxgj, ComboBox_jstzwcd6, ComboBox_zzjzj);
             列表(道数, kryptonComboBox_hthbncgjbzup, kryptonComboBox_hthbncgjbzdown, ComboBox_tzzjhxgjssl, ComboBox_tzzjhxgjxsl, ComboBox_mdqs, kryptonComboBox_tun);
             列表(new[] { "1", "2", "3" }, ComboBox_zbzqscad, ComboBox_zbzqs, kryptonComboBox_htmsqs, ComboBox_msqs);
+            // 这些数定表格的行数，只能从列表中选
+            foreach (ComboBox c in new ComboBox[] { kryptonComboBox_tun, ComboBox_mdqs, ComboBox_zbzqscad, ComboBox_zbzqs }) c.DropDownStyle = ComboBoxStyle.DropDownList;
             列表(桩径, ComboBox_zjcad, ComboBox_zj);
             列表(new[] { "8.8", "10.9" }, kryptonComboBox_htmsdj, ComboBox_msdj);
             列表(new[] { "36", "39", "42", "45", "48", "52", "56", "60", "64" }, kryptonComboBox_htmszj, ComboBox_mszj);
@@ -466,8 +470,8 @@ namespace FDJC
             行(p, 2, 14, "灌浆槽厚度：", TextBox_gjcgd, "mm");
             行(p, 2, 15, "灌浆槽直径(外/内)：", TextBox_gjcwj, "mm", TextBox_gjcnj, "mm");
             放(p, Panel_jcht, 1030, 8, 350, 380);
-            放(p, Label_txpd, 1030, 396, 350, 60);
             Label_txpd.AutoSize = false;
+            放(p, Label_txpd, 1030, 396, 350, 60);
 
             // 第 7 页 kryptonPage9：承台桩
             p = kryptonPage9;
@@ -548,6 +552,7 @@ namespace FDJC
             kryptonComboBox_tun.SelectedIndexChanged += new EventHandler(this.kryptonComboBox_tun_SelectedIndexChanged);
             ComboBox_mdqs.SelectedIndexChanged += new EventHandler(this.ComboBox_mdqs_SelectedIndexChanged);
             ComboBox_zbzqscad.SelectedIndexChanged += new EventHandler(this.ComboBox_zbzqscad_SelectedIndexChanged);
+            ComboBox_zbzqs.SelectedIndexChanged += new EventHandler(this.ComboBox_zbzqs_SelectedIndexChanged);
             ComboBox_zjcad.SelectedIndexChanged += new EventHandler(this.ComboBox_zjcad_SelectedIndexChanged);
             ComboBox_zjcad.TextChanged += new EventHandler(this.ComboBox_zjcad_TextChanged);
             ComboBox_zj.SelectedIndexChanged += new EventHandler(this.ComboBox_zj_SelectedIndexChanged);

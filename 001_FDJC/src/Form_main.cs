@@ -246,6 +246,7 @@ namespace FDJC
                         kryptonTextBox_htdbdbhxsl.Text = rdstr.result[2];
 
                         tmp_n = rdstr.DealString(sr.ReadLine());
+                        kryptonComboBox_htmdgjzj.Text = rdstr.result[3];
                         // "zd" means the checkbox is ticked and no table rows follow. Otherwise
                         // result[1] is the row count, and that many extra lines are read below.
                         if (rdstr.result[0] == "zd")
@@ -257,7 +258,6 @@ namespace FDJC
                             CheckBox_mdgj.Checked = false;
                             BL.Mdqs_N = Convert.ToInt32(rdstr.result[1]);
                             ComboBox_mdqs.Text = rdstr.result[1];
-                            kryptonComboBox_htmdgjzj.Text = rdstr.result[3];
                             DataGridView_mdgj.Rows.Clear();
                             // The table is sized to the count from the file before the row lines
                             // are read. A non-numeric count throws and is reported as a DESI
@@ -283,6 +283,7 @@ namespace FDJC
                         }
 
                         tmp_n = rdstr.DealString(sr.ReadLine());
+                        CheckBox_mdhxgj.Checked = rdstr.result[0] == "1";
                         if (rdstr.result[0] == "1")
                         {
                             GroupBox_mdhx.Enabled = true;

@@ -100,10 +100,8 @@ namespace FDJC
                     {
                         // Angles grow from the ring's start angle in cells[2] and are negated,
                         // because screen y points down; the result runs counter-clockwise on
-                        // screen. 360 / count is integer division: 12 piles give 30°, but 7 piles
-                        // give 51°, so the last gap is larger. A pile count of zero throws
-                        // DivideByZero and ends the drawing.
-                        curjd = -(htsxdbbjh[c] + j * (360 / htsxdbbzs[c])) * Math.PI / 180;
+                        // screen, 360 / count apart.
+                        curjd = -(htsxdbbjh[c] + j * (360.0 / htsxdbbzs[c])) * Math.PI / 180;
                         // Each ring has its own colour: black for the first, yellow for the
                         // second, green for the third.
                         if (c == 0)
@@ -276,6 +274,33 @@ namespace FDJC
             BL.CTZBZ_N = System.Convert.ToInt32(ComboBox_zbzqscad.Text);
             _承台桩布置cad绘图();
         }
+        /// <summary>
+        /// The calculation page's twin of ComboBox_zbzqscad_SelectedIndexChanged: DataGridView_zbz
+        /// holds exactly the chosen number of rings.
+        /// </summary>
+        private void ComboBox_zbzqs_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            int zd = Convert.ToInt32(ComboBox_zbzqs.Text);
+            int n = DataGridView_zbz.Rows.Count;
+            if (zd > n)
+            {
+                DataGridView_zbz.Rows.Add(zd - n);
+                for (int i = n; i < zd; i++)
+                {
+                    DataGridView_zbz.Rows[i].Cells[0].Value = "8";
+                    DataGridView_zbz.Rows[i].Cells[1].Value = "12";
+                    DataGridView_zbz.Rows[i].Cells[2].Value = "0";
+                }
+            }
+            else
+            {
+                for (int i = n - 1; i >= zd; i--)
+                {
+                    DataGridView_zbz.Rows.RemoveAt(i);
+                }
+            }
+            _承台桩布置dat绘图();
+        }
         #endregion
 
         private void Panel_jccadht_MouseEnter(object sender, EventArgs e)
@@ -309,9 +334,7 @@ namespace FDJC
         private void TextBox_htdbdg_TextChanged(object sender, EventArgs e)
         {
             _基础cad绘图();
-            // Here the shape check is tied to type "606", while the diameter handlers above check
-            // "605".
-            if (BL.CADopen && BL.jctypecad == "606")
+            if (BL.CADopen && BL.jctypecad == "605")
             {
                 _基础体型判断cad();
             }
@@ -335,7 +358,7 @@ namespace FDJC
         private void TextBox_htdbpg_TextChanged(object sender, EventArgs e)
         {
             _基础cad绘图();
-            if (BL.CADopen && BL.jctypecad == "606")
+            if (BL.CADopen && BL.jctypecad == "605")
             {
                 _基础体型判断cad();
             }
@@ -381,9 +404,10 @@ namespace FDJC
             kryptonPage8.Visible = true;
             kryptonPage9.Visible = false;
             kryptonNavigator_htsj.SelectedIndex = 0;
-            // The count has to match the two rows added below, or
+            // The count and the box have to match the two rows added below, or
             // ComboBox_zbzqscad_SelectedIndexChanged adds or removes the wrong rows later.
             BL.CTZBZ_N = 2;
+            ComboBox_zbzqscad.Text = "2";
             DataGridView_zbzcad.Rows.Clear();
             DataGridView_zbzcad.Rows.Add(2);
             // The default ring values are stored as ints here but as strings in

@@ -83,7 +83,10 @@ namespace ComponentFactory.Krypton.Navigator
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
-            if (!showing) PageChanged();
+            if (showing) return;
+            // As in ShowTabs: the newly shown page is painted before the program draws on it.
+            if (IsHandleCreated) Application.DoEvents();
+            PageChanged();
         }
 
         private void PageChanged()
