@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -141,10 +142,11 @@ namespace FDJC.Tests
         public void Saved_dat_opens_with_the_same_values(string newData)
         {
             Menu(newData);
-            Set("TextBox_dbbjr", "11.5");
-            Set("kryptonTextBox_gcmc", "风场A");
-            F<DataGridView>("dataGridView_hz").Rows[1].Cells[3].Value = "3800";
             bool spread = newData == "扩展基础计算ToolStripMenuItem_Click";
+            Set("TextBox_dbbjr", "11.5");
+            // The whole name after the label comes back, spaces and all, and so does an empty one.
+            Set("kryptonTextBox_gcmc", spread ? "Wind Farm 7" : "");
+            F<DataGridView>("dataGridView_hz").Rows[1].Cells[3].Value = "3800";
             string[] pages = { "kryptonPage4", "kryptonPage5", "kryptonPage6", spread ? "kryptonPage6" : "kryptonPage9" };
             // Each type carries its own soil grid; the pile boxes are 606 only.
             string[] skip = spread ? new[] { "DataGridView_tuctz", "Panel_ctwy" } : new[] { "DataGridView_tun" };
@@ -280,6 +282,10 @@ namespace FDJC.Tests
             Menu(newData);
             Set("TextBox_htdbbj", "11.5");
             Set("kryptonTextBox_htmssl", "150");
+            // 分圈钢筋自动布置 with its diameter, 马凳环向钢筋 off
+            F<CheckBox>("CheckBox_mdgj").Checked = true;
+            Set("kryptonComboBox_htmdgjzj", "25");
+            F<CheckBox>("CheckBox_mdhxgj").Checked = false;
             string path = Path.Combine(dir, "b.cad");
             SetBL("CurrentFileName", path);
             Call("toolStripButton3_Click", form, EventArgs.Empty);
@@ -290,6 +296,8 @@ namespace FDJC.Tests
             Assert.Equal(path, Str("CurrentFileName"));
             Assert.True((bool)GetBL("CADopen"));
             Assert.Equal("11.5", Text("TextBox_htdbbj"));
+            Assert.Equal("25", Text("kryptonComboBox_htmdgjzj"));
+            Assert.False(F<CheckBox>("CheckBox_mdhxgj").Checked);
             Assert.Empty(Differ(saved, Values(new string[0], pages)));
         }
 
@@ -357,37 +365,91 @@ namespace FDJC.Tests
         }
 
         [Fact]
-        public void Counts_grow_and_shrink_their_grids()
+        public void Counts_chosen_from_their_lists_grow_and_shrink_their_grids()
         {
+            // Choosing a listed count raises SelectedIndexChanged; a count that is not listed cannot be set.
             Menu("扩展基础计算ToolStripMenuItem_Click");
             var tun = F<DataGridView>("DataGridView_tun");
             Set("kryptonComboBox_tun", "4");
-            Call("kryptonComboBox_tun_SelectedIndexChanged", form, EventArgs.Empty);
             Assert.Equal(4, tun.Rows.Count);
             Assert.Equal("4", tun.Rows[3].Cells[0].Value);
             Assert.Equal("砂土", tun.Rows[0].Cells[0].Value);
             Set("kryptonComboBox_tun", "1");
-            Call("kryptonComboBox_tun_SelectedIndexChanged", form, EventArgs.Empty);
             Assert.Equal(1, tun.Rows.Count);
+
+            Menu("承台桩基础计算ToolStripMenuItem_Click");
+            var zbz = F<DataGridView>("DataGridView_zbz");
+            Set("ComboBox_zbzqs", "3");
+            Assert.Equal(3, zbz.Rows.Count);
+            Assert.Equal("12", zbz.Rows[2].Cells[1].Value);
+            Set("ComboBox_zbzqs", "1");
+            Assert.Equal(1, zbz.Rows.Count);
 
             Menu("承台桩基础绘图ToolStripMenuItem_Click");
             var mdgj = F<DataGridView>("DataGridView_mdgj");
             Set("ComboBox_mdqs", "8");
-            Call("ComboBox_mdqs_SelectedIndexChanged", form, EventArgs.Empty);
             Assert.Equal(8, mdgj.Rows.Count);
             Assert.Equal("1.2", mdgj.Rows[7].Cells[1].Value);
             Set("ComboBox_mdqs", "3");
-            Call("ComboBox_mdqs_SelectedIndexChanged", form, EventArgs.Empty);
             Assert.Equal(3, mdgj.Rows.Count);
-            var zbz = F<DataGridView>("DataGridView_zbzcad");
+            var zbzcad = F<DataGridView>("DataGridView_zbzcad");
             Set("ComboBox_zbzqscad", "3");
-            Call("ComboBox_zbzqscad_SelectedIndexChanged", form, EventArgs.Empty);
-            Assert.Equal(3, zbz.Rows.Count);
-            Assert.Equal("12", zbz.Rows[2].Cells[1].Value);
+            Assert.Equal(3, zbzcad.Rows.Count);
+            Assert.Equal("12", zbzcad.Rows[2].Cells[1].Value);
+            Set("ComboBox_zbzqscad", "4");
+            Assert.Equal("3", Text("ComboBox_zbzqscad"));
             Set("ComboBox_zbzqscad", "1");
-            Call("ComboBox_zbzqscad_SelectedIndexChanged", form, EventArgs.Empty);
-            Assert.Equal(1, zbz.Rows.Count);
+            Assert.Equal(1, zbzcad.Rows.Count);
             Assert.Equal(1, GetBL("CTZBZ_N"));
+            // New pile-cap drawing data again: the count shown matches its two sample rows.
+            Menu("承台桩基础绘图ToolStripMenuItem_Click");
+            Assert.Equal("2", Text("ComboBox_zbzqscad"));
+            Assert.Equal(2, zbzcad.Rows.Count);
+        }
+
+        [Fact]
+        public void Grades_offered_for_the_foundation_and_the_piles_are_in_the_calculation_table()
+        {
+            foreach (string box in new[] { "ComboBox_jchntdj", "ComboBox_zhntdj" })
+                foreach (string grade in F<ComboBox>(box).Items)
+                    new FD_DLL1.Dhnt().readfcft(grade, out _, out _, out _, out _);
+        }
+
+        [Fact]
+        public void A_preview_stays_drawn_after_its_tab_is_clicked()
+        {
+            Menu("扩展基础计算ToolStripMenuItem_Click");
+            Nav.SelectedIndex = 6;
+            // What Mono paints after the click comes before the program's drawing, not over it.
+            for (int i = 0; i < 10; i++)
+            {
+                System.Threading.Thread.Sleep(30);
+                Application.DoEvents();
+            }
+            var panel = F<Control>("Panel_jcht");
+            using (var bmp = new Bitmap(panel.Width, panel.Height))
+            {
+                using (var g = Graphics.FromImage(bmp)) g.CopyFromScreen(panel.PointToScreen(Point.Empty), Point.Empty, panel.Size);
+                int drawn = 0;
+                // inside the panel's border
+                for (int x = 3; x < bmp.Width - 3; x++)
+                    for (int y = 3; y < bmp.Height - 3; y++)
+                        if (bmp.GetPixel(x, y).ToArgb() != panel.BackColor.ToArgb()) drawn++;
+                Assert.True(drawn > 500, drawn + " pixels drawn");
+            }
+            // The shape check's label is wide enough for its text.
+            Set("TextBox_dbbjr", "15");
+            Assert.Equal(350, F<Control>("Label_txpd").Width);
+        }
+
+        [Fact]
+        public void An_emptied_pedestal_radius_leaves_the_preview_undrawn()
+        {
+            Menu("扩展基础计算ToolStripMenuItem_Click");
+            Set("TextBox_tzbjr2", "");
+            Set("TextBox_tzbjr2", ".");
+            Menu("扩展基础绘图ToolStripMenuItem_Click");
+            Set("textBox_httzbj", "");
         }
 
         [Fact]
@@ -428,6 +490,10 @@ namespace FDJC.Tests
             Assert.StartsWith("扩展基础边缘高度H1", Text("Label_sm"));
             Set("TextBox_htdbbj", "20");
             Assert.Contains("不满足规范7.2.3", Text("Label_sm"));
+            // H1 takes part: (12 − 3.5)/(2 + 1.9)
+            Set("TextBox_htdbbj", "12");
+            Set("TextBox_htdbdg", "2");
+            Assert.Contains("=2.18<2.5", Text("Label_sm"));
         }
         [Fact]
         public void Seismic_loads_from_the_dialog_fill_the_frequent_and_rare_rows()
