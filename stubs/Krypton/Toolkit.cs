@@ -5,14 +5,14 @@ using System.Windows.Forms;
 
 namespace ComponentFactory.Krypton.Toolkit
 {
-    public enum PaletteMode { Global, ProfessionalSystem, ProfessionalOffice2003, Office2007Blue }
+    public enum PaletteMode { ProfessionalOffice2003 }
 
     [System.Flags]
-    public enum PaletteDrawBorders { None = 0, Top = 1, Bottom = 2, Left = 4, Right = 8, All = 15, Inherit = 16 }
+    public enum PaletteDrawBorders { Top = 1, Bottom = 2, Left = 4, Right = 8 }
 
-    public enum PaletteImageStyle { Inherit, Stretch, Tile, CenterMiddle }
+    public enum PaletteImageStyle { Inherit }
 
-    public enum PaletteGraphicsHint { Inherit, None, AntiAlias }
+    public enum PaletteGraphicsHint { None }
 
     /// <summary>Border settings of one state; Color1 is the border colour.</summary>
     public class PaletteBorder

@@ -1,3 +1,7 @@
+// Stand-in for the table of dynamic subgrade parameters that CSoil.CalcDynamicKpsi looks up by the
+// soil layers' θ coefficient. The original table is not at hand and no source for it is stated, so
+// the values in biao below are placeholders: they only grow (Es, Kp, Kh) or fall (η) with θ to give
+// numbers of a likely size, and come from no code or standard. Do not design with them.
 namespace FD_DLL1
 {
     /// <summary>
