@@ -28,13 +28,16 @@ namespace FDJC.Tests
             foreach (string n in new[] { "Mdqs_N", "CTZBZ_N", "TU_N_kzjc", "TU_N_ctzjc" }) SetBL(n, 0);
             SetBL("DATopen", false);
             SetBL("CADopen", false);
+            // Menu.ini and the other program files go to the temporary folder. The window's Load
+            // points ProgramPath at the runner's folder and writes Menu.ini and D_set.txt there, so it
+            // is detached and the empty Menu.ini it would make is made here.
+            SetBL("ProgramPath", dir + Path.DirectorySeparatorChar);
+            File.WriteAllText(Str("ProgramPath") + "Menu.ini", "");
             form = new Form_main();
+            form.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "Form1_Load");
             form.Show();
             form.Activate();
             Application.DoEvents();
-            // Menu.ini and the other program files go to the temporary folder.
-            SetBL("ProgramPath", dir + Path.DirectorySeparatorChar);
-            File.WriteAllText(Str("ProgramPath") + "Menu.ini", "");
         }
 
         public void Dispose()
@@ -116,7 +119,9 @@ namespace FDJC.Tests
             Assert.Equal("测试扩展基础", Text("kryptonTextBox_gcmc"));
             Assert.Equal("63343", F<DataGridView>("dataGridView_hz").Rows[0].Cells[4].Value);
             Assert.Equal(2, F<DataGridView>("DataGridView_tun").Rows.Count);
-            Assert.True(F<DataGridView>("DataGridView_tun").Visible || !F<Control>("kryptonPage5").Visible);
+            Nav.SelectedIndex = 5;
+            Assert.True(F<DataGridView>("DataGridView_tun").Visible);
+            Assert.False(F<DataGridView>("DataGridView_tuctz").Visible);
             Assert.Equal("0.2", Text("Label_ltdat"));
             Set("TextBox_dbbjr", "15");
             Assert.Contains("不满足规范7.2.3", Text("Label_txpd"));
@@ -337,7 +342,7 @@ namespace FDJC.Tests
         }
 
         [Fact]
-        public void Number_boxes_take_digits_through_the_number_check()
+        public void Number_boxes_take_digits_and_refuse_letters()
         {
             Menu("扩展基础计算ToolStripMenuItem_Click");
             var events = typeof(Component).GetProperty("Events", BindingFlags.Instance | BindingFlags.NonPublic);
@@ -353,6 +358,12 @@ namespace FDJC.Tests
                     handlers.DynamicInvoke(box, e);
                     Assert.False(e.Handled);
                 }
+                // A letter is refused with a message box.
+                var letter = new KeyPressEventArgs('a');
+                Form shown = null;
+                Answering(() => handlers.DynamicInvoke(box, letter), dlg => shown = dlg);
+                Assert.NotNull(shown);
+                Assert.True(letter.Handled);
             }
         }
 
@@ -456,9 +467,11 @@ namespace FDJC.Tests
         }
 
         [Theory]
-        [InlineData("扩展基础计算ToolStripMenuItem_Click", "扩展基础绘图ToolStripMenuItem_Click", "风电扩展基础计算书")]
-        [InlineData("承台桩基础计算ToolStripMenuItem_Click", "承台桩基础绘图ToolStripMenuItem_Click", "风电承台桩基础计算书")]
-        public void Design_calculation_and_drawing_run_on_saved_sample_data(string newDat, string newCad, string title)
+        // 605: the extreme case's bolt tension, Nk = 426.8 kN (Calc605Tests), is within the sample's 500 kN pretension.
+        // 606: Ra = Quk/2 = 3499.73 kN, Quk = 0.8π(40·1.5 + 100·20.5) + 0.8·2700·π/4 = 2228π (as Calc606Tests, no neutral point).
+        [InlineData("扩展基础计算ToolStripMenuItem_Click", "扩展基础绘图ToolStripMenuItem_Click", "风电扩展基础计算书", "<td>426.8 ≤ 500.0</td><td>满足</td>")]
+        [InlineData("承台桩基础计算ToolStripMenuItem_Click", "承台桩基础绘图ToolStripMenuItem_Click", "风电承台桩基础计算书", "<td>3499.73</td><td>满足</td>")]
+        public void Design_calculation_and_drawing_run_on_saved_sample_data(string newDat, string newCad, string title, string verdict)
         {
             // _计算存在文件 hands the file name on through _namedat.txt in the current folder.
             string cwd = Environment.CurrentDirectory;
@@ -469,7 +482,7 @@ namespace FDJC.Tests
                 form._计算存在文件(SaveDat("j.dat"));
                 string report = File.ReadAllText(Path.Combine(dir, "j.htm"));
                 Assert.Contains(title, report);
-                Assert.Contains("满足", report);
+                Assert.Contains(verdict, report);
                 Assert.Equal(8, Nav.SelectedIndex);
                 Assert.True(F<KryptonPage>("kryptonPage7").Visible);
 
