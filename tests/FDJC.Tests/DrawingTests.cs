@@ -156,7 +156,8 @@ namespace FDJC.Tests
             Assert.Contains("桩 C35 桩径1m 桩埋深22m 2圈", t);
             // no D_NameSm2020.txt: sheet 1 and empty names
             Assert.Contains("1号图", t);
-            Assert.Contains("设计 ", t);
+            Assert.Equal("设计 ", Assert.Single(t, s => s.StartsWith("设计")));
+            Assert.Equal("校核 ", Assert.Single(t, s => s.StartsWith("校核")));
         }
 
         [Fact]

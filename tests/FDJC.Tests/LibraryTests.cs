@@ -76,10 +76,12 @@ namespace FDJC.Tests
             Assert.Equal(300, soil.Psip);
         }
 
+        // θ = Σ jita_n·h over diban − 1 m from the water level at 1 m (layer 1 is 2 m thick):
+        // diban 3: 1.5·2 = 3, halfway between the table's rows θ 2 and θ 4; diban 5: 1.5·2 + 0.5·2 = 4, row θ 4.
         [Theory]
-        [InlineData(3, 3)]
-        [InlineData(5, 4)]
-        public void CalcDynamicKpsi_looks_up_the_weighted_coefficient(double diban, double jit)
+        [InlineData(3, 3, 150, 0.325, 95000, 67500)]
+        [InlineData(5, 4, 200, 0.30, 120000, 85000)]
+        public void CalcDynamicKpsi_looks_up_the_weighted_coefficient(double diban, double jit, double es, double yita, double kp, double kh)
         {
             var soil = Soil("粉土", "黏土");
             soil.tucengs[0].jita_n = 1.5;
@@ -88,13 +90,12 @@ namespace FDJC.Tests
             soil.huiTianZhong = 1;
             soil.diban_H = diban;
             soil.CalcDynamicKpsi(2, 4);
-            var atv = new jita_jiesuo_atv(jit);
-            atv.Find();
+            // hd = 4, water at 1: the table's values times (4 − 1)/4; Psip also times R = 2
             Assert.Equal(jit, soil.TipCoefficient, 9);
-            Assert.Equal(atv.K_p * 0.75 * 2, soil.Psip, 6);
-            Assert.Equal(atv.Es * 0.75, soil.DynamicModulus, 6);
-            Assert.Equal(atv.K_H * 0.75, soil.DynamicKh, 6);
-            Assert.Equal(atv.yita, soil.PoissonRatio, 9);
+            Assert.Equal(kp * 0.75 * 2, soil.Psip, 6);
+            Assert.Equal(es * 0.75, soil.DynamicModulus, 6);
+            Assert.Equal(kh * 0.75, soil.DynamicKh, 6);
+            Assert.Equal(yita, soil.PoissonRatio, 9);
         }
 
         [Theory]
