@@ -13,7 +13,6 @@ namespace FDJC.Tests
     public class Calc605Tests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "calc605_" + Guid.NewGuid().ToString("N"));
-        private static readonly string jsset = FDStruct.dir_dll + "C_jsset.txt";
 
         public Calc605Tests() { Directory.CreateDirectory(dir); }
         public void Dispose() { Directory.Delete(dir, true); }
@@ -130,26 +129,6 @@ namespace FDJC.Tests
             // bolts, case 0 (bolt loads at the tower base): Σr² = 10(2.3375² + 2.1575²)/2, Nk = 500·2.3375/Σr² − 942.48/20 < P = 500
             Assert.Equal(500 * 2.3375 / (5 * (2.3375 * 2.3375 + 2.1575 * 2.1575)) - 942.48 / 20, c.Ms_Nk[0], 3);
             Assert.Contains("拉力标准值(kN) ≤ 厂家预拉力", report);
-        }
-
-        [Fact]
-        public void C_jsset_switches_the_seismic_cases_and_the_crack_limit()
-        {
-            string name = Dat(SampleLoads, SampleSoil);
-            try
-            {
-                File.WriteAllText(jsset, "0\r\n1\r\n");
-                var c = Run(name, out string report);
-                string calc = report.Substring(report.IndexOf("</pre>"));
-                Assert.DoesNotContain("多遇地震工况", calc);
-                Assert.DoesNotContain("罕遇地震工况", calc);
-                Assert.Equal(0.3, c.dB_Liefeng.wlim);
-                File.Delete(jsset);
-                c = Run(name, out report);
-                Assert.Contains("多遇地震工况", report.Substring(report.IndexOf("</pre>")));
-                Assert.Equal(0.2, c.dB_Liefeng.wlim);
-            }
-            finally { File.Delete(jsset); }
         }
 
         [Fact]

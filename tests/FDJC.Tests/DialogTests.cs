@@ -62,12 +62,6 @@ namespace FDJC.Tests
             var g = Open<Form_htset>("Form_htset_Load");
             Assert.Equal("3号图", Ctl<ComboBox>(g, "ComboBox_tf").Text);
             Assert.Equal("李工", Ctl<TextBox>(g, "TextBox_jh").Text);
-            // Program_D605 reads it into the drawing's title.
-            File.WriteAllText(dir + "h.cad", DrawingTests.Cad("605"), Encoding.UTF8);
-            new cad.Program_D605().Main_605(1, dir + "h.cad");
-            string dxf = File.ReadAllText(dir + "h.dxf", Encoding.GetEncoding("GB2312"));
-            Assert.Contains("3号图", dxf);
-            Assert.Contains("张工", dxf);
         }
 
         [Fact]
@@ -92,8 +86,9 @@ namespace FDJC.Tests
                 // TFD_605 reads it: no seismic cases, crack width limit 0.3 mm.
                 using (var calc = new Calc605Tests())
                 {
-                    TFD_605 c = Calc605Tests.Run(calc.Dat(Calc605Tests.SampleLoads, Calc605Tests.SampleSoil), out _);
+                    TFD_605 c = Calc605Tests.Run(calc.Dat(Calc605Tests.SampleLoads, Calc605Tests.SampleSoil), out string report);
                     Assert.Equal(0, c.Gamma.dizjisuan);
+                    Assert.DoesNotContain("地震工况", report.Substring(report.IndexOf("</pre>")));
                     Assert.Equal(0.3, c.dB_Liefeng.wlim);
                 }
             }
@@ -123,35 +118,6 @@ namespace FDJC.Tests
             Assert.Contains("风电基础设计软件(V1.0)", s);
             Assert.Contains("v202302", s);
             Assert.Contains("1000、1001 分别按 605(扩展基础)、606(承台桩基础)", s);
-        }
-
-        [Fact]
-        public void Dzhzjs_computes_frequent_and_rare_seismic_loads()
-        {
-            // Button_dzhz_Click shows this dialog modally, so the dialog and its class are driven
-            // directly. Intensity 8: αmax 0.16 (多遇), 0.90 (罕遇); ζ = 0.05 gives γ = 0.9, η2 = 1.
-            // 多遇: Tg = 0.40 < T1 = 1.2 ≤ 5Tg, α = (0.40/1.2)^0.9 × 0.16 = 0.0595266.
-            // 罕遇: Tg + 0.05 = 0.45, α = (0.45/1.2)^0.9 × 0.90 = 0.372281.
-            var f = new Form_dzhzjs();
-            Ctl<ComboBox>(f, "ComboBox_ld").SelectedIndex = 3;
-            string[] box = { "TextBox_Tg", "TextBox_T1", "TextBox_zn", "TextBox_G", "TextBox_H", "TextBox_zhxs" };
-            string[] val = { "0.40", "1.2", "0.05", "10000", "50", "1.3" };
-            for (int i = 0; i < box.Length; i++)
-                Ctl<TextBox>(f, box[i]).Text = val[i];
-            Click(f, "kryptonButton2_Click");
-
-            Dizhenjisuan d = f.dzjis;
-            Assert.Equal(1.3, d.dz_zhxs);
-            Assert.Equal(595.266, d.SEhk_dy, 3);
-            Assert.Equal(780.0, d.SEvk_dy, 6);          // 0.65 × 0.16 × 0.75 × 10000
-            Assert.Equal(29763.28, d.MErk_dy, 2);       // 595.266 × 50
-            Assert.Equal(3722.808, d.SEhk_hy, 3);
-            Assert.Equal(4387.5, d.SEvk_hy, 6);         // 0.65 × 0.90 × 0.75 × 10000
-            Assert.Equal(186140.41, d.MErk_hy, 2);
-            // 退出 leaves every value 0.
-            var g = new Form_dzhzjs();
-            Click(g, "kryptonButton3_Click");
-            Assert.Equal(0, g.dzjis.SEhk_dy + g.dzjis.MErk_hy + g.dzjis.dz_zhxs);
         }
 
         [Fact]

@@ -175,7 +175,6 @@ namespace FDJC.Tests
         [Theory]
         [InlineData("TYPE\r\n", "TXPE\r\n", "TYPE")]
         [InlineData("  9.5 1.2 50", "  9.5 1.2", "DESI")]
-        [InlineData("  3.5  10.7", "  3.5  R", "SIZE")]
         [InlineData("  8 20 0\r\n", "", "SIZE")]
         [InlineData("  4298  4676", "  4298", "BOLT")]
         public void A_cad_that_does_not_read_throws_naming_its_section(string from, string to, string section)

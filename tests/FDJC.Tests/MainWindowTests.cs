@@ -444,17 +444,26 @@ namespace FDJC.Tests
         public void Seismic_loads_from_the_dialog_fill_the_frequent_and_rare_rows()
         {
             Menu("扩展基础计算ToolStripMenuItem_Click");
-            // Button_dzhz_Click shows the dialog modally; it is filled in and 确定 pressed
-            // (the case of DialogTests: SEhk 595.266 / 3722.808, SEvk 780 / 4387.5, MErk 29763.28 / 186140.41).
-            Answering(() => Menu("Button_dzhz_Click"), dlg =>
+            // Button_dzhz_Click shows the dialog modally; it is filled in and a button pressed.
+            // Intensity 8: αmax 0.16 (多遇), 0.90 (罕遇); ζ = 0.05 gives γ = 0.9, η2 = 1; G = 10000, H = 50.
+            // 多遇: Tg = 0.40 < T1 = 1.2 ≤ 5Tg, α = (0.40/1.2)^0.9 × 0.16 = 0.0595266: SEhk = αG = 595.266,
+            // SEvk = 0.65 × 0.16 × 0.75G = 780, MErk = SEhk·H = 29763.28.
+            // 罕遇: Tg + 0.05 = 0.45, α = (0.45/1.2)^0.9 × 0.90 = 0.372281: SEhk = 3722.808,
+            // SEvk = 0.65 × 0.90 × 0.75G = 4387.5, MErk = 186140.41.
+            void Press(string button) => Answering(() => Menu("Button_dzhz_Click"), dlg =>
             {
                 ((ComboBox)dlg.Controls.Find("ComboBox_ld", true)[0]).SelectedIndex = 3;
                 string[] box = { "TextBox_Tg", "TextBox_T1", "TextBox_zn", "TextBox_G", "TextBox_H", "TextBox_zhxs" };
                 string[] val = { "0.40", "1.2", "0.05", "10000", "50", "1.3" };
                 for (int i = 0; i < box.Length; i++) dlg.Controls.Find(box[i], true)[0].Text = val[i];
-                typeof(Form_dzhzjs).GetMethod("kryptonButton2_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dlg, new object[] { dlg, EventArgs.Empty });
+                typeof(Form_dzhzjs).GetMethod(button, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dlg, new object[] { dlg, EventArgs.Empty });
             });
             var hz = F<DataGridView>("dataGridView_hz");
+            // 退出 leaves the sample's seismic rows as they are.
+            Press("kryptonButton3_Click");
+            Assert.Equal("836", hz.Rows[2].Cells[1].Value?.ToString());
+            Assert.Equal("96284", hz.Rows[3].Cells[4].Value?.ToString());
+            Press("kryptonButton2_Click");
             double Cell(int r, int c) => Convert.ToDouble(hz.Rows[r].Cells[c].Value);
             // 正常 row: Fx 731, Fz 3694, Mx 63343; 多遇 row 2 and 罕遇 row 3 take them plus 1.3 × the seismic values.
             Assert.Equal(731 + 1.3 * 595.266, Cell(2, 1), 3);
