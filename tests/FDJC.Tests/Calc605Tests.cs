@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using FD_DLL1;
 using Xunit;
@@ -8,62 +9,36 @@ using Xunit;
 namespace FDJC.Tests
 {
     /// <summary>
-    /// TFD_605 on .dat files written line for line as Form_main._保存DAT_风电扩展基础 writes them.
+    /// TFD_605 on FDJC's sample spread-foundation data as the program saved it
+    /// (examples/FDExample/sample605.dat), with only the lines a case is about changed.
     /// </summary>
     public class Calc605Tests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "calc605_" + Guid.NewGuid().ToString("N"));
+        private static readonly string Sample = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample605.dat");
 
         public Calc605Tests() { Directory.CreateDirectory(dir); }
         public void Dispose() { Directory.Delete(dir, true); }
 
-        // FDJC's sample loads (_新建DAT文件_风电基础, 605)
-        internal static readonly double[,] SampleLoads = {
-            { 731, 0, 3694, 63343, 0, 700 }, { 935, 0, 3700, 92688, 0, 656 }, { 836, 0, 3657, 68866, 0, 700 },
-            { 1018, 0, 3474, 96284, 0, 700 }, { 486, 96, 4153, 9972, 44687, 3403 }, { 139, 84, 4052, 3993, 13455, 2130 } };
-        internal static readonly string[][] SampleSoil = {
-            new[] { "砂土", "3", "16", "22", "20", "28", "300", "0", "1", "1.5", "0.2" },
-            new[] { "岩土", "50", "19", "50", "21", "24", "500", "0", "1", "1.5", "0.21" } };
-        private static readonly string[] Names = { "正常运行荷载工况", "极端荷载工况", "多遇地震工况", "罕遇地震工况", "疲劳荷载工况上限", "疲劳荷载工况下限" };
-
         /// <summary>
-        /// The writer's lines; v overrides the sample text boxes (keys are the labels' short names).
+        /// The sample as a file of this test's folder (the name is returned less its .dat), each of
+        /// lines in place of the sample's line that starts with the same word.
         /// </summary>
-        internal string Dat(double[,] hz, string[][] soil, Dictionary<string, string> v = null)
+        internal string Dat(params string[] lines)
         {
-            var d = new Dictionary<string, string> {
-                ["hnt"] = "C40", ["R"] = "10", ["R2"] = "3.3", ["H1"] = "0.9", ["H2"] = "1.8", ["H3"] = "1.5", ["H5"] = "0.5", ["H4"] = "4",
-                ["dxsw"] = "30", ["ht"] = "18", ["P"] = "", ["jx"] = "28 32 12", ["n"] = "96", ["cover"] = "50 50 80 100" };
-            if (v != null) foreach (var kv in v) d[kv.Key] = kv.Value;
-            var w = new StringBuilder();
-            Action<string> L = s => w.Append(s).Append("\r\n");
-            L("工程名称：  测试扩展基础"); L("TYPE"); L(" 605 0   v202302"); L("LOAD"); L("  荷载组数：  6");
-            L("   工况名称     Fx或Fr(kN)    Fy(kN)    Fz(kN)   Mx或Mr(kN.m)     My      Mz");
-            for (int i = 0; i < 6; i++)
-                L(string.Format("{0,8} {1,10:F2} {2,10:F2} {3,10:F2} {4,10:F2} {5,10:F2} {6,10:F2}", Names[i], hz[i, 0], hz[i, 1], hz[i, 2], hz[i, 3], hz[i, 4], hz[i, 5]));
-            L("GEOLOGY"); L("  土层数： " + soil.Length); L("   土层    厚度    土重度 ..."); L("   类型     m     γ(kN/m³) ...");
-            foreach (var r in soil) L(string.Format("{0,4} {1,7:F2}   {2,5:F2}    {3,5:F2}   {4,6:F2}   {5,6:F2} {6,6:F2} {7,6:F2} {8,6:F2}     {9,6:F2} {10,7:F2}", (object[])r));
-            L("  回填土重度(kN/m³)：   " + d["ht"] + " "); L("  地下水位(m)：         " + d["dxsw"]); L("  最小抗倾覆刚度：      0.5");
-            L("  最小水平刚度：        0.15"); L("  沉降允许值(mm)：      100"); L("  倾斜率允许值(tanθ)： 0.004");
-            L("DESIGN"); L("  风机基础设计级别：  1"); L("  风机轮毂高度(m)： 110"); L("  基础混凝土等级、重度： " + d["hnt"] + " C15 25");
-            L("  钢筋等级：       HRB400 HRB400"); L("  底板径向钢筋直径(上、下)： " + d["jx"]); L("  底板环向钢筋直径(上、下)： 28 28");
-            L("  底板径向钢筋指定根数(上、下)： " + 2 * int.Parse(d["n"]) + " " + 2 * int.Parse(d["n"])); L("  保护层(mm)： " + d["cover"]);
-            L("  台柱中钢筋圈数(不含螺栓)：  5 "); L("  台柱中钢筋直径(由外到内)：  22 22 16 16 22"); L("  台柱中各圈钢筋位置(由外到内)：  6500 5639 4875 4115 3335");
-            L("  台柱中水平钢筋排数：    3"); L("  台柱中水平钢筋直径：     25"); L("  台柱中竖筋(矩形)直径： 32"); L("  台柱中竖筋(矩形)数量： 96");
-            L("  台柱中竖筋(矩形)宽度： 1100"); L("  台柱中拉结筋直径： 20"); L("  台柱外侧竖向钢筋直径： 28");
-            L("SIZE"); L("  底板半径r(m)： " + d["R"]); L("  底板圆台顶面半径(m)： " + d["R2"]); L("  台柱半径r1(m)： " + d["R2"]); L("  塔筒直径R3(m)： 4.7");
-            L("  底板外缘高度H1(m)： " + d["H1"]); L("  底板圆台高度H2(m)： " + d["H2"]); L("  台柱高度H3(m)： " + d["H3"]);
-            L("  上部荷载作用力标高H5(m)： " + d["H5"]); L("  基础埋深H4(m)： " + d["H4"]); L("  预应力锚栓参数： "); L("  锚栓类型： 8.8"); L("  锚栓直径(mm)： 48");
-            L("  锚栓预拉力设计值(kN)：  0"); L("  厂家提供的预拉力(kN)： " + d["P"]); L("  锚栓圈数： 2"); L("  每圈锚栓数： " + d["n"]);
-            L("  锚栓内外圈直径(mm)： 4315 4675"); L("  锚栓长度(mm)：  0 "); L("  上锚孔直径(mm)： 51"); L("  下锚孔直径(mm)： 53");
-            L("  上锚板参数： "); L("  上锚板厚度(mm)： 50"); L("  上锚板外径(mm)： 4934"); L("  上锚板内径(mm)： 4056"); L("  下锚板参数： ");
-            L("  下锚板厚度(mm)： 75"); L("  下锚板外径(mm)： 4894"); L("  下锚板内径(mm)： 4094"); L("  高强灌浆参数： 外露"); L("  高强灌浆混凝土强度等级： C120");
-            L("  灌浆槽厚度(mm)： "); L("  灌浆槽上部外直径(mm)： "); L("  灌浆槽上部内直径(mm)： "); L("  灌浆槽下部外直径(mm)： "); L("  灌浆槽下部外直径(mm)： ");
-            L("  锚栓方格网径向钢筋直径(mm)： 28"); L("  锚栓周围方格网径向钢筋直径(mm)： 20"); L("END");
             string name = Path.Combine(dir, "j" + Guid.NewGuid().ToString("N").Substring(0, 6));
-            File.WriteAllText(name + ".dat", w.ToString(), Encoding.UTF8);
+            File.WriteAllLines(name + ".dat", Edited(File.ReadAllLines(Sample, Encoding.UTF8), lines), Encoding.UTF8);
             return name;
         }
+
+        /// <summary>
+        /// A data file's lines with each line that starts with the same word (a label, a load case,
+        /// a soil type) as one of edits replaced by that edit, which may hold more than one line.
+        /// </summary>
+        internal static IEnumerable<string> Edited(IEnumerable<string> lines, string[] edits) =>
+            lines.Select(l => edits.FirstOrDefault(e => Word(e) == Word(l)) ?? l);
+
+        private static string Word(string line) => line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault();
 
         internal static TFD_605 Run(string name, out string report)
         {
@@ -75,7 +50,7 @@ namespace FDJC.Tests
         [Fact]
         public void Sample_data_gives_a_report_of_computed_checks()
         {
-            string name = Dat(SampleLoads, SampleSoil);
+            string name = Dat();
             var c = Run(name, out string report);
             Assert.True(File.Exists(name + ".htm"));
             Assert.True(c.res);
@@ -83,29 +58,31 @@ namespace FDJC.Tests
             Assert.Contains("fa=558.6 kPa", report);
             // extreme case bolt: Σr² = 96(2.3375² + 2.1575²)/2 = 485.70; Nk = 92688·2.3375/485.70 − 3700/192 = 426.8
             Assert.Equal(426.8, c.Ms_Nk[1], 1);
-            Assert.Contains("633.8 ≤ 589.", report); // γ0·1.35·Nk > Ae·ftb = 1473.1 mm²·400 MPa
-            foreach (string t in new[] { "地基承载力", "抗倾覆", "沉降", "锚栓", "局部受压", "台柱", "裂缝", "冲切", "疲劳", "满足" })
+            // γ0·1.35·Nk = 633.8 > Ae·ftb = 1473.1 mm²·400 MPa fails; Nk stays under the sample's pretension of 500 kN
+            Assert.Matches("<td>633.8 ≤ 589.\\d</td><td><font color=red>不满足</font></td>", report);
+            Assert.Contains("<td>426.8 ≤ 500.0</td><td>满足</td>", report);
+            // no C_jsset.txt beside FD_DLL1: crack width limit 0.2 mm
+            Assert.Equal(0.2, c.dB_Liefeng.wlim);
+            foreach (string t in new[] { "地基承载力", "抗倾覆", "沉降", "锚栓", "局部受压", "台柱", "裂缝", "冲切", "疲劳" })
                 Assert.Contains(t, report);
             Assert.EndsWith("</body></html>\r\n", report);
         }
 
-        // R = 2, r1 = 1, slab 1 m thick, buried 1 m, load at ground: G = 25·π·2²·1 = 100π, A = 4π, W = 2π
-        private static readonly Dictionary<string, string> Small = new Dictionary<string, string> {
-            ["hnt"] = "C30", ["R"] = "2", ["R2"] = "1", ["H1"] = "1", ["H2"] = "0", ["H3"] = "0", ["H5"] = "0", ["H4"] = "1",
-            ["jx"] = "20 20 12", ["n"] = "10", ["cover"] = "50 50 50 100", ["P"] = "500" };
-        private static readonly string[][] TwoLayers = {
-            new[] { "粘土", "1", "18", "5", "0", "20", "150", "0", "1", "1", "0.3" },
-            new[] { "砂土", "3", "20", "10", "10", "30", "200", "2", "3", "1.3", "0.3" },
-            new[] { "岩土", "20", "20", "20", "10", "30", "400", "0", "1", "1.5", "0.3" } };
+        // R = 2, r1 = 1, slab 1 m thick, buried 1 m, load at ground: G = 25·π·2²·1 = 100π, A = 4π, W = 2π;
+        // radial bars Φ20, 20 of them; ten bolts a ring. Three soil layers: 粘土 goes in above the
+        // sample's two rows, after the header line that starts with 类型.
+        private static readonly string[] Small = {
+            "基础混凝土等级、重度： C30 C15 25", "底板半径r(m)： 2", "底板圆台顶面半径(m)： 1", "台柱半径r1(m)： 1",
+            "底板外缘高度H1(m)： 1", "底板圆台高度H2(m)： 0", "台柱高度H3(m)： 0", "上部荷载作用力标高H5(m)： 0", "基础埋深H4(m)： 1",
+            "底板径向钢筋直径(上、下)： 20 20 12", "底板径向钢筋指定根数(上、下)： 20 20", "保护层(mm)： 50 50 50 100", "每圈锚栓数： 10",
+            "土层数： 3", "类型\r\n粘土 1 18 5 0 20 150 0 1 1 0.3", "砂土 3 20 10 10 30 200 2 3 1.3 0.3", "岩土 20 20 20 10 30 400 0 1 1.5 0.3" };
 
         [Fact]
         public void Contact_pressure_bearing_stability_settlement_and_crack_worked_by_hand()
         {
             double N = 942.48 + 100 * Math.PI; // Fz so that N/A = 100
-            var hz = (double[,])SampleLoads.Clone();
-            double[] c0 = { 100, 0, 942.48, 500, 0, 0 }, c1 = { 0, 0, 942.48, N * 3 * Math.PI / 8, 0, 0 };
-            for (int j = 0; j < 6; j++) { hz[0, j] = c0[j]; hz[1, j] = c1[j]; }
-            var c = Run(Dat(hz, TwoLayers, Small), out string report);
+            string[] loads = { "正常运行荷载工况 100 0 942.48 500 0 0", "极端荷载工况 0 0 942.48 " + (N * 3 * Math.PI / 8).ToString("F2") + " 0 0" };
+            var c = Run(Dat(Small.Concat(loads).ToArray()), out string report);
             // full contact, case 0: M = 500 + 100·1 = 600, e = 0.477 ≤ R/4: pkmax = N/A + M/W
             Assert.Equal(100 + 600 / (2 * Math.PI), c.fd_Pkmax[0], 2);
             Assert.Equal(100 - 600 / (2 * Math.PI), c.fd_Pkmin[0], 2);
@@ -134,13 +111,10 @@ namespace FDJC.Tests
         [Fact]
         public void Unreadable_dat_names_the_file_and_its_section()
         {
-            var bad = (string[][])SampleSoil.Clone();
-            bad[1] = (string[])bad[1].Clone();
-            bad[1][6] = "abc";
-            string name = Dat(SampleLoads, bad);
+            string name = Dat("岩土 50 19 50 21 24 abc 0 1 1.5 0.21");
             var e = Assert.Throws<Exception>(() => Run(name, out _));
             Assert.Equal("基础文件 " + name + ".dat 中 GEOLOGY 数据有误，请核对", e.Message);
-            name = Dat(SampleLoads, SampleSoil);
+            name = Dat();
             var lines = File.ReadAllLines(name + ".dat");
             File.WriteAllLines(name + ".dat", new ArraySegment<string>(lines, 0, lines.Length - 20));
             e = Assert.Throws<Exception>(() => Run(name, out _));

@@ -1,12 +1,14 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Text;
 using FD_DLL1;
 using name_TFD_C606;
 using Xunit;
 
 namespace FDJC.Tests
 {
+    [Collection("UI")]
     public class Calc606Tests
     {
         static object Get(object o, string name) =>
@@ -20,42 +22,8 @@ namespace FDJC.Tests
 
         static double D(object o, string name) => (double)Get(o, name);
 
-        // 按 _保存DAT_风电扩展基础 的606分支写数据，数值取 _新建DAT文件_风电基础 的606样例
-        static string WriteDat(string dir, string soil2, string rings)
-        {
-            string name = Path.Combine(dir, "ctz");
-            string[] hz = { "正常运行荷载工况 731 0 3694 63343 0 700", "极端荷载工况 935 0 3700 92688 0 656",
-                "多遇地震工况 836 0 3657 68866 0 700", "罕遇地震工况 1018 0 3474 96284 0 700",
-                "疲劳荷载工况上限 486 96 4153 9972 44687 3403", "疲劳荷载工况下限 139 84 4052 3993 13455 2130" };
-            string t = "工程名称：  测试承台桩基础\nTYPE\n 606 0   v202302\nLOAD\n  荷载组数：  6\n   工况名称 Fx Fy Fz Mx My Mz\n"
-                + string.Join("\n", hz) + "\nGEOLOGY\n  土层数： 2\n  类型 h(m) γ\n  土层 厚度 土重度\n"
-                + "砂土 5.5 15 13.04 14000 28 150 40 150 0.7 0.8 0.8 1 0.3 1\n" + soil2 + "\n"
-                + "  桩考虑负摩阻力时的中性点深度：   1\n  回填土重度(kN/m³)：   18 0\n  地下水位(m)：         30\n"
-                + "  最小抗倾覆刚度：      0.5\n  最小水平刚度：        0.15\n  沉降允许值(mm)：      100\n  倾斜率允许值(tanθ)： 0.004\n"
-                + "DESIGN\n  风机基础设计级别：  1\n  风机轮毂高度(m)： 110\n  基础混凝土等级、重度： C40 C15 25\n  钢筋等级：       HRB400 HRB400\n"
-                + "  底板径向钢筋直径(上、下)： 28 32 12\n  底板环向钢筋直径(上、下)： 28 28\n  底板径向钢筋指定根数(上、下)： 192 192\n"
-                + "  保护层(mm)： 50 50 80 100\n  台柱中钢筋圈数(不含螺栓)：  5 \n  台柱中钢筋直径(由外到内)：  22 22 22 22 22\n"
-                + "  台柱中各圈钢筋位置(由外到内)：  6500 5639 4875 4115 3335\n  台柱中水平钢筋排数：    3\n  台柱中水平钢筋直径：     25\n"
-                + "  台柱中竖筋(矩形)直径： 32\n  台柱中竖筋(矩形)数量： 96\n  台柱中竖筋(矩形)宽度： 1100\n  台柱中拉结筋直径： 20\n  台柱外侧竖向钢筋直径： 28\n"
-                + "SIZE\n  底板半径r(m)： 10\n  底板圆台顶面半径(m)： 3.3\n  台柱半径r1(m)： 3.3\n  塔筒直径R3(m)： 4.7\n  底板外缘高度H1(m)： 0.9\n"
-                + "  底板圆台高度H2(m)： 1.8\n  台柱高度H3(m)： 1.5\n  上部荷载作用力标高H5(m)： 0.5\n  基础埋深H4(m)： 4\n  预应力锚栓参数： \n"
-                + "  锚栓类型： 8.8\n  锚栓直径(mm)： 48\n  锚栓预拉力设计值(kN)：  0\n  厂家提供的预拉力(kN)： 800\n  锚栓圈数： 2\n  每圈锚栓数： 96\n"
-                + "  锚栓内外圈直径(mm)： 4315 4675\n  锚栓长度(mm)：  0 \n  上锚孔直径(mm)： 51\n  下锚孔直径(mm)： 53\n  上锚板参数： \n"
-                + "  上锚板厚度(mm)： 50\n  上锚板外径(mm)： 4934\n  上锚板内径(mm)： 4056\n  下锚板参数： \n  下锚板厚度(mm)： 75\n"
-                + "  下锚板外径(mm)： 4894\n  下锚板内径(mm)： 4094\n  高强灌浆参数： 外露\n  高强灌浆混凝土强度等级： C120\n  灌浆槽厚度(mm)： 20\n"
-                + "  灌浆槽上部外直径(mm)： 5000\n  灌浆槽上部内直径(mm)： 4000\n  灌浆槽下部外直径(mm)： 5000\n  灌浆槽下部外直径(mm)： 4000\n"
-                + "  锚栓方格网径向钢筋直径(mm)： 28\n  锚栓周围方格网径向钢筋直径(mm)： 20\n桩的相关参数： \n  桩径(m)： 1\n  桩总数(根)： 22\n"
-                + "  桩埋深(m)： 22\n" + rings + "\n  桩保护层(mm)： 50\n  桩主筋等级： HRB400\n  桩混凝土等级： C30\n  桩主筋直径(mm)： 25\n"
-                + "  桩箍筋等级： HPB300\n  桩箍筋直径(mm)： 10\n  承台底面与土层的摩擦系数μ： 0.3\n  桩顶水平允许位移(mm)： 10\nEND\n";
-            File.WriteAllText(name + ".dat", t, System.Text.Encoding.UTF8);
-            File.WriteAllText("_namedat.txt", name, System.Text.Encoding.UTF8);
-            return name;
-        }
-
-        const string Rock = "岩石 23.5 20 13.04 35000 24 500 100 2700 0.7 0.8 0.8 1 0 1";
-        const string Rings = "  桩布置圈数(m)： 2\n  桩数、布置半径(m)： 18 8.6\n  起始桩与X轴夹角(m)： 0\n  桩数、布置半径(m)： 4 4.3\n  起始桩与X轴夹角(m)： 0";
-
-        static string Job(string soil2, string rings)
+        // 程序自己的606样例（承台桩基础计算），由 _保存DAT_风电扩展基础 存盘，只改本例所涉的行
+        static string Job(params string[] lines)
         {
             string dir = Path.Combine(Path.GetTempPath(), "c606_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -63,9 +31,13 @@ namespace FDJC.Tests
             Environment.CurrentDirectory = dir;
             try
             {
-                var filep = new FileSet(WriteDat(dir, soil2, rings));
+                string name = Path.Combine(dir, "ctz");
+                MainWindowTests.SaveSample("承台桩基础计算ToolStripMenuItem_Click", name + ".dat");
+                File.WriteAllLines(name + ".dat", Calc605Tests.Edited(File.ReadAllLines(name + ".dat"), lines), Encoding.UTF8);
+                File.WriteAllText("_namedat.txt", name, Encoding.UTF8);
+                var filep = new FileSet(name);
                 new TFD_C606().FD606_Main_calculation(filep.ResultsFilename);
-                return File.ReadAllText(filep.ResultsFilename, System.Text.Encoding.UTF8);
+                return File.ReadAllText(filep.ResultsFilename, Encoding.UTF8);
             }
             finally { Environment.CurrentDirectory = cwd; Directory.Delete(dir, true); }
         }
@@ -73,8 +45,9 @@ namespace FDJC.Tests
         [Fact]
         public void Job_on_the_sample_pile_cap_data_writes_the_report()
         {
+            // 中性点取承台下1 m，桩混凝土取C30。
             // Quk：中性点以下砂土0.5 m、岩石20.5 m，u=π：π·0.8(40·0.5+100·20.5) + 0.8·2700·π/4 = 2196π = 6898.94
-            string r = Job(Rock, Rings);
+            string r = Job("桩考虑负摩阻力时的中性点深度： 1", "桩混凝土等级： C30");
             Assert.Contains("Quk = 6898.94 kN", r);
             Assert.Contains("Ra = Quk/2 = 3449.47 kN", r);
             // 水平：hm=2(d+1)=4 m（砂土1.5 m、岩石2.5 m）m = (14000·1.5² + 35000(4²−1.5²))/4² = 32046.9；b0 = 1.8；
@@ -90,7 +63,7 @@ namespace FDJC.Tests
         [Fact]
         public void Unreadable_pile_block_names_the_file_and_section()
         {
-            var ex = Assert.ThrowsAny<Exception>(() => Job(Rock, "  桩布置圈数(m)： 2\n  桩数、布置半径(m)： x 8.6"));
+            var ex = Assert.ThrowsAny<Exception>(() => Job("桩数、布置半径(m)： x 8.6"));
             Assert.Contains("ctz.dat", ex.Message);
             Assert.Contains("桩的相关参数", ex.Message);
         }

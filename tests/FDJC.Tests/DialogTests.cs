@@ -86,7 +86,7 @@ namespace FDJC.Tests
                 // TFD_605 reads it: no seismic cases, crack width limit 0.3 mm.
                 using (var calc = new Calc605Tests())
                 {
-                    TFD_605 c = Calc605Tests.Run(calc.Dat(Calc605Tests.SampleLoads, Calc605Tests.SampleSoil), out string report);
+                    TFD_605 c = Calc605Tests.Run(calc.Dat(), out string report);
                     Assert.Equal(0, c.Gamma.dizjisuan);
                     Assert.DoesNotContain("地震工况", report.Substring(report.IndexOf("</pre>")));
                     Assert.Equal(0.3, c.dB_Liefeng.wlim);

@@ -10,9 +10,10 @@ using Xunit;
 namespace FDJC.Tests
 {
     /// <summary>
-    /// 设计绘图: Program_D605 / Program_D606 read a .cad as _保存CAD_风电扩展基础 writes it (values of
-    /// _基础绘图设置 and 承台桩基础绘图ToolStripMenuItem_Click) and write the DXF beside it.
+    /// 设计绘图: Program_D605 / Program_D606 read a .cad saved by _保存CAD_风电扩展基础 (the sample data of
+    /// 扩展基础绘图 and 承台桩基础绘图) and write the DXF beside it.
     /// </summary>
+    [Collection("UI")]
     public class DrawingTests : IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "fdjc_draw_" + Guid.NewGuid().ToString("N"));
@@ -25,42 +26,24 @@ namespace FDJC.Tests
 
         public void Dispose() => Directory.Delete(dir, true);
 
-        // The boxes that _基础绘图设置 leaves unset (ComboBox_htgjpzjmid, the 台柱中间 bars and the
-        // 606 pile boxes) carry the values given here; the empty middle diameter is kept, as the
-        // writer puts it, so that line has four fields.
-        internal static string Cad(string type, bool v202302 = true)
+        /// <summary>The program's sample drawing data of the type, as it saves it.</summary>
+        string Cad(string type) =>
+            MainWindowTests.SaveSample(type == "605" ? "扩展基础绘图ToolStripMenuItem_Click" : "承台桩基础绘图ToolStripMenuItem_Click", Path.Combine(dir, "sample.cad"));
+
+        /// <summary>
+        /// A saved .cad in the format before v202302: no tag, the tie bar and mesh lines with one
+        /// diameter, no pedestal middle or grout ring bar lines, no grout position.
+        /// </summary>
+        internal static string Older(string cad)
         {
-            var l = new List<string>
-            {
-                "TYPE", "  " + type + " 0" + (v202302 ? " v202302" : ""), "DESI",
-                "  C40  C15  C80  HRB400  100  100",
-                "  HRB400  36  110", "  HRB400  36  110", "  HRB400  32  110", "  HRB400  32  110",
-                "  HRB400  28  120  3000  25  150  2850  22  150  2400  0",
-                "  HRB400  28  120  2760  25  150  2100  22  150",
-                "  HRB400  22  5",
-                "  sd  6  HRB400  20",
-                "  4 0.5 50", "  5.1 0.8 40", "  6.2 1.2 32", "  7.3 1.2 38", "  8.4 1.2 44", "  9.5 1.2 50",
-                "  1 HRB400  12  500", "    TZHX3",
-                "  HRB400  20  100  200",
-                "  HRB400  20  100  9  100  9  200  300",
-                "  HRB400  16  200  1",
-                "  HRB400  32  28  1100",
-                "  HRB400  20  16",
-                "  HRB400  20    28  200",
-                "  HRB400  1",
-            };
-            if (v202302)
-                l.AddRange(new[] { "  HRB400  25  2000  200  63", "  HRB400  16  16  16  3  3", "  HRB400  1  16" });
-            l.AddRange(new[] { "  1  50  50  80", "SIZE", "  3.5  10.7", "  1.3  1.9  1  4" });
-            if (type == "606")
-                l.AddRange(new[] { "  2  C35  1  22", "  6 10 0", "  8 20 0", "  HRB400  24  25  50" });
-            l.AddRange(new[]
-            {
-                "BOLT", "  8.8  110  36  2", "  4298  4676",
-                "  4056  4934 51  50  Q345E/Q355D", "  4096  4894 49.5  75  Q345E/Q355D",
-                "  20  25 ", "  10  30  33", "  0 350  135", "  80  100" + (v202302 ? " 内嵌" : ""), "END",
-            });
-            return string.Join("\r\n", l) + "\r\n";
+            string nl = Environment.NewLine; // as the program's writer ends its lines
+            var l = cad.Replace(" v202302" + nl, nl).Replace(" 内嵌" + nl, nl).Split(new[] { nl }, StringSplitOptions.None).ToList();
+            // above SIZE: tie bars, mesh, the pedestal bar flag, the three v202302 lines, cover
+            int size = l.IndexOf("SIZE");
+            l.RemoveRange(size - 4, 3);
+            for (int i = size - 7; i < size - 5; i++)
+                l[i] = "  " + string.Join("  ", l[i].Split((char[])null, StringSplitOptions.RemoveEmptyEntries).Take(2));
+            return string.Join(nl, l);
         }
 
         string Write(string name, string text)
@@ -116,14 +99,14 @@ namespace FDJC.Tests
             var t = Texts(e);
             foreach (string s in new[] { "R=10.7", "r1=3.5", "H1=1", "H2=1.9", "H3=1.3", "H4=4", "风电扩展基础", "2号图", "设计 张工", "校核 李工" })
                 Assert.Contains(s, t);
-            // one row per bar group of the file; the four-field 钢筋网片 line falls back as _打开CAD does
+            // one row per bar group of the file
             Assert.Contains("底板下部径向钢筋1 HRB400 Φ36 110根", t);
             Assert.Contains("底板环向钢筋1 HRB400 Φ28@120 宽3000 Φ25@150 宽2850 Φ22@150 起始半径2400", t);
             Assert.Contains("马凳钢筋 HRB400 Φ20 6圈", t);
             Assert.Contains("  第6圈 半径9.5m 间距1.2m 50根", t);
             Assert.Contains("马凳环向钢筋 HRB400 Φ12@500", t);
-            Assert.Contains("钢筋网片 HRB400 Φ20@200", t);
-            Assert.Contains("台柱中间竖向钢筋 HRB400 Φ25 半径2000 @200 63根", t);
+            Assert.Contains("钢筋网片 HRB400 Φ20/Φ25/Φ28@200", t);
+            Assert.Contains("台柱中间竖向钢筋 HRB400 Φ25 半径3000 @200 94根", t);
             Assert.Contains("高强灌浆环向钢筋 HRB400 Φ16", t);
             Assert.Contains("锚栓 M36 8.8级 2圈 每圈110根", t);
             Assert.Contains("高强灌浆层 厚100 内嵌", t);
@@ -152,7 +135,7 @@ namespace FDJC.Tests
 
             var t = Texts(e);
             Assert.Contains("风电承台桩基础", t);
-            Assert.Contains("桩主筋 HRB400 Φ25 24根 保护层50mm", t);
+            Assert.Contains("桩主筋 HRB400 Φ25 20根 保护层50mm", t);
             Assert.Contains("桩 C35 桩径1m 桩埋深22m 2圈", t);
             // no D_NameSm2020.txt: sheet 1 and empty names
             Assert.Contains("1号图", t);
@@ -163,19 +146,22 @@ namespace FDJC.Tests
         [Fact]
         public void A_file_without_the_v202302_tag_has_no_pedestal_middle_bars_and_an_inset_grout()
         {
-            string cad = Write("old.cad", Cad("605", false));
+            string cad = Write("old.cad", Older(Cad("605")));
             new Program_D605().Main_605(1, cad);
 
             var t = Texts(Dxf(Path.Combine(dir, "old.dxf")));
             Assert.DoesNotContain(t, s => s.StartsWith("台柱中间") || s.StartsWith("高强灌浆环向"));
             Assert.Contains("高强灌浆层 厚100 内嵌", t);
+            // the one-diameter lines fall back as _打开CAD does
+            Assert.Contains("台柱拉结筋 HRB400 Φ20/Φ20", t);
+            Assert.Contains("钢筋网片 HRB400 Φ20@200", t);
             Assert.Contains("R=10.7", t);
         }
 
         [Theory]
-        [InlineData("TYPE\r\n", "TXPE\r\n", "TYPE")]
+        [InlineData("TYPE", "TXPE", "TYPE")]
         [InlineData("  9.5 1.2 50", "  9.5 1.2", "DESI")]
-        [InlineData("  8 20 0\r\n", "", "SIZE")]
+        [InlineData("  8 20 0", "  8 20", "SIZE")]
         [InlineData("  4298  4676", "  4298", "BOLT")]
         public void A_cad_that_does_not_read_throws_naming_its_section(string from, string to, string section)
         {

@@ -12,7 +12,7 @@ namespace FDJC.Tests
 {
     /// <summary>
     /// Drives Form_main through its own menu handlers and methods on files in a temporary folder.
-    /// Paths that end in a MessageBox or a file dialog are never taken.
+    /// A MessageBox or file dialog that a path shows is answered through Answering.
     /// </summary>
     [Collection("UI")]
     public class MainWindowTests : IDisposable
@@ -95,6 +95,22 @@ namespace FDJC.Tests
         {
             SetBL("CurrentFileName", path);
             form._打开DAT2();
+        }
+
+        /// <summary>
+        /// For a test that needs a data file: the sample data a new-data menu item starts, saved as
+        /// path by the program's own writer (_保存DAT_风电扩展基础, _保存CAD_风电扩展基础); BL.ProgramPath is kept.
+        /// </summary>
+        internal static string SaveSample(string newData, string path)
+        {
+            string programPath = Str("ProgramPath");
+            using (var w = new MainWindowTests())
+            {
+                w.Menu(newData);
+                w.SaveDat(path);
+            }
+            SetBL("ProgramPath", programPath);
+            return File.ReadAllText(path, System.Text.Encoding.UTF8);
         }
 
         [Fact]
@@ -301,9 +317,9 @@ namespace FDJC.Tests
         [Fact]
         public void Older_drawing_data_opens_with_the_defaults_of_its_format()
         {
-            string path = Path.Combine(dir, "old.cad");
-            File.WriteAllText(path, DrawingTests.Cad("605", false), System.Text.Encoding.UTF8);
             Menu("扩展基础绘图ToolStripMenuItem_Click");
+            string path = SaveDat("old.cad");
+            File.WriteAllText(path, DrawingTests.Older(File.ReadAllText(path)), System.Text.Encoding.UTF8);
             F<CheckBox>("CheckBox_tzzjsxhxgj").Checked = false;
             Set("ComboBox_htgqwz", "外露");
             SetBL("Mfile", path);
@@ -477,7 +493,7 @@ namespace FDJC.Tests
 
         [Theory]
         // 605: the extreme case's bolt tension, Nk = 426.8 kN (Calc605Tests), is within the sample's 500 kN pretension.
-        // 606: Ra = Quk/2 = 3499.73 kN, Quk = 0.8π(40·1.5 + 100·20.5) + 0.8·2700·π/4 = 2228π (as Calc606Tests, no neutral point).
+        // 606: Ra = Quk/2 = 3499.73 kN, Quk = 0.8π(40·1.5 + 100·20.5) + 0.8·2700·π/4 = 2228π (the pile of Calc606Tests, no neutral point).
         [InlineData("扩展基础计算ToolStripMenuItem_Click", "扩展基础绘图ToolStripMenuItem_Click", "风电扩展基础计算书", "<td>426.8 ≤ 500.0</td><td>满足</td>")]
         [InlineData("承台桩基础计算ToolStripMenuItem_Click", "承台桩基础绘图ToolStripMenuItem_Click", "风电承台桩基础计算书", "<td>3499.73</td><td>满足</td>")]
         public void Design_calculation_and_drawing_run_on_saved_sample_data(string newDat, string newCad, string title, string verdict)
