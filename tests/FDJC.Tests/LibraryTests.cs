@@ -124,9 +124,9 @@ namespace FDJC.Tests
             // 两段都在第2层，取最后一段：|9−6|/1.5
             var zshu = new FDStruct { n = 2, IS = new[] { 2, 2 }, Phi = new double[,] { { 0 }, { 6 }, { 9 } }, Ls = new[] { 2, 1.5 } };
             m.get_maxpjl(zshu);
-            string path = Path.Combine(Path.GetTempPath(), "bolt_" + Guid.NewGuid() + ".txt");
+            var written = new MemoryStream();
             string text;
-            using (var sw = new StreamWriter(path))
+            using (var sw = new StreamWriter(written))
                 text = m.Bolt_Output(sw, zshu);
             string[] lines = text.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
             Assert.Equal("地锚栓最大桩身间距:2.000   计算值:2.740", lines[0]);
@@ -134,9 +134,8 @@ namespace FDJC.Tests
             Assert.Equal(new[] { "0.75D", "1", "2", "2.5e" }, lines[2].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
             Assert.Equal(new[] { "0.80D", "1", "3", "2.0e" }, lines[3].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
             Assert.StartsWith("     0.75D", lines[6]);
-            string[] written = File.ReadAllLines(path).Where(l => l.Length > 0).ToArray();
-            File.Delete(path);
-            Assert.Equal(lines.Select(Words), written.Select(Words));
+            string[] read = new StreamReader(new MemoryStream(written.ToArray())).ReadToEnd().Split('\r', '\n').Where(l => l.Length > 0).ToArray();
+            Assert.Equal(lines.Select(Words), read.Select(Words));
         }
 
         static string Words(string line)
