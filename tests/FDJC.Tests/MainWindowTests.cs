@@ -13,7 +13,7 @@ namespace FDJC.Tests
 {
     /// <summary>
     /// Drives Form_main through its own menu handlers and methods on files in a temporary folder.
-    /// Paths that end in a MessageBox or a file dialog are never taken.
+    /// A MessageBox or file dialog that a path shows is answered through Answering.
     /// </summary>
     [Collection("UI")]
     public class MainWindowTests : IDisposable
@@ -29,13 +29,16 @@ namespace FDJC.Tests
             foreach (string n in new[] { "Mdqs_N", "CTZBZ_N", "TU_N_kzjc", "TU_N_ctzjc" }) SetBL(n, 0);
             SetBL("DATopen", false);
             SetBL("CADopen", false);
+            // Menu.ini and the other program files go to the temporary folder. The window's Load
+            // points ProgramPath at the runner's folder and writes Menu.ini and D_set.txt there, so it
+            // is detached and the empty Menu.ini it would make is made here.
+            SetBL("ProgramPath", dir + Path.DirectorySeparatorChar);
+            File.WriteAllText(Str("ProgramPath") + "Menu.ini", "");
             form = new Form_main();
+            form.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "Form1_Load");
             form.Show();
             form.Activate();
             Application.DoEvents();
-            // Menu.ini and the other program files go to the temporary folder.
-            SetBL("ProgramPath", dir + Path.DirectorySeparatorChar);
-            File.WriteAllText(Str("ProgramPath") + "Menu.ini", "");
         }
 
         public void Dispose()
@@ -95,6 +98,22 @@ namespace FDJC.Tests
             form._打开DAT2();
         }
 
+        /// <summary>
+        /// For a test that needs a data file: the sample data a new-data menu item starts, saved as
+        /// path by the program's own writer (_保存DAT_风电扩展基础, _保存CAD_风电扩展基础); BL.ProgramPath is kept.
+        /// </summary>
+        internal static string SaveSample(string newData, string path)
+        {
+            string programPath = Str("ProgramPath");
+            using (var w = new MainWindowTests())
+            {
+                w.Menu(newData);
+                w.SaveDat(path);
+            }
+            SetBL("ProgramPath", programPath);
+            return File.ReadAllText(path, System.Text.Encoding.UTF8);
+        }
+
         [Fact]
         public void Start_shows_menus_and_hides_the_navigator()
         {
@@ -117,7 +136,9 @@ namespace FDJC.Tests
             Assert.Equal("测试扩展基础", Text("kryptonTextBox_gcmc"));
             Assert.Equal("63343", F<DataGridView>("dataGridView_hz").Rows[0].Cells[4].Value);
             Assert.Equal(2, F<DataGridView>("DataGridView_tun").Rows.Count);
-            Assert.True(F<DataGridView>("DataGridView_tun").Visible || !F<Control>("kryptonPage5").Visible);
+            Nav.SelectedIndex = 5;
+            Assert.True(F<DataGridView>("DataGridView_tun").Visible);
+            Assert.False(F<DataGridView>("DataGridView_tuctz").Visible);
             Assert.Equal("0.2", Text("Label_ltdat"));
             Set("TextBox_dbbjr", "15");
             Assert.Contains("不满足规范7.2.3", Text("Label_txpd"));
@@ -304,9 +325,9 @@ namespace FDJC.Tests
         [Fact]
         public void Older_drawing_data_opens_with_the_defaults_of_its_format()
         {
-            string path = Path.Combine(dir, "old.cad");
-            File.WriteAllText(path, DrawingTests.Cad("605", false), System.Text.Encoding.UTF8);
             Menu("扩展基础绘图ToolStripMenuItem_Click");
+            string path = SaveDat("old.cad");
+            File.WriteAllText(path, DrawingTests.Older(File.ReadAllText(path)), System.Text.Encoding.UTF8);
             F<CheckBox>("CheckBox_tzzjsxhxgj").Checked = false;
             Set("ComboBox_htgqwz", "外露");
             SetBL("Mfile", path);
@@ -345,7 +366,7 @@ namespace FDJC.Tests
         }
 
         [Fact]
-        public void Number_boxes_take_digits_through_the_number_check()
+        public void Number_boxes_take_digits_and_refuse_letters()
         {
             Menu("扩展基础计算ToolStripMenuItem_Click");
             var events = typeof(Component).GetProperty("Events", BindingFlags.Instance | BindingFlags.NonPublic);
@@ -361,6 +382,12 @@ namespace FDJC.Tests
                     handlers.DynamicInvoke(box, e);
                     Assert.False(e.Handled);
                 }
+                // A letter is refused with a message box.
+                var letter = new KeyPressEventArgs('a');
+                Form shown = null;
+                Answering(() => handlers.DynamicInvoke(box, letter), dlg => shown = dlg);
+                Assert.NotNull(shown);
+                Assert.True(letter.Handled);
             }
         }
 
@@ -499,17 +526,26 @@ namespace FDJC.Tests
         public void Seismic_loads_from_the_dialog_fill_the_frequent_and_rare_rows()
         {
             Menu("扩展基础计算ToolStripMenuItem_Click");
-            // Button_dzhz_Click shows the dialog modally; it is filled in and 确定 pressed
-            // (the case of DialogTests: SEhk 595.266 / 3722.808, SEvk 780 / 4387.5, MErk 29763.28 / 186140.41).
-            Answering(() => Menu("Button_dzhz_Click"), dlg =>
+            // Button_dzhz_Click shows the dialog modally; it is filled in and a button pressed.
+            // Intensity 8: αmax 0.16 (多遇), 0.90 (罕遇); ζ = 0.05 gives γ = 0.9, η2 = 1; G = 10000, H = 50.
+            // 多遇: Tg = 0.40 < T1 = 1.2 ≤ 5Tg, α = (0.40/1.2)^0.9 × 0.16 = 0.0595266: SEhk = αG = 595.266,
+            // SEvk = 0.65 × 0.16 × 0.75G = 780, MErk = SEhk·H = 29763.28.
+            // 罕遇: Tg + 0.05 = 0.45, α = (0.45/1.2)^0.9 × 0.90 = 0.372281: SEhk = 3722.808,
+            // SEvk = 0.65 × 0.90 × 0.75G = 4387.5, MErk = 186140.41.
+            void Press(string button) => Answering(() => Menu("Button_dzhz_Click"), dlg =>
             {
                 ((ComboBox)dlg.Controls.Find("ComboBox_ld", true)[0]).SelectedIndex = 3;
                 string[] box = { "TextBox_Tg", "TextBox_T1", "TextBox_zn", "TextBox_G", "TextBox_H", "TextBox_zhxs" };
                 string[] val = { "0.40", "1.2", "0.05", "10000", "50", "1.3" };
                 for (int i = 0; i < box.Length; i++) dlg.Controls.Find(box[i], true)[0].Text = val[i];
-                typeof(Form_dzhzjs).GetMethod("kryptonButton2_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dlg, new object[] { dlg, EventArgs.Empty });
+                typeof(Form_dzhzjs).GetMethod(button, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dlg, new object[] { dlg, EventArgs.Empty });
             });
             var hz = F<DataGridView>("dataGridView_hz");
+            // 退出 leaves the sample's seismic rows as they are.
+            Press("kryptonButton3_Click");
+            Assert.Equal("836", hz.Rows[2].Cells[1].Value?.ToString());
+            Assert.Equal("96284", hz.Rows[3].Cells[4].Value?.ToString());
+            Press("kryptonButton2_Click");
             double Cell(int r, int c) => Convert.ToDouble(hz.Rows[r].Cells[c].Value);
             // 正常 row: Fx 731, Fz 3694, Mx 63343; 多遇 row 2 and 罕遇 row 3 take them plus 1.3 × the seismic values.
             Assert.Equal(731 + 1.3 * 595.266, Cell(2, 1), 3);
@@ -522,9 +558,11 @@ namespace FDJC.Tests
         }
 
         [Theory]
-        [InlineData("扩展基础计算ToolStripMenuItem_Click", "扩展基础绘图ToolStripMenuItem_Click", "风电扩展基础计算书")]
-        [InlineData("承台桩基础计算ToolStripMenuItem_Click", "承台桩基础绘图ToolStripMenuItem_Click", "风电承台桩基础计算书")]
-        public void Design_calculation_and_drawing_run_on_saved_sample_data(string newDat, string newCad, string title)
+        // 605: the extreme case's bolt tension, Nk = 426.8 kN (Calc605Tests), is within the sample's 500 kN pretension.
+        // 606: Ra = Quk/2 = 3499.73 kN, Quk = 0.8π(40·1.5 + 100·20.5) + 0.8·2700·π/4 = 2228π (the pile of Calc606Tests, no neutral point).
+        [InlineData("扩展基础计算ToolStripMenuItem_Click", "扩展基础绘图ToolStripMenuItem_Click", "风电扩展基础计算书", "<td>426.8 ≤ 500.0</td><td>满足</td>")]
+        [InlineData("承台桩基础计算ToolStripMenuItem_Click", "承台桩基础绘图ToolStripMenuItem_Click", "风电承台桩基础计算书", "<td>3499.73</td><td>满足</td>")]
+        public void Design_calculation_and_drawing_run_on_saved_sample_data(string newDat, string newCad, string title, string verdict)
         {
             // _计算存在文件 hands the file name on through _namedat.txt in the current folder.
             string cwd = Environment.CurrentDirectory;
@@ -535,7 +573,7 @@ namespace FDJC.Tests
                 form._计算存在文件(SaveDat("j.dat"));
                 string report = File.ReadAllText(Path.Combine(dir, "j.htm"));
                 Assert.Contains(title, report);
-                Assert.Contains("满足", report);
+                Assert.Contains(verdict, report);
                 Assert.Equal(8, Nav.SelectedIndex);
                 Assert.True(F<KryptonPage>("kryptonPage7").Visible);
 
