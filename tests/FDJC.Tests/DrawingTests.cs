@@ -121,17 +121,20 @@ namespace FDJC.Tests
         [Fact]
         public void Main_606_adds_the_pile_plan_and_pile_bars_and_defaults_to_sheet_1()
         {
-            string cad = Write("ct.cad", Cad("606"));
+            // ring 1: 7 piles instead of the sample's 10
+            string cad = Write("ct.cad", Cad("606").Replace("  6 10 0", "  6 7 0"));
             new Program_D606().Main_606(1, cad);
 
             var e = Dxf(Path.Combine(dir, "ct.dxf"));
             var piles = e.Where(x => x.type == "CIRCLE" && D(x.g, 40) == 5).Select(x => x.g).ToList();
-            Assert.Equal(30, piles.Count);
+            Assert.Equal(27, piles.Count);
             double cx = (2 * 10.7 + 4) * 10;
             // ring 2: radius 8 m, 20 piles from 0°, 18° apart
             Assert.Contains(piles, g => Math.Abs(D(g, 10) - cx - 80) < 1e-6 && Math.Abs(D(g, 20)) < 1e-6);
             Assert.Contains(piles, g => Math.Abs(D(g, 10) - cx - 80 * Math.Cos(Math.PI / 10)) < 1e-6 && Math.Abs(D(g, 20) - 80 * Math.Sin(Math.PI / 10)) < 1e-6);
-            Assert.Equal(10, piles.Count(g => Math.Abs(Math.Sqrt(Math.Pow(D(g, 10) - cx, 2) + Math.Pow(D(g, 20), 2)) - 60) < 1e-6));
+            // ring 1: radius 6 m, 7 piles 360/7° apart
+            for (int j = 0; j < 7; j++)
+                Assert.Contains(piles, g => Math.Abs(D(g, 10) - cx - 60 * Math.Cos(2 * Math.PI * j / 7)) < 1e-6 && Math.Abs(D(g, 20) - 60 * Math.Sin(2 * Math.PI * j / 7)) < 1e-6);
 
             var t = Texts(e);
             Assert.Contains("风电承台桩基础", t);

@@ -177,7 +177,9 @@ namespace FDJC.Tests
             Menu(spread ? "承台桩基础计算ToolStripMenuItem_Click" : "扩展基础计算ToolStripMenuItem_Click");
             foreach (var name in before.Keys.Where(k => !k.Contains("[") && !k.StartsWith("Label_D") && k != "Label_N1"))
                 if (F<Control>(name) is TextBox || F<Control>(name) is ComboBox) Set(name, "7");
-            OpenDat(path);
+            Form refused = null;
+            Answering(() => OpenDat(path), dlg => refused = dlg);
+            Assert.Null(refused);
             var after = Values(skip, pages);
             // Load case names are the reader's own; the format does not carry these boxes.
             string[] notCarried = { "ComboBox_ljxs", "TextBox_msdbcd", "TextBox_mslt" };
@@ -269,7 +271,7 @@ namespace FDJC.Tests
             }
         }
 
-        /// <summary>Runs an action that shows a modal dialog, and answers the dialog once it is up.</summary>
+        /// <summary>Runs an action that may show a modal dialog, and answers the dialog once it is up.</summary>
         private void Answering(Action action, Action<Form> answer)
         {
             var timer = new Timer { Interval = 200 };
@@ -288,7 +290,14 @@ namespace FDJC.Tests
                 }
             };
             timer.Start();
-            action();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+            }
         }
 
         /// <summary>Runs an action that shows a modal dialog, and presses the dialog's accept button.</summary>
