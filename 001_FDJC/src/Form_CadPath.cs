@@ -20,11 +20,12 @@ namespace FDJC
             string filePath = BL.ProgramPath + BL.D_setname;
             string filePath1 = BL.ProgramPath + BL.D_smname;
 
-            StreamReader sr = new StreamReader(filePath, Encoding.UTF8);
+            StreamReader sr = null;
             //开始读取文件
             string strrLine = null;
             try
             {
+                sr = new StreamReader(filePath, Encoding.UTF8);
                 strrLine = sr.ReadLine();
                 // The first line of the settings file is read only to move past it; an empty file
                 // makes ReadLine return null, so Trim throws and the catch below reports the
@@ -44,7 +45,7 @@ namespace FDJC
             {
                 MessageBox.Show("D_set文件有误！", "打开基础数据文件", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-                sr.Close();
+                sr?.Close();
                 // A settings file that cannot be read closes the dialog before it is shown.
                 this.Close();
                 return;
@@ -69,9 +70,10 @@ namespace FDJC
 
             // This overwrites the whole settings file, so every line Load expects has to be
             // written here.
-            StreamWriter sw = new StreamWriter(filename, false, Encoding.UTF8);
+            StreamWriter sw = null;
             try
             {
+                sw = new StreamWriter(filename, false, Encoding.UTF8);
                 // 将数据写入文件
                 sw.WriteLine("0");
                 sw.WriteLine(kryptonTextBox_cadlj.Text);
@@ -83,7 +85,7 @@ namespace FDJC
             {
                 MessageBox.Show("写D_Set文件出错", "架空输电线路铁塔基础", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-                sw.Close();                
+                sw?.Close();
                 // If the write fails, the dialog stays open so the user can try again.
                 return;
             }

@@ -31,7 +31,10 @@ namespace FDJC
             // first, so the calculation below reads the current entries.
             if (kryptonNavigator_htsj.Visible == true && BL.DAT_CAD == "DAT")//如果工项图先生成，在这里保存图纸结果
             {
-                _保存DAT_风电扩展基础();
+                if (!_保存DAT_风电扩展基础())
+                {
+                    return;
+                }
             }
 
             StreamReader r_filedat = null;
@@ -301,6 +304,7 @@ namespace FDJC
             }
             catch
             {
+                gr.Dispose(); p1.Dispose(); Font1.Dispose(); Font2.Dispose();
                 return;
             }
 
@@ -622,7 +626,7 @@ namespace FDJC
 
             gr.DrawLine(p1, t0, t1);
 
-            gr.Dispose();
+            gr.Dispose(); p1.Dispose(); p1a.Dispose(); Font1.Dispose(); Font2.Dispose();
 
         }
 
@@ -661,6 +665,7 @@ namespace FDJC
             }
             catch
             {
+                gr.Dispose(); p1.Dispose(); Font1.Dispose(); Font2.Dispose();
                 return;
             }
 
@@ -967,7 +972,7 @@ namespace FDJC
 
             gr.DrawLine(p1, t0, t1);
 
-            gr.Dispose();
+            gr.Dispose(); p1.Dispose(); p1a.Dispose(); Font1.Dispose(); Font2.Dispose();
 
         }
 
@@ -1129,7 +1134,7 @@ namespace FDJC
             {
             }
 
-            gr0.Dispose();
+            gr0.Dispose(); kk0.Dispose(); kk1.Dispose(); kk2.Dispose(); kk.Dispose(); kk4.Dispose(); Font1.Dispose();
 
         }
 

@@ -17,11 +17,11 @@ namespace FDJC
 
 	
 
-        public void _保存CAD_风电扩展基础()
+        public bool _保存CAD_风电扩展基础()
         {
-            // The writer is opened outside the try, so an unwritable path throws to the caller
-            // instead of reaching the message box below.
-            StreamWriter sw = new StreamWriter(BL.CurrentFileName, false, Encoding.UTF8);
+            // The lines are gathered first and written to the file only when all of them are
+            // made, so a failed save leaves the previous file as it was.
+            StringWriter sw = new StringWriter();
             try
             {
                 sw.WriteLine("TYPE");
@@ -64,8 +64,8 @@ namespace FDJC
                     sw.WriteLine("  sd  " + ComboBox_mdqs.Text + "  " + kryptonComboBox_htgjdj.Text + "  " + kryptonComboBox_htmdgjzj.Text);
                     // BL.Mdqs_N decides how many grid rows are written; if it exceeds
                     // DataGridView_mdgj.Rows.Count the indexer throws and the save goes to the
-                    // catch. Empty cells are written as empty strings through ?. , which leaves
-                    // fewer visible tokens on the line.
+                    // catch, which leaves the file unwritten. Empty cells are written as empty
+                    // strings through ?. , which leaves fewer visible tokens on the line.
                     for (int i = 0; i < BL.Mdqs_N; ++i)
                     {
                         sw.WriteLine("  " + DataGridView_mdgj.Rows[i].Cells[0].Value?.ToString() + " " + DataGridView_mdgj.Rows[i].Cells[1].Value?.ToString() + " " + DataGridView_mdgj.Rows[i].Cells[2].Value?.ToString());
@@ -156,19 +156,18 @@ namespace FDJC
                 sw.WriteLine("  0 " + kryptonTextBox_htmslt.Text + "  " + kryptonTextBox_htmsdbcd.Text);
                 sw.WriteLine("  80  " + kryptonTextBox_htgqhntgd.Text + " " + ComboBox_htgqwz.Text);
                 sw.WriteLine("END");
-                // Close flushes the buffered text; without it the file could be left incomplete.
+                File.WriteAllText(BL.CurrentFileName, sw.ToString(), Encoding.UTF8);
                 sw.Close();
             }
             catch
             {
                 MessageBox.Show("保存文件出错，请检查填写数据是否正确！", "保存基础绘图数据文件", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                // Closing here releases the handle, but whatever was written before the error
-                // stays in the file, because it was opened for overwrite.
                 sw.Close();
-                return;
+                return false;
             }
             // Reached only after a successful save; the error path returns before this line.
             this.Text = BL.V_TFOD + " - " + BL.TYPENAME + " - " + BL.CurrentFileName;
+            return true;
         }
 
         private void 设计绘图ToolStripMenuItem1_Click(object sender, EventArgs e)
@@ -187,7 +186,7 @@ namespace FDJC
             openCount.CheckPathExists = true;
             openCount.Multiselect = true;
             openCount.Title = "打开绘图数据文件";
-            openCount.DefaultExt = "文本文件(*.cad)|*.cad";
+            openCount.DefaultExt = "cad";
             openCount.InitialDirectory = BL.CurrentWorkPath;
 
             if (openCount.ShowDialog() == DialogResult.OK)
@@ -216,12 +215,16 @@ namespace FDJC
             // screen.
             if (kryptonNavigator_htsj.Visible && BL.DAT_CAD == "CAD")
             {
-                _保存CAD_风电扩展基础();
+                if (!_保存CAD_风电扩展基础())
+                {
+                    return;
+                }
             }
             ReadStr StrS = new ReadStr();
+            StreamReader sr1 = null;
             try
             {
-                StreamReader sr1 = new StreamReader(OpenName, Encoding.UTF8);
+                sr1 = new StreamReader(OpenName, Encoding.UTF8);
                 // Skips the "TYPE" line; the type code is the first token of the second line, as
                 // written by _保存CAD_风电扩展基础.
                 sr1.ReadLine();
@@ -231,6 +234,7 @@ namespace FDJC
             }
             catch
             {
+                sr1?.Close();
                 MessageBox.Show("打开文件出错,请确认数据文件的正确性！", "基础计算程序", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
@@ -302,14 +306,13 @@ namespace FDJC
             if (kryptonNavigator_htsj.Visible && BL.DAT_CAD == "CAD")
             {
                 // "新建文件cad" marks a form that has never been saved, so a file name is asked for
-                // first. If that dialog is cancelled, the drawing below is still tried with this
-                // marker as the path, and the open fails and shows an error.
+                // first. If that dialog is cancelled, nothing is saved or drawn.
                 if (BL.CurrentFileName == "新建文件cad")
                 {
                     saveFileDialog_Sou.Filter = "文本文件(*.cad)|*.cad";
                     saveFileDialog_Sou.Title = "保存数据";
                     saveFileDialog_Sou.FileName = BL.TYPENAME + "_New";
-                    saveFileDialog_Sou.DefaultExt = "文本文件(*.cad)|*.cad";
+                    saveFileDialog_Sou.DefaultExt = "cad";
 
                     if (saveFileDialog_Sou.ShowDialog() == DialogResult.OK)
                     {
@@ -318,13 +321,15 @@ namespace FDJC
                         BL.Mfile = BL.Mfile.Remove(BL.Mfile.Length - 4);
                         _保存CAD_风电扩展基础();
                     }
+                    else
+                    {
+                        return;
+                    }
                 }
 
                 _绘图存在文件(BL.CurrentFileName);
-                // The work path is taken from openFileDialog_Sou, not from the file just drawn; if
-                // that dialog has no file name, LastIndexOf returns -1 and Substring(0, 0) gives
-                // an empty path.
-                BL.CurrentWorkPath = openFileDialog_Sou.FileName.Substring(0, openFileDialog_Sou.FileName.LastIndexOf("\\") + 1);
+                // The work path is the folder of the file just drawn.
+                BL.CurrentWorkPath = BL.CurrentFileName.Substring(0, BL.CurrentFileName.LastIndexOf("\\") + 1);
             }
             else
             {
@@ -368,15 +373,15 @@ namespace FDJC
             openFileDialog_Sou.Filter = "图形文件(*.DXF)|*.DXF|*.dxf|";
             openFileDialog_Sou.CheckFileExists = true;
             openFileDialog_Sou.CheckPathExists = true;
-            openFileDialog_Sou.DefaultExt = "数据文件(*.DXF)|*.DXF|*.dxf|";
+            openFileDialog_Sou.DefaultExt = "DXF";
 
             if (openFileDialog_Sou.ShowDialog() == DialogResult.OK)
             {
                 pub_lic pl = new pub_lic();
 
-                // Paths with spaces are refused both for the DXF file and for the program folder,
+                // Paths with spaces are refused both for every DXF file and for the program folder,
                 // so both are checked before any conversion starts.
-                if (openFileDialog_Sou.FileName.IndexOf(" ")>=0)
+                if (Array.Exists(openFileDialog_Sou.FileNames, f => f.IndexOf(" ") >= 0))
                 {
                     MessageBox.Show("您选择的dxf文件完整路径里面包含空格字符，请去掉后重试！", "打开dxf文件", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
@@ -467,6 +472,7 @@ namespace FDJC
                 System.Globalization.CultureInfo.CurrentUICulture), 
                 e.InheritedRowStyle.Font, solidBrush, e.RowBounds.Location.X + 10,
                 e.RowBounds.Location.Y + 4);
+            solidBrush.Dispose();
         }
 
         private void textBox_KeyPress(object sender, KeyPressEventArgs e)

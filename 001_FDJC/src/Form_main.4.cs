@@ -261,7 +261,8 @@ namespace FDJC
                 ComboBox_dbdibjxgjd.Text = "32";
 
                 ComboBox_dbdibhxgjd.Text = "28";
-                ComboBox_tzhxgjd.Text = "22";
+                ComboBox_tzhxgjd.Text = "16";
+                ComboBox_httzhxgjzj.Text = "22";
                 ComboBox_msdj.Text = "8.8";
                 ComboBox_mszj.Text = "48";
                 TextBox_mskj.Text = "51";
@@ -339,7 +340,7 @@ namespace FDJC
             openFileDialog_Sou.CheckFileExists = true;
             openFileDialog_Sou.CheckPathExists = true;
             openFileDialog_Sou.Title = "打开计算数据文件";
-            openFileDialog_Sou.DefaultExt = "文本文件(*.dat)|*.dat";
+            openFileDialog_Sou.DefaultExt = "dat";
             openFileDialog_Sou.InitialDirectory = BL.CurrentWorkPath;
             if (openFileDialog_Sou.ShowDialog() == DialogResult.OK)
             {
@@ -375,7 +376,6 @@ namespace FDJC
                 catch
                 {
                     System.Windows.Forms.MessageBox.Show("打开文件出错，请核对", "打开基础数据文件", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    this.Close();
                     sr.Close();
                 }
             }

@@ -613,7 +613,7 @@ namespace FDJC
                     saveFileDialog_Sou.Filter = "文本文件(*.dat)|*.dat";
                     saveFileDialog_Sou.Title = "保存数据";
                     saveFileDialog_Sou.FileName = BL.TYPENAME + "_New";
-                    saveFileDialog_Sou.DefaultExt = "文本文件(*.dat)|*.dat";
+                    saveFileDialog_Sou.DefaultExt = "dat";
                     if (saveFileDialog_Sou.ShowDialog() == DialogResult.OK)
                     {
                         BL.CurrentFileName = saveFileDialog_Sou.FileName;
@@ -645,7 +645,7 @@ namespace FDJC
             openFileDialog.CheckFileExists = true;
             openFileDialog.CheckPathExists = true;
             openFileDialog.Title = "打开计算数据文件";
-            openFileDialog.DefaultExt = "数据文件(*.dat)|*.dat";
+            openFileDialog.DefaultExt = "dat";
             openFileDialog.InitialDirectory = BL.CurrentWorkPath;
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {

@@ -276,9 +276,7 @@ namespace FDJC
                 {
                 d_bj = Convert.ToDouble (TextBox_tzzjsxgjbj.Text);
                 d_jj = Convert.ToDouble (TextBox__tzzjsxgjjj.Text);
-                // When the radius changes, the count is π·2·r/s rounded. The spacing handler below
-                // subtracts one first, so the same inputs can give two counts that differ by one,
-                // depending on which box was edited last.
+                // The count is π·2·r/s rounded, whichever of the two boxes was edited.
                 d_fz = Math.PI * d_bj * 2 / d_jj;
                 TextBox__tzzjsxgjsl.Text = Convert.ToInt32 (d_fz).ToString ();
                 }
@@ -297,9 +295,7 @@ namespace FDJC
                 d_bj = Convert.ToDouble (TextBox_tzzjsxgjbj.Text);
                 d_jj = Convert.ToDouble (TextBox__tzzjsxgjjj.Text);
                 d_fz = Math.PI * d_bj * 2 / d_jj;
-                // Here the count is rounded after subtracting one: r = 3000 and s = 200 give 94.2
-                // − 1, shown as 93.
-                TextBox__tzzjsxgjsl.Text = Convert.ToInt32 (d_fz - 1).ToString ();
+                TextBox__tzzjsxgjsl.Text = Convert.ToInt32 (d_fz).ToString ();
                 }
             catch { }
             }
@@ -395,14 +391,14 @@ namespace FDJC
             openFileDialog_Sou.Filter = "图形文件(*.DXF)|*.DXF|*.dxf|";
             openFileDialog_Sou.CheckFileExists = true;//要求文件必须存在
             openFileDialog_Sou.CheckPathExists = true;
-            openFileDialog_Sou.DefaultExt = "数据文件(*.DXF)|*.DXF|*.dxf|";
+            openFileDialog_Sou.DefaultExt = "DXF";
 
             if (openFileDialog_Sou.ShowDialog () == DialogResult.OK)
                 {
                 pub_lic fun = new pub_lic();
-                // A path containing a space stops the import before any drawing is made, and so
-                // does an installation path containing a space.
-                if (openFileDialog_Sou.FileName.IndexOf (" ") >= 0)
+                // A path containing a space, in any selected file, stops the import before any
+                // drawing is made, and so does an installation path containing a space.
+                if (Array.Exists (openFileDialog_Sou.FileNames, f => f.IndexOf (" ") >= 0))
                     {
                     MessageBox.Show ("您选择的dxf文件完整路径里面包含空格字符，请去掉后重试！", "打开dxf文件", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;

@@ -831,9 +831,11 @@ namespace FDJC
         private KryptonLabel Label_D2;
 
         private KryptonLabel Label_N1;
-        public void _保存DAT_风电扩展基础()
+        public bool _保存DAT_风电扩展基础()
         {
-            StreamWriter SW = new StreamWriter(BL.CurrentFileName, false, Encoding.UTF8);
+            // The lines are gathered first and written to the file only when all of them are
+            // made, so a failed save leaves the previous file as it was.
+            StringWriter SW = new StringWriter();
             try
             {
                 SW.WriteLine("工程名称：  " + kryptonTextBox_gcmc.Text);
@@ -856,8 +858,8 @@ namespace FDJC
 
                 if( BL.jctypedat=="605" )
                 {
-                    SW.WriteLine("   土层    厚度    土重度       压缩   水平抗力   内摩角  承载力    侧阻力   端阻力  抗拔   侧阻力效应   端阻力效应   深度修正   负摩阻   液化折减");
-                    SW.WriteLine("   类型     m     γ(kN/m³)     模量    系数m      φ      fak      qsik      qpk    系数    系数 ψsi    系数ψp     系数ηd    力系数     系数");
+                    SW.WriteLine("  类型    h(m)   γ(kN/m³)   Es        c     φ     fak     ηb     ηd        ζa      ν");
+                    SW.WriteLine("  土层    厚度    土重度  压缩模量  黏聚力 内摩角 承载力 宽度修正 深度系数  地震系数  泊松比");
 
                     for (int i = 0; i < BL.TU_N_kzjc; i++)
                     {
@@ -878,8 +880,8 @@ namespace FDJC
                 }
                 else
                 {
-                    SW.WriteLine("  类型    h(m)   γ(kN/m³)   Es        c     φ     fak     ηb     ηd        ζa      ν");
-                    SW.WriteLine("  土层    厚度    土重度  压缩模量  黏聚力 内摩角 承载力 宽度修正 深度系数  地震系数  泊松比");
+                    SW.WriteLine("   土层    厚度    土重度       压缩   水平抗力   内摩角  承载力    侧阻力   端阻力  抗拔   侧阻力效应   端阻力效应   深度修正   负摩阻   液化折减");
+                    SW.WriteLine("   类型     m     γ(kN/m³)     模量    系数m      φ      fak      qsik      qpk    系数    系数 ψsi    系数ψp     系数ηd    力系数     系数");
 
                     for (int i = 0; i < BL.TU_N_ctzjc; i++)
                     {
@@ -1004,15 +1006,17 @@ namespace FDJC
                 }
                 SW.WriteLine("END");
 
+                File.WriteAllText(BL.CurrentFileName, SW.ToString(), Encoding.UTF8);
                 SW.Close();
             }
             catch
             {
                 MessageBox.Show("保存文件出错，请检查填写数据是否正确！", "保存基础计算数据文件", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 SW.Close();
-                return;
+                return false;
             }
             this.Text = BL.V_TFOD + " - " + BL.TYPENAME + " - " + BL.CurrentFileName;
+            return true;
         }
     }
 }

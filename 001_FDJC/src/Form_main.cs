@@ -90,7 +90,7 @@ namespace FDJC
             openFileDialog_Sou.CheckFileExists = true;
             openFileDialog_Sou.CheckPathExists = true;
             openFileDialog_Sou.Title = "打开绘图数据文件";
-            openFileDialog_Sou.DefaultExt = "文本文件(*.cad)|*.cad";
+            openFileDialog_Sou.DefaultExt = "cad";
             openFileDialog_Sou.InitialDirectory = BL.CurrentWorkPath;
 
             if (openFileDialog_Sou.ShowDialog() == DialogResult.OK)
@@ -612,7 +612,7 @@ namespace FDJC
                     saveFileDialog_Sou.Filter = "文本文件(*.dat)|*.dat";
                     saveFileDialog_Sou.Title = "保存数据";
                     saveFileDialog_Sou.FileName = BL.Mfile;
-                    saveFileDialog_Sou.DefaultExt = "文本文件(*.dat)|*.dat";
+                    saveFileDialog_Sou.DefaultExt = "dat";
                     if (saveFileDialog_Sou.ShowDialog() == DialogResult.OK)
                     {
                         BL.CurrentFileName = saveFileDialog_Sou.FileName;
@@ -661,7 +661,7 @@ namespace FDJC
                 saveFileDialog_Sou.Title = "保存计算数据";
 
                 saveFileDialog_Sou.FileName = BL.Mfile;
-                saveFileDialog_Sou.DefaultExt = "文本文件(*.dat)|*.dat";
+                saveFileDialog_Sou.DefaultExt = "dat";
 
                 if (saveFileDialog_Sou.ShowDialog() == DialogResult.OK)
                 {
@@ -732,7 +732,7 @@ namespace FDJC
                 saveFileDialog_Sou.Filter = "文本文件(*.cad)|*.cad";
                 saveFileDialog_Sou.Title = "保存绘图数据";
                 saveFileDialog_Sou.FileName = BL.Mfile;
-                saveFileDialog_Sou.DefaultExt = "文本文件(*.cad)|*.cad";
+                saveFileDialog_Sou.DefaultExt = "cad";
 
                 if (saveFileDialog_Sou.ShowDialog() == DialogResult.OK)
                 {

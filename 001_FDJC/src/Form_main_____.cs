@@ -132,9 +132,7 @@ namespace FDJC
 
 
 
-            // Only the Graphics is released here; the pens and the font are left to the garbage
-            // collector.
-            dc.Dispose();
+            dc.Dispose(); blackPen.Dispose(); yellowPen.Dispose(); greenPen.Dispose(); redPen.Dispose(); thePen.Dispose(); drawFont.Dispose();
 
         }
         /// <summary>

@@ -21,18 +21,18 @@ namespace FDJC
             string TU1 = "", TU2 = "", TU3 = "", TU4 = "", TU2d = "", TU2de = "", TU2deb = "";
             string SCR = "jc";
             string DATstr = "";
-            double WX = 0;
-            double WY = 0;
+            double WX = 900;
+            double WY = 650;
             #region 图框文件
             try
             {
                 // The settings file is read by line order: line 1 is the mode flag, line 2 is the
-                // CAD program path and line 3 is the drawing frame file. Reordering the settings
-                // file breaks all three reads.
+                // CAD program path and line 3 is the drawing frame file, which every sheet size
+                // uses. Reordering the settings file breaks all three reads.
                 StreamReader MyReader = new StreamReader((BL.ProgramPath + BL.D_setname), System.Text.Encoding.UTF8);
                 xxms = MyReader.ReadLine();
                 strr = MyReader.ReadLine();
-                TU1 = MyReader.ReadLine();
+                TU1 = TU2 = TU3 = TU4 = TU2d = TU2de = TU2deb = MyReader.ReadLine();
                 // Stops before any script is written, so a missing frame never reaches the CAD
                 // program.
                 if (!File.Exists(TU1))
@@ -74,7 +74,8 @@ namespace FDJC
             #endregion
             #region//选择模板1
             // The first marker found in this order wins. A file naming several sizes gets the
-            // earliest branch, not the largest sheet.
+            // earliest branch, not the largest sheet. WX and WY are the cell width and height;
+            // a 1号 sheet, or a file with no marker, keeps 900 by 650.
             if (DATstr.LastIndexOf("2号图") != -1)
             {
                 TU1 = TU2;
@@ -85,14 +86,20 @@ namespace FDJC
             else if (DATstr.LastIndexOf("2号加长1/8图") != -1)
             {
                 TU1 = TU2d;
+                WX = 725;
+                WY = 500;
             }
             else if (DATstr.LastIndexOf("2号加长2/8图") != -1)
             {
                 TU1 = TU2de;
+                WX = 800;
+                WY = 500;
             }
             else if (DATstr.LastIndexOf("2号加长4/8图") != -1)
             {
                 TU1 = TU2deb;
+                WX = 950;
+                WY = 500;
             }
             else if (DATstr.LastIndexOf("3号图") != -1)
             {
@@ -117,9 +124,9 @@ namespace FDJC
 
             #endregion
             #region//写SCR文件
+            StreamWriter MyWriter = null;
             try
             {
-                StreamWriter MyWriter = null;
                 // Modes "2" and "3", and any CAD path containing "ZWCAD", get a GB2312 script. All
                 // others get UTF-8. Paths and labels with Chinese text depend on this choice.
                 if (xxms == "3" || xxms == "2" || strr.Contains("ZWCAD"))
@@ -176,6 +183,7 @@ namespace FDJC
             }
             catch
             {
+                MyWriter?.Close();
                 System.Windows.Forms.MessageBox.Show("写SCR文件出错。", "提示");
                 return;
             }

@@ -112,6 +112,19 @@ namespace FDJC.Tests
         }
 
         [Fact]
+        public void CadPath_reports_a_missing_or_unwritable_D_set()
+        {
+            var f = new Form_CadPath();
+            Form shown = null;
+            MainWindowTests.Answering(() => Click(f, "Form_CadPath_Load"), dlg => shown = dlg);
+            Assert.NotNull(shown);
+            BL("ProgramPath").SetValue(null, dir + "missing" + Path.DirectorySeparatorChar);
+            shown = null;
+            MainWindowTests.Answering(() => Click(f, "kryptonButton2_Click"), dlg => shown = dlg);
+            Assert.NotNull(shown);
+        }
+
+        [Fact]
         public void Gxsm_shows_version_format_tag_and_type_codes()
         {
             string s = Open<Form_gxsm>("Form_gxsm_Load").Controls[0].Controls["TextBox_gxsm"].Text;
@@ -142,22 +155,22 @@ namespace FDJC.Tests
             cad = Path.Combine(cad, "stubs", "cad", "cad.exe");
             string tk = dir + "TK_1_H.dwg", a = dir + "基础甲.dxf", b = dir + "基础乙.dxf";
             File.WriteAllText(tk, "");
-            File.WriteAllText(a, "0\nTEXT\n1号图\n", Encoding.GetEncoding("GB2312"));
             File.WriteAllText(b, "0\nEOF\n");
-            // The 1号图 branch keeps WX = WY = 0, so every cell sits at the origin.
-            string[] scr =
-            {
-                "DXFIN " + a, "text 0,-10 10 0 " + dir + "基础甲", "Insert " + tk + " 0,0 1 1 0",
-                "Insert " + b + " 0,0 1 1 0", "text 0,-10 10 0 " + dir + "基础乙", "Insert " + tk + " 0,0 1 1 0",
-                "ZOOM e",
-            };
             string[] log =
             {
                 "DXFIN " + a + ": found", "Insert " + tk + ": found", "Insert " + b + ": found", "Insert " + tk + ": found",
             };
 
-            foreach (string mode in new[] { "0", "2" })
+            // The main drawing's sheet sets the cell size, and every sheet takes D_set.txt's frame.
+            foreach (var (mode, sheet, wx) in new[] { ("0", "1号图", 900), ("2", "3号图", 500) })
             {
+                File.WriteAllText(a, "0\nTEXT\n" + sheet + "\n", Encoding.GetEncoding("GB2312"));
+                string[] scr =
+                {
+                    "DXFIN " + a, "text " + wx / 2 + ",-10 10 0 " + dir + "基础甲", "Insert " + tk + " 0,0 1 1 0",
+                    "Insert " + b + " " + wx + ",0 1 1 0", "text " + (wx + wx / 2) + ",-10 10 0 " + dir + "基础乙", "Insert " + tk + " " + wx + ",0 1 1 0",
+                    "ZOOM e",
+                };
                 File.WriteAllLines(dir + "D_set.txt", new[] { mode, cad, tk }, Encoding.UTF8);
                 File.Delete(dir + "jc.scr.log");
                 new pub_lic()._CAD成图(new[] { a, b });

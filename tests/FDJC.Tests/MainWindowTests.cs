@@ -211,6 +211,19 @@ namespace FDJC.Tests
         }
 
         [Fact]
+        public void A_save_that_fails_leaves_the_saved_file_as_it_was()
+        {
+            Menu("扩展基础计算ToolStripMenuItem_Click");
+            string path = SaveDat("a.dat");
+            string saved = File.ReadAllText(path);
+            Set("TextBox_msmqsl", "");
+            Form shown = null;
+            Answering(() => SaveDat("a.dat"), dlg => shown = dlg);
+            Assert.NotNull(shown);
+            Assert.Equal(saved, File.ReadAllText(path));
+        }
+
+        [Fact]
         public void Recent_list_keeps_ten_files_newest_first_and_reopens_one()
         {
             Menu("扩展基础计算ToolStripMenuItem_Click");
@@ -272,12 +285,12 @@ namespace FDJC.Tests
         }
 
         /// <summary>Runs an action that may show a modal dialog, and answers the dialog once it is up.</summary>
-        private void Answering(Action action, Action<Form> answer)
+        internal static void Answering(Action action, Action<Form> answer)
         {
             var timer = new Timer { Interval = 200 };
             timer.Tick += (o, e) =>
             {
-                Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Visible);
+                Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !(f is Form_main) && f.Visible);
                 if (dlg == null) return;
                 timer.Stop();
                 try
@@ -513,7 +526,7 @@ namespace FDJC.Tests
             Menu("扩展基础绘图ToolStripMenuItem_Click");
             Set("TextBox__tzzjsxgjjj", "300");
             Set("TextBox__tzzjsxgjjj", "200");
-            Assert.Equal("93", Text("TextBox__tzzjsxgjsl"));
+            Assert.Equal("94", Text("TextBox__tzzjsxgjsl"));
             Set("TextBox_tzzjsxgjbj", "2000");
             Assert.Equal("63", Text("TextBox__tzzjsxgjsl"));
             var mdgj = F<DataGridView>("DataGridView_mdgj");
@@ -564,6 +577,23 @@ namespace FDJC.Tests
             Assert.Equal(3694 - 1.3 * 4387.5, Cell(3, 3), 3);
             Assert.Equal(63343 + 1.3 * 186140.41, Cell(3, 4), 1);
             Assert.Equal("935", hz.Rows[1].Cells[1].Value?.ToString());
+        }
+
+        [Fact]
+        public void Design_drawing_of_new_data_stops_when_its_save_dialog_is_cancelled()
+        {
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = dir;
+            try
+            {
+                Menu("扩展基础绘图ToolStripMenuItem_Click");
+                Answering(() => form._设计绘图(), dlg => { });
+                Assert.Equal(new[] { "Menu.ini" }, Directory.GetFiles(dir).Select(Path.GetFileName));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+            }
         }
 
         [Theory]
