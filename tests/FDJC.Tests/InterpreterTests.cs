@@ -108,10 +108,11 @@ namespace FDJC.Tests
         }
 
         [Fact]
-        public void CompareEqual_branches_on_inequality_and_compares_objects_by_reference()
+        public void CompareEqual_branches_on_inequality_and_compares_only_objects_by_reference()
         {
             object o = new object();
             Assert.Equal(4, Step(new CompareEqual(), 9, 0, 1, 1).ProgramCounter);
+            Assert.Equal(4, Step(new CompareEqual(), 9, 0, true, true).ProgramCounter);
             Assert.Equal(9, Step(new CompareEqual(), 9, 0, 1, 2).ProgramCounter);
             Assert.Equal(9, Step(new CompareEqual(), 9, 0, double.NaN, double.NaN).ProgramCounter);
             Assert.Equal(4, Step(new CompareEqual(), 9, 0, o, o).ProgramCounter);
@@ -120,6 +121,10 @@ namespace FDJC.Tests
 
         [Theory]
         [InlineData(1, 1, 1)]
+        [InlineData(1, 1L, 1)]
+        [InlineData(1, (byte)1, 1)]
+        [InlineData(1, 1.0, 1)]
+        [InlineData(1L, 1, 1)]
         [InlineData(true, 1, 1)]
         [InlineData('a', 'a', 1)]
         [InlineData(double.NaN, double.NaN, 0)]
@@ -140,6 +145,9 @@ namespace FDJC.Tests
         [InlineData(float.NaN, 1f, 4u, 1)]
         [InlineData(float.NaN, 1f, 0u, 0)]
         [InlineData(2, 1, 4u, 1)]
+        [InlineData(2, 1L, 0u, 1)]
+        [InlineData(2, (byte)1, 0u, 1)]
+        [InlineData(2L, 1, 0u, 1)]
         [InlineData(true, false, 0u, 1)]
         [InlineData("x", null, 0u, 1)]
         [InlineData(null, "x", 0u, 0)]

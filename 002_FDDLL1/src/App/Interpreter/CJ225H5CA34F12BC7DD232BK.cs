@@ -180,6 +180,10 @@ namespace App.Interpreter
             {
                 condition = ((char)left.GetValue() == System.Convert.ToChar(right.GetValue()));
             }
+            else if (left.IsBoolean())
+            {
+                condition = ((bool)left.GetValue() == System.Convert.ToBoolean(right.GetValue()));
+            }
             else
             {
                 // For any other type, == on object compares references. Only the same instance or
@@ -355,13 +359,13 @@ namespace App.Interpreter
                 {
                     vmContext.Stack.Push((short)left.GetValue() == System.Convert.ToInt16(right.GetValue()) ? 1 : 0);
                 }
-                else if (left.IsInt32() && right.IsInt32())
+                else if (left.IsInt32())
                 {
-                    vmContext.Stack.Push((int)left.GetValue() == (int)right.GetValue() ? 1 : 0);
+                    vmContext.Stack.Push((int)left.GetValue() == System.Convert.ToInt32(right.GetValue()) ? 1 : 0);
                 }
-                else if (left.IsInt64() && right.IsInt64())
+                else if (left.IsInt64())
                 {
-                    vmContext.Stack.Push((long)left.GetValue() == (long)right.GetValue() ? 1 : 0);
+                    vmContext.Stack.Push((long)left.GetValue() == System.Convert.ToInt64(right.GetValue()) ? 1 : 0);
                 }
                 else if (left.IsUInt16())
                 {
@@ -466,13 +470,13 @@ namespace App.Interpreter
                     int num = (short)left.GetValue() > System.Convert.ToInt16(right.GetValue()) ? 1 : 0;
                     stack.Push(num);
                 }
-                else if (left.IsInt32() && right.IsInt32())
+                else if (left.IsInt32())
                 {
-                    vmContext.Stack.Push((int)left.GetValue() > (int)right.GetValue() ? 1 : 0);
+                    vmContext.Stack.Push((int)left.GetValue() > System.Convert.ToInt32(right.GetValue()) ? 1 : 0);
                 }
-                else if (left.IsInt64() && right.IsInt64())
+                else if (left.IsInt64())
                 {
-                    vmContext.Stack.Push((long)left.GetValue() > (long)right.GetValue() ? 1 : 0);
+                    vmContext.Stack.Push((long)left.GetValue() > System.Convert.ToInt64(right.GetValue()) ? 1 : 0);
                 }
                 else if (left.IsUInt16())
                 {
