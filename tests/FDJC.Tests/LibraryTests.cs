@@ -50,7 +50,7 @@ namespace FDJC.Tests
         [Theory]
         [InlineData(2, 0)]
         [InlineData(2.5, 1)]
-        [InlineData(0, -1)]
+        [InlineData(0, 0)]
         [InlineData(5.5, 2)]
         public void Jisuan_n2_finds_the_layer_holding_a_depth(double hd, int layer)
         {
@@ -96,6 +96,25 @@ namespace FDJC.Tests
             Assert.Equal(es * 0.75, soil.DynamicModulus, 6);
             Assert.Equal(kh * 0.75, soil.DynamicKh, 6);
             Assert.Equal(yita, soil.PoissonRatio, 9);
+        }
+
+        [Fact]
+        public void CalcCoefficient_starts_at_the_top_layer_with_the_water_at_the_surface()
+        {
+            var soil = Soil("粉土", "黏土");
+            soil.tucengs[0].jita_n = 1.5;
+            soil.tucengs[1].jita_n = 0.5;
+            soil.huiTianZhong = 1;
+            soil.diban_H = 1;
+            Assert.Equal(3, soil.CalcCoefficient(), 9);
+        }
+
+        [Fact]
+        public void A_layers_Jita_and_Psip_keep_their_own_values()
+        {
+            var layer = new CSsoilLayer { Psip = 0.8, Jita = 0.5 };
+            Assert.Equal(0.8, layer.Psip);
+            Assert.Equal(0.5, layer.Jita);
         }
 
         [Theory]
@@ -158,11 +177,13 @@ namespace FDJC.Tests
         }
 
         [Fact]
-        public void Calculate_with_a_pile_spacing_base_throws_after_the_first_check_breaks()
+        public void Calculate_with_a_pile_spacing_base_sizes_the_stirrups_after_the_first_check_breaks()
         {
             var m = NewMaterial();
             m.PileSpacingBase = 40;
-            Assert.Throws<IndexOutOfRangeException>(() => m.Calculate(true, 100));
+            Assert.True(m.Calculate(true, 100));
+            // 双肢φ12、间距100 mm：72π的一半，再乘5/3
+            Assert.Equal(60 * Math.PI, m.ZRebarArea, 9);
         }
 
         [Theory]
@@ -211,6 +232,19 @@ namespace FDJC.Tests
             Assert.Equal(3.1416, d[15]);
             Assert.Equal(d[16] * d[16], d[17], 9);
             Assert.StartsWith("x=", c.temp);
+        }
+
+        [Fact]
+        public void RoundColumnCalculator_ends_when_Phi2_exceeds_the_section()
+        {
+            // D = 90：截面D²·pai/4 ≈ 6362，小于轴力系数为0时的Phi2 = 8000
+            var c = new RoundColumnCalculator();
+            double[] d = ColumnData(3.1416);
+            d[0] = 80;
+            d[1] = 5;
+            c.SetData(d);
+            Assert.True(System.Threading.Tasks.Task.Run(() => c.WriteResults(null)).Wait(5000));
+            Assert.Equal(90 * 90 * 3.1416 / 4, c.CompressionArea, 9);
         }
 
         [Fact]

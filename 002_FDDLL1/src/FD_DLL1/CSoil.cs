@@ -86,7 +86,7 @@ namespace FD_DLL1
         /// <summary>
         /// Returns the index of the layer that contains depth hd, adding heights from the top. The
         /// 0.0001 tolerance puts a depth on a boundary in the upper layer. With heights 2 and 3, hd
-        /// = 2 gives 0 and hd = 2.5 gives 1; hd at or below 0.0001 gives -1.
+        /// = 2 gives 0 and hd = 2.5 gives 1; hd at or below 0.0001 gives 0, the top layer.
         /// </summary>
         public int jisuan_n2(double hd)
         {
@@ -99,7 +99,7 @@ namespace FD_DLL1
                 H++;
                 x = x + tucengs[H].High;
             }
-            return H;
+            return Math.Max(H, 0);
         }
         public CSoil()
         {

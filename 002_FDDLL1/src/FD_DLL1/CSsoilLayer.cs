@@ -19,6 +19,7 @@ namespace FD_DLL1
         private double _psip;
         private double _qpk;
         private double _fak;
+        private double _jita;
         public double ElasticModulus;
         public double ReductionB;
         public double ReductionD;
@@ -169,18 +170,15 @@ namespace FD_DLL1
                 _tulei = value;
             }
         }
-        /// <summary>
-        /// Jita reads and writes the same field as Psip, so setting either one changes both.
-        /// </summary>
         public double Jita
         {
             get
             {
-                return _psip;
+                return _jita;
             }
             set
             {
-                _psip = value;
+                _jita = value;
             }
         }
         /// <summary>

@@ -545,9 +545,10 @@ namespace FD_DLL1
                         break;
                 }
             }
-            // i ends one below where the loop stopped. It is 1 if no check fired, 0 after a break
-            // at i = 1, and −1 after a break at i = 0, which makes Pressures[i] below throw.
-            i--;
+            // i ends one below where the loop stopped, but not below 0. It is 1 if no check fired,
+            // and 0 after a break at i = 1 or at i = 0.
+            if (i > 0)
+                i--;
             // Runs only when PileSpacingBase exceeds 30, stepping down by 10. Otherwise ZRebarArea
             // keeps its previous value, which is 0 after clear.
             for (k = PileSpacingBase; k > 30; k -= 10)
@@ -625,26 +626,32 @@ namespace FD_DLL1
             steeln = 0;
             frin = new FileStream(FDStruct.dir_dll+"steel_daw.txt", FileMode.Open);
             stin = new StreamReader(frin);
-            ss = stin.ReadLine();
-            while (ss != null)
+            try
             {
-                ss = FDStruct.StringDeleteNull(ss);
-                words = FDStruct.StringSplit(ss, ' ');
-                if (words.Length < 5)
-                {
-                    ss = stin.ReadLine();
-                    continue;
-                }
-                MomentDistribution[steeln] = FDStruct.StringToDouble(words[0]);
-                steeldata[steeln, 0] = FDStruct.StringToDouble(words[1]);
-                steeldata[steeln, 1] = FDStruct.StringToDouble(words[2]);
-                steeldata[steeln, 2] = FDStruct.StringToDouble(words[3]);
-                steeldata[steeln, 3] = FDStruct.StringToDouble(words[4]);
-                steeln = steeln + 1;
                 ss = stin.ReadLine();
+                while (ss != null)
+                {
+                    ss = FDStruct.StringDeleteNull(ss);
+                    words = FDStruct.StringSplit(ss, ' ');
+                    if (words.Length < 5)
+                    {
+                        ss = stin.ReadLine();
+                        continue;
+                    }
+                    MomentDistribution[steeln] = FDStruct.StringToDouble(words[0]);
+                    steeldata[steeln, 0] = FDStruct.StringToDouble(words[1]);
+                    steeldata[steeln, 1] = FDStruct.StringToDouble(words[2]);
+                    steeldata[steeln, 2] = FDStruct.StringToDouble(words[3]);
+                    steeldata[steeln, 3] = FDStruct.StringToDouble(words[4]);
+                    steeln = steeln + 1;
+                    ss = stin.ReadLine();
+                }
             }
-            stin.Close();
-            frin.Close();
+            finally
+            {
+                stin.Close();
+                frin.Close();
+            }
         }
         /// <summary>
         /// Returns the index of the first MomentDistribution entry above idpnew within rows

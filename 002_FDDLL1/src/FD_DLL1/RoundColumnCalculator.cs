@@ -77,6 +77,8 @@ namespace FD_DLL1
             {
                 Z = Fei1 * fc / 2;
                 Phi2 = AxialCount * Aj * fy / fc + (1 - AxialCount) * Fei1;
+                if (Phi2 > D * D * pai / 4)
+                    Phi2 = D * D * pai / 4;
             }
             else
             {
@@ -100,8 +102,8 @@ namespace FD_DLL1
                 GyrationRadiusRg = (lamda * (1 - ag / 50) + 2) * r / 100 / GyrationRadiusRg;
                 if (GyrationRadiusRg > 0.1)
                     GyrationRadiusRg = 0.1;
-                // Math.Sqrt of a negative gives NaN, so Phi2/pai must not exceed (D/2)²; the else
-                // branch caps Phi2 at D²·pai/4.
+                // Math.Sqrt of a negative gives NaN, so Phi2/pai must not exceed (D/2)²; both
+                // branches cap Phi2 at D²·pai/4.
                 x = D / 2 - Math.Sqrt(D / 2 * D / 2 - Phi2 / pai);
                 temp += "x=" + x.ToString("f1");
                 // Built from its own previous value, which is 0 on a new instance and carries over
