@@ -626,32 +626,26 @@ namespace FD_DLL1
             steeln = 0;
             frin = new FileStream(FDStruct.dir_dll+"steel_daw.txt", FileMode.Open);
             stin = new StreamReader(frin);
-            try
+            ss = stin.ReadLine();
+            while (ss != null)
             {
-                ss = stin.ReadLine();
-                while (ss != null)
+                ss = FDStruct.StringDeleteNull(ss);
+                words = FDStruct.StringSplit(ss, ' ');
+                if (words.Length < 5)
                 {
-                    ss = FDStruct.StringDeleteNull(ss);
-                    words = FDStruct.StringSplit(ss, ' ');
-                    if (words.Length < 5)
-                    {
-                        ss = stin.ReadLine();
-                        continue;
-                    }
-                    MomentDistribution[steeln] = FDStruct.StringToDouble(words[0]);
-                    steeldata[steeln, 0] = FDStruct.StringToDouble(words[1]);
-                    steeldata[steeln, 1] = FDStruct.StringToDouble(words[2]);
-                    steeldata[steeln, 2] = FDStruct.StringToDouble(words[3]);
-                    steeldata[steeln, 3] = FDStruct.StringToDouble(words[4]);
-                    steeln = steeln + 1;
                     ss = stin.ReadLine();
+                    continue;
                 }
+                MomentDistribution[steeln] = FDStruct.StringToDouble(words[0]);
+                steeldata[steeln, 0] = FDStruct.StringToDouble(words[1]);
+                steeldata[steeln, 1] = FDStruct.StringToDouble(words[2]);
+                steeldata[steeln, 2] = FDStruct.StringToDouble(words[3]);
+                steeldata[steeln, 3] = FDStruct.StringToDouble(words[4]);
+                steeln = steeln + 1;
+                ss = stin.ReadLine();
             }
-            finally
-            {
-                stin.Close();
-                frin.Close();
-            }
+            stin.Close();
+            frin.Close();
         }
         /// <summary>
         /// Returns the index of the first MomentDistribution entry above idpnew within rows
