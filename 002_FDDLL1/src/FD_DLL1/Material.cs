@@ -545,9 +545,10 @@ namespace FD_DLL1
                         break;
                 }
             }
-            // i ends one below where the loop stopped. It is 1 if no check fired, 0 after a break
-            // at i = 1, and −1 after a break at i = 0, which makes Pressures[i] below throw.
-            i--;
+            // i ends one below where the loop stopped, but not below 0. It is 1 if no check fired,
+            // and 0 after a break at i = 1 or at i = 0.
+            if (i > 0)
+                i--;
             // Runs only when PileSpacingBase exceeds 30, stepping down by 10. Otherwise ZRebarArea
             // keeps its previous value, which is 0 after clear.
             for (k = PileSpacingBase; k > 30; k -= 10)
