@@ -70,12 +70,12 @@ namespace FDJC.Tests
 
         // R = 2, r1 = 1, slab 1 m thick, buried 1 m, load at ground: G = 25·π·2²·1 = 100π, A = 4π, W = 2π;
         // radial bars Φ20, 20 of them; ten bolts a ring. Three soil layers: 粘土 goes in above the
-        // sample's two rows, after the header line that starts with 类型.
+        // sample's two rows, after the header line that starts with 土层.
         private static readonly string[] Small = {
             "基础混凝土等级、重度： C30 C15 25", "底板半径r(m)： 2", "底板圆台顶面半径(m)： 1", "台柱半径r1(m)： 1",
             "底板外缘高度H1(m)： 1", "底板圆台高度H2(m)： 0", "台柱高度H3(m)： 0", "上部荷载作用力标高H5(m)： 0", "基础埋深H4(m)： 1",
             "底板径向钢筋直径(上、下)： 20 20 12", "底板径向钢筋指定根数(上、下)： 20 20", "保护层(mm)： 50 50 50 100", "每圈锚栓数： 10",
-            "土层数： 3", "类型\r\n粘土 1 18 5 0 20 150 0 1 1 0.3", "砂土 3 20 10 10 30 200 2 3 1.3 0.3", "岩土 20 20 20 10 30 400 0 1 1.5 0.3" };
+            "土层数： 3", "土层\r\n粘土 1 18 5 0 20 150 0 1 1 0.3", "砂土 3 20 10 10 30 200 2 3 1.3 0.3", "岩土 20 20 20 10 30 400 0 1 1.5 0.3" };
 
         [Fact]
         public void Contact_pressure_bearing_stability_settlement_and_crack_worked_by_hand()
