@@ -53,11 +53,6 @@ namespace name_TFD_C606
         /// </summary>
         private string[] gk;
         private double[] N, H, M;
-        private bool[] gk_dz;
-        /// <summary>
-        /// 验算的工况（前四个，不算地震时去掉地震两个）；列桩顶力的工况
-        /// </summary>
-        private int[] gk_js, gk_all;
         /// <summary>
         /// 各工况桩顶力：平均、最大、最小、单桩水平力
         /// </summary>
@@ -106,22 +101,18 @@ namespace name_TFD_C606
             N = new double[6];
             H = new double[6];
             M = new double[6];
-            gk_dz = new bool[6];
             for (int i = 0; i < 6; i++)
             {
                 N[i] = cap.fli.db_bZ[i, 0];
                 H[i] = cap.fli.db_bZ[i, 1];
                 M[i] = cap.fli.db_bZ[i, 2];
-                gk_dz[i] = i == 2 || i == 3;
             }
-            gk_js = cap.Gamma.dizjisuan == 0 ? new[] { 0, 1 } : new[] { 0, 1, 2, 3 };
-            gk_all = cap.Gamma.dizjisuan == 0 ? new[] { 0, 1, 4, 5 } : new[] { 0, 1, 2, 3, 4, 5 };
             pile_buzhi();
             pile_force();
             js_Quk();
             js_Rha();
+            cap.title = "风电承台桩基础计算书";
             cap.print_js(outfilename);
-            File.WriteAllText(outfilename, File.ReadAllText(outfilename, Encoding.UTF8).Replace("风电扩展基础计算书", "风电承台桩基础计算书"), new UTF8Encoding(false));
             cap.print_force(outfilename);
             cap.print_fd_js(outfilename);
             cap.print_Maos(outfilename);
@@ -177,7 +168,7 @@ namespace name_TFD_C606
                 if (i < 0)
                     throw new Exception();
                 zj = zval(lines[++i], 1);
-                zs = (int)zval(lines[++i], 1);
+                zval(lines[++i], 1);
                 zcd = zval(lines[++i], 1);
                 int nq = (int)zval(lines[++i], 1);
                 qn = new int[nq];
@@ -334,17 +325,7 @@ namespace name_TFD_C606
             EI = 0.85 * Ec * 1000 * W0 * d0 / 2;
             alpha = Math.Pow(mdx * b0 / EI, 0.2);
             ah = Math.Min(alpha * zcd, 4);
-            double[] ahb = { 4.0, 3.5, 3.0, 2.8, 2.6, 2.4 };
-            double[] vxb = { 0.940, 0.970, 1.028, 1.055, 1.079, 1.095 };
-            vx = vxb[5];
-            for (int k = 1; k < 6; k++)
-            {
-                if (ah >= ahb[k])
-                {
-                    vx = vxb[k] + (vxb[k - 1] - vxb[k]) * (ah - ahb[k]) / (ahb[k - 1] - ahb[k]);
-                    break;
-                }
-            }
+            vx = TFD_605.Cha(new[] { 2.4, 2.6, 2.8, 3.0, 3.5, 4.0 }, new[] { 1.095, 1.079, 1.055, 1.028, 0.970, 0.940 }, ah);
             Rha = 0.75 * Math.Pow(alpha, 3) * EI * zdwy / 1000 / vx;
         }
 
@@ -370,7 +351,7 @@ namespace name_TFD_C606
 
             sw.WriteLine("<h3>桩顶作用力 Ni = (F+G)/n ± M·xi/Σxj²</h3>");
             sw.WriteLine("<table border=1><tr><th>工况</th><th>F+G (kN)</th><th>M (kN·m)</th><th>Nk (kN)</th><th>Nkmax (kN)</th><th>Nkmin (kN)</th><th>H/n (kN)</th></tr>");
-            foreach (int i in gk_all)
+            foreach (int i in cap.Gks(6))
                 sw.WriteLine("<tr><td>{0}</td><td>{1:F2}</td><td>{2:F2}</td><td>{3:F2}</td><td>{4:F2}</td><td>{5:F2}</td><td>{6:F2}</td></tr>", gk[i], N[i], M[i], Nk[i], Nkmax[i], Nkmin[i], Hk[i]);
             sw.WriteLine("</table>");
 
@@ -378,9 +359,9 @@ namespace name_TFD_C606
             sw.WriteLine("<p>u = {0:F4} m，Ap = {1:F4} m²，中性点深度(自桩顶) {2:F2} m</p>", u, Ap, zxd);
             sw.WriteLine("<p>Qsk = {0:F2} kN，Qpk = {1:F2} kN，Quk = {2:F2} kN，Ra = Quk/2 = {3:F2} kN，负摩阻下拉荷载 Qgn = {4:F2} kN</p>", Qsk, Qpk, Quk, Ra, Qgn);
             sw.WriteLine("<table border=1><tr><th>工况</th><th>Nk+Qgn (kN)</th><th>限值 (kN)</th><th>结论</th><th>Nkmax+Qgn (kN)</th><th>限值 (kN)</th><th>结论</th></tr>");
-            foreach (int i in gk_js)
+            foreach (int i in cap.Gks(4))
             {
-                double r = gk_dz[i] ? 1.25 * Ra : Ra;
+                double r = i == 2 || i == 3 ? 1.25 * Ra : Ra;
                 sw.WriteLine("<tr><td>{0}</td><td>{1:F2}</td><td>{2:F2}</td><td>{3}</td><td>{4:F2}</td><td>{5:F2}</td><td>{6}</td></tr>", gk[i], Nk[i] + Qgn, r, pd(Nk[i] + Qgn <= r), Nkmax[i] + Qgn, 1.2 * r, pd(Nkmax[i] + Qgn <= 1.2 * r));
             }
             sw.WriteLine("</table>");
@@ -388,16 +369,16 @@ namespace name_TFD_C606
             sw.WriteLine("<h3>单桩抗拔承载力 Tuk = Σ λi qsik ui li</h3>");
             sw.WriteLine("<p>Tuk = {0:F2} kN，桩自重 Gp = {1:F2} kN，Tuk/2 + Gp = {2:F2} kN</p>", Tuk, Gp, Tuk / 2 + Gp);
             sw.WriteLine("<table border=1><tr><th>工况</th><th>Nkmin (kN)</th><th>Tuk/2+Gp (kN)</th><th>结论</th></tr>");
-            foreach (int i in gk_js)
+            foreach (int i in cap.Gks(4))
                 sw.WriteLine("<tr><td>{0}</td><td>{1:F2}</td><td>{2:F2}</td><td>{3}</td></tr>", gk[i], Nkmin[i], Tuk / 2 + Gp, pd(-Nkmin[i] <= Tuk / 2 + Gp));
             sw.WriteLine("</table>");
 
             sw.WriteLine("<h3>单桩水平承载力（m法）Rha = 0.75 α³ EI χ0a / νx</h3>");
             sw.WriteLine("<p>m = {0:F1} kN/m⁴，b0 = {1:F3} m，EI = {2:F1} kN·m²，α = {3:F4} 1/m，αh = {4:F3}，νx = {5:F3}，χ0a = {6:F1} mm，Rha = {7:F2} kN</p>", mdx, b0, EI, alpha, ah, vx, zdwy, Rha);
             sw.WriteLine("<table border=1><tr><th>工况</th><th>H/n (kN)</th><th>限值 (kN)</th><th>结论</th></tr>");
-            foreach (int i in gk_js)
+            foreach (int i in cap.Gks(4))
             {
-                double r = gk_dz[i] ? 1.25 * Rha : Rha;
+                double r = i == 2 || i == 3 ? 1.25 * Rha : Rha;
                 sw.WriteLine("<tr><td>{0}</td><td>{1:F2}</td><td>{2:F2}</td><td>{3}</td></tr>", gk[i], Hk[i], r, pd(Hk[i] <= r));
             }
             sw.WriteLine("</table>");

@@ -554,8 +554,7 @@ namespace FD_DLL1
         /// </summary>
         public void Write_Data(string filepn) { }
         /// <summary>
-        /// 计算前的预处理工作
-        ///   包括荷载，e,fa数据
+        /// 读入 .dat：项目、荷载、土层、设计参数、尺寸与锚栓；读不通的段抛出写明段名的异常
         /// </summary>
         public void pre_treat()
         {
@@ -608,13 +607,13 @@ namespace FD_DLL1
             dxsw = Du(); Kqmin = Du(); Khmin = Du(); cjyx = Du(); qxyx = Du();
             //DESIGN
             Duan("DESIGN");
-            sjjb = (int)Du(); lgh = Du();
-            t = Hang(); hnt = Zi(t, 1); dchnt = Zi(t, 2); gama_c = Shu(t, 3);
+            sjjb = (int)Du(); Du();
+            t = Hang(); hnt = Zi(t, 1); Zi(t, 2); gama_c = Shu(t, 3);
             gjdj = Zi(Hang(), 1);
             t = Hang(); d_jx_s = Shu(t, 1); d_jx_x = Shu(t, 2);
             t = Hang(); d_hx_s = Shu(t, 1); d_hx_x = Shu(t, 2);
             t = Hang(); n_jx_s = Shu(t, 1); n_jx_x = Shu(t, 2);
-            t = Hang(); c_tz = Shu(t, 1); c_db_s = Shu(t, 2); c_db_x = Shu(t, 3); h_dc = Shu(t, 4);
+            t = Hang(); Shu(t, 1); c_db_s = Shu(t, 2); c_db_x = Shu(t, 3); Shu(t, 4);
             //台柱钢筋（圈数、直径、位置、水平筋、v202302 的五行竖筋）不参与计算
             for (int i = v2023 ? 10 : 5; i > 0; i--) Hang();
             try
@@ -713,7 +712,7 @@ namespace FD_DLL1
             return outfilename;
         }
         /// <summary>
-        /// 计算桩基础水平承载力
+        /// 基底荷载：各工况塔筒底荷载加基础与回填土重（减浮力 pz0），换到基底（fli.db_bZ）
         /// </summary>
         public void jisuan_hz_Qingf()
         {
@@ -723,12 +722,7 @@ namespace FD_DLL1
             fli.db_bZ_set(GK - pz0, zshu);
         }
         /// <summary>
-        /// 计算桩的竖向承载力
-        /// 计算时按《C99铁路 6.2.8/6.2.12》
-        /// 桩身fq1/fq2 自重Ssw #桩尖处的η%#
-        /// 竖向承载力的计算必须保证：桩侧面的摩擦承载力的 1/2、桩尖支撑力的必须大于桩自重，否则容易漏掉
-        /// 《05铁路 4.1.5/4.1.6/4.1.13》
-        /// 《05铁路 (3.3.6 - 1/2)》
+        /// 地下水位在基底以上时的浮力 pz0
         /// </summary>
         public void jis_ftz()
         {
@@ -737,10 +731,7 @@ namespace FD_DLL1
             pz0 = hw > 0 ? 10 * zshu.A_R * Math.Min(hw, zshu.Hb) : 0;
         }
         /// <summary>
-        /// 计算沉降
-        /// 《05铁路 4.1.11条》
-        /// 这里忽略承台与土体的作用 
-        /// 尚没考虑监测墩
+        /// 基底压力：偏心距、pk、pkmax、pkmin，脱开时的 τ、ξ 与接触面积比（B633）
         /// </summary>
         public void js_DJCZL()
         {
@@ -767,10 +758,7 @@ namespace FD_DLL1
             zeta_a = tu[k, 8];
         }
         /// <summary>
-        /// 桩身裂缝宽度计算
-        /// 公路建筑桥规 4.2.8
-        /// 公路 5.3 列车竖向静活载
-        /// 公路 5.4 列车水平静活载
+        /// 抗倾覆 Mr/Ms 与抗滑 Fr/Fs
         /// </summary>
         public void js_QF_HY()
         {
@@ -789,7 +777,7 @@ namespace FD_DLL1
             }
         }
         /// <summary>
-        /// 桩顶侧移
+        /// 地基沉降（GB 50007 5.3.5 分层总和）
         /// </summary>
         public void jisuan_cj_bianxing()
         {
@@ -810,9 +798,7 @@ namespace FD_DLL1
             s_max = jis_psi_s(p0, fak) * p0 * sAE;
         }
         /// <summary>
-        /// 桩截面抗剪
-        /// 抗剪距离使用情况
-        /// 《国铁混规 5.2.23-2》
+        /// 基础倾斜（DK04）与刚度
         /// </summary>
         public void jisuan_qingxie()
         {
@@ -849,7 +835,7 @@ namespace FD_DLL1
             return pb + (pa - pb) * (p0 - 0.75 * fak) / (0.25 * fak);
         }
         /// <summary>
-        /// 试桩计算
+        /// 疲劳验算（GB 50010 6.7）：底板底部径向钢筋
         /// </summary>
         public void jisuan_pi_lao()
         {
@@ -875,9 +861,7 @@ namespace FD_DLL1
             dlta_ffy = Cha(new[] { 0, 0.1, 0.2, 0.3, 0.4, 0.5, 0.6, 0.7, 0.8, 0.9 }, new double[] { 175, 162, 156, 149, 137, 123, 106, 85, 60, 31 }, fsimax > 0 ? fsimin / fsimax : 0);
         }
         /// <summary>
-        /// 抗撞击计算
-        /// 建规 4
-        /// 国铁 4.6
+        /// 锚栓拉力：最外圈锚栓
         /// </summary>
         public void jisuan_Maos()
         {
@@ -927,7 +911,7 @@ namespace FD_DLL1
             }
         }
         /// <summary>
-        /// 打印抗撞击计算结果文件
+        /// 写计算书：锚栓拉力
         /// </summary>
         /// <param name="outfilename"></param>
         public void print_Maos(string outfilename)
@@ -948,7 +932,7 @@ namespace FD_DLL1
                 .Concat(Gks(4).Select(i => Jy(mydata.gongk_name[i], "下锚板 Fl(kN) ≤ 1.35βcβl fc Aln", Fl2[i], true, jubf2))));
         } 
         /// <summary>
-        /// 桩计算结果
+        /// 写计算书：抗倾覆与抗滑稳定
         /// </summary>
         /// <param name="outfilename"></param>
         public void print_fd_js(string outfilename)
@@ -958,24 +942,24 @@ namespace FD_DLL1
                 .Concat(Gks(4).Select(i => Jy(mydata.gongk_name[i], "抗滑 Fr/Fs = " + F(Fr_kHY[i]) + "/" + F(Fs_HY[i]), Fr_Fs[i], false, 1.3))));
         }
         /// <summary>
-        /// 配筋信息&amp;计算结果
+        /// 写计算书开头：标题、工程、计算参数、材料与输入数据
         /// </summary>
         /// <param name="outfilename"></param>
         public void print_js(string outfilename)
         {
             File.WriteAllText(outfilename, "<html><head><meta charset=\"utf-8\"><title>" + WebUtility.HtmlEncode(gongch_name) + "</title></head><body>\r\n", new UTF8Encoding(false));
-            Xie(outfilename, "<h1>风电扩展基础计算书</h1>\r\n<p>工程名称：" + WebUtility.HtmlEncode(gongch_name) + "　数据文件：" + WebUtility.HtmlEncode(filep.PileDataFileName) + "　数据版本：" + banbenH + "</p>");
-            Xie(outfilename, "<p>" + (Gamma.dizjisuan == 1 ? "验算地震工况" : "不验算地震工况") + "；裂缝宽度限值 " + (Gamma.db_lief_method == 1 ? "0.3" : "0.2") + " mm；结构重要性系数 " + (sjjb == 1 ? "1.1" : "1.0") + "，荷载分项系数 1.35</p>");
+            Xie(outfilename, "<h1>" + title + "</h1>\r\n<p>工程名称：" + WebUtility.HtmlEncode(gongch_name) + "　数据文件：" + WebUtility.HtmlEncode(filep.PileDataFileName) + "　数据版本：" + banbenH + "</p>");
+            Xie(outfilename, "<p>" + (Gamma.dizjisuan == 1 ? "验算地震工况" : "不验算地震工况") + "；裂缝宽度限值 " + F(dB_Liefeng.wlim) + " mm；结构重要性系数 " + (sjjb == 1 ? "1.1" : "1.0") + "，荷载分项系数 1.35</p>");
             Xie(outfilename, "<p>" + hnt + "：fc=" + F(fc) + " ft=" + F(ft) + " ftk=" + F(ftk) + " Ec=" + F(Ec) + " MPa；" + gjdj + "：fy=" + F(fy) + " Es=" + F(Es) + " MPa</p>");
             Xie(outfilename, "<h2>一、输入数据</h2>\r\n<pre>" + WebUtility.HtmlEncode(File.ReadAllText(filep.PileDataFileName, Encoding.UTF8)) + "</pre>");
         }
         /// <summary>
-        /// js时进行空间建模的调用数据
+        /// 写计算书结尾
         /// </summary>
         /// <param name="outfilename"></param>
         public void print_end(string outfilename) { Xie(outfilename, "<p>计算完成。</p></body></html>"); }
         /// <summary>
-        /// 打印 抗剪斜截面fdcj.txt
+        /// 写计算书：变形与刚度
         /// </summary>
         /// <param name="outfilename"></param>
         public void print_fd_cjqx(string outfilename)
@@ -988,7 +972,7 @@ namespace FD_DLL1
                 Jy("", "水平动态刚度 KH(GN/m) ≥ 最小值", csoil.DynamicKh, false, Khmin) });
         }
         /// <summary>
-        /// 打印裂缝fcc.txt 
+        /// 写计算书：地基承载力
         /// </summary>
         /// <param name="outfilename"></param>
         public void print_e_fa(string outfilename)
@@ -1045,7 +1029,7 @@ namespace FD_DLL1
         /// </summary>
         internal void FD_Strength_Configuration(bool youh) { }
         /// <summary>
-        /// 按《C99铁路 6.2/6.5.2》和《建规  8.5.2》计算桩基础竖向承载力
+        /// 台柱底截面压应力 σc、拉应力 σt
         /// </summary>
         public void FD_taizhu()
         {
@@ -1067,7 +1051,7 @@ namespace FD_DLL1
             }
         }
         /// <summary>
-        /// 《05铁路 4.1.16》
+        /// 底板在台柱边的径向弯矩
         /// </summary>
         public void FD_DB_pj()
         {
@@ -1089,7 +1073,7 @@ namespace FD_DLL1
             As_s = n_jx_s * Math.PI * d_jx_s * d_jx_s / 4 / (2 * Math.PI * r0);
         }
         /// <summary>
-        /// 桩计算
+        /// 底板裂缝宽度（GB 50010 7.1.2）
         /// </summary>
         public void FD_DB_Liefeng(int method)
         {
@@ -1113,7 +1097,7 @@ namespace FD_DLL1
             L.wmax = new[] { L.alpha_cr * L.fai[0] * L.psk[0] / Es * (1.9 * L.cs[0] + 0.08 * L.deq[0] / L.pte[0]) };
         }
         /// <summary>
-        /// 归纳 桩计算结果
+        /// 台柱边受剪与冲切
         /// </summary>
         public void FD_DB_jianQie()
         {
@@ -1139,13 +1123,17 @@ namespace FD_DLL1
         /// <param name="outfilename"></param>
         public void Out_605_DrawFile(string outfilename) { }
         /// <summary>
+        /// 计算书标题：TFD_C606 的承台桩基础计算书另设
+        /// </summary>
+        internal string title = "风电扩展基础计算书";
+        /// <summary>
         /// 605 输入（pre_treat 读入）：土层数值 tu[i,0..9] = h γ Es c φ fak ηb ηd ζa ν；回填、水位、限值；材料；钢筋(mm)；锚栓锚板(mm)
         /// </summary>
         internal double[,] tu;
-        private double gama_ht, h_fj, dxsw, Kqmin, Khmin, cjyx, qxyx, lgh, gama_c, fc, ft, ftk, fck, Ec, fy, Es;
+        private double gama_ht, h_fj, dxsw, Kqmin, Khmin, cjyx, qxyx, gama_c, fc, ft, ftk, fck, Ec, fy, Es;
         private int sjjb, ms_qs, ms_n;
-        private string hnt, dchnt, gjdj, ms_dj;
-        private double d_jx_s, d_jx_x, d_hx_s, d_hx_x, n_jx_s, n_jx_x, c_tz, c_db_s, c_db_x, h_dc;
+        private string hnt, gjdj, ms_dj;
+        private double d_jx_s, d_jx_x, d_hx_s, d_hx_x, n_jx_s, n_jx_x, c_db_s, c_db_x;
         private double[] mb_s, mb_x, tz_sc, tz_st;
         private double ms_d, ms_P, ms_Dn, ms_Dw, kong_s, kong_x;
         /// <summary>
@@ -1220,7 +1208,7 @@ namespace FD_DLL1
             }
             return L;
         }
-        private static double Cha(double[] x, double[] y, double v)
+        internal static double Cha(double[] x, double[] y, double v)
         {
             if (v <= x[0]) return y[0];
             for (int i = 1; i < x.Length; i++)
@@ -1255,7 +1243,7 @@ namespace FD_DLL1
         /// <summary>
         /// 前 n 个工况中参与验算的：dizjisuan 为 0 时去掉两个地震工况
         /// </summary>
-        private IEnumerable<int> Gks(int n)
+        internal IEnumerable<int> Gks(int n)
         {
             for (int i = 0; i < n; i++)
                 if (Gamma.dizjisuan == 1 || (i != 2 && i != 3)) yield return i;
@@ -2024,8 +2012,7 @@ namespace FD_DLL1
         }
     }
     /// <summary>
-    /// 桩身B633截面上极限承载力==e——B633[i][j]
-    /// B633函数使用==fa-e data
+    /// 圆形基础底面脱开时的基底压力：e/R → τ、ξ 与接触面积比
     /// </summary>
     public class B633
     {
@@ -2097,7 +2084,7 @@ namespace FD_DLL1
             ks = kexi;
         }
         /// <summary>
-        /// 计算扩孔部分的面积
+        /// 接触面积 ya_area 与脱开面积 tk_area
         /// </summary>
         /// <param name="R"></param>
         public void B_area(double R)
@@ -2107,7 +2094,7 @@ namespace FD_DLL1
         }
     }
     /// <summary>
-    /// 桩身横截面承受巨大压力==e--fa data
+    /// 圆形均布荷载中点的附加应力系数 α 与平均附加应力系数 ᾱ
     /// </summary>
     public class DK03
     {
@@ -2133,7 +2120,7 @@ namespace FD_DLL1
         }
     }
     /// <summary>
-    /// 桩身横截面承受弯矩 ==e--Mr_Mdh data
+    /// 圆形三角形分布荷载边点的附加应力系数
     /// </summary>
     public class DK04
     {
