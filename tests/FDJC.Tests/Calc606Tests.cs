@@ -8,7 +8,6 @@ using Xunit;
 
 namespace FDJC.Tests
 {
-    [Collection("UI")]
     public class Calc606Tests
     {
         static object Get(object o, string name) =>

@@ -13,9 +13,8 @@ namespace FDJC.Tests
 {
     /// <summary>
     /// The dialogs driven through their own Load and 确定 handlers, and CAD成图 with the CAD
-    /// stand-in. BL.ProgramPath is static, so these run one after another.
+    /// stand-in. BL.ProgramPath is static; TestSettings.cs runs the test classes one after another.
     /// </summary>
-    [Collection("BL")]
     public class DialogTests : IDisposable
     {
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
@@ -25,17 +24,16 @@ namespace FDJC.Tests
         public DialogTests()
         {
             Directory.CreateDirectory(dir);
-            oldPath = (string)BL("ProgramPath").GetValue(null);
-            BL("ProgramPath").SetValue(null, dir);
+            oldPath = MainWindowTests.Str("ProgramPath");
+            MainWindowTests.SetBL("ProgramPath", dir);
         }
 
         public void Dispose()
         {
-            BL("ProgramPath").SetValue(null, oldPath);
+            MainWindowTests.SetBL("ProgramPath", oldPath);
             Directory.Delete(dir, true);
         }
 
-        static FieldInfo BL(string name) => typeof(Form_main).Assembly.GetType("FDJC.BL").GetField(name);
         static T Ctl<T>(Form f, string name) => (T)f.GetType().GetField(name, Any).GetValue(f);
         static void Click(Form f, string handler) => f.GetType().GetMethod(handler, Any).Invoke(f, new object[] { null, EventArgs.Empty });
 
@@ -118,7 +116,7 @@ namespace FDJC.Tests
             Form shown = null;
             MainWindowTests.Answering(() => Click(f, "Form_CadPath_Load"), dlg => shown = dlg);
             Assert.NotNull(shown);
-            BL("ProgramPath").SetValue(null, dir + "missing" + Path.DirectorySeparatorChar);
+            MainWindowTests.SetBL("ProgramPath", dir + "missing" + Path.DirectorySeparatorChar);
             shown = null;
             MainWindowTests.Answering(() => Click(f, "kryptonButton2_Click"), dlg => shown = dlg);
             Assert.NotNull(shown);
@@ -127,7 +125,7 @@ namespace FDJC.Tests
         [Fact]
         public void Gxsm_shows_version_format_tag_and_type_codes()
         {
-            string s = Open<Form_gxsm>("Form_gxsm_Load").Controls[0].Controls["TextBox_gxsm"].Text;
+            string s = Ctl<TextBox>(Open<Form_gxsm>("Form_gxsm_Load"), "TextBox_gxsm").Text;
             Assert.Contains("风电基础设计软件(V1.0)", s);
             Assert.Contains("v202302", s);
             Assert.Contains("1000、1001 分别按 605(扩展基础)、606(承台桩基础)", s);

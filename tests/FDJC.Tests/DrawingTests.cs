@@ -13,7 +13,6 @@ namespace FDJC.Tests
     /// 设计绘图: Program_D605 / Program_D606 read a .cad saved by _保存CAD_风电扩展基础 (the sample data of
     /// 扩展基础绘图 and 承台桩基础绘图) and write the DXF beside it.
     /// </summary>
-    [Collection("UI")]
     public class DrawingTests : IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "fdjc_draw_" + Guid.NewGuid().ToString("N"));
@@ -21,7 +20,7 @@ namespace FDJC.Tests
         public DrawingTests()
         {
             Directory.CreateDirectory(dir);
-            typeof(Program_D605).Assembly.GetType("FDJC.BL").GetField("ProgramPath").SetValue(null, dir + Path.DirectorySeparatorChar);
+            MainWindowTests.SetBL("ProgramPath", dir + Path.DirectorySeparatorChar);
         }
 
         public void Dispose() => Directory.Delete(dir, true);

@@ -15,7 +15,6 @@ namespace FDJC.Tests
     /// Drives Form_main through its own menu handlers and methods on files in a temporary folder.
     /// A MessageBox or file dialog that a path shows is answered through Answering.
     /// </summary>
-    [Collection("UI")]
     public class MainWindowTests : IDisposable
     {
         private readonly Form_main form;
@@ -49,8 +48,8 @@ namespace FDJC.Tests
 
         private static readonly Type BL = typeof(Form_main).Assembly.GetType("FDJC.BL");
         private static object GetBL(string name) => BL.GetField(name).GetValue(null);
-        private static string Str(string name) => (string)GetBL(name);
-        private static void SetBL(string name, object value) => BL.GetField(name).SetValue(null, value);
+        internal static string Str(string name) => (string)GetBL(name);
+        internal static void SetBL(string name, object value) => BL.GetField(name).SetValue(null, value);
         private T F<T>(string name) => (T)typeof(Form_main).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
         private object Call(string name, params object[] args) =>
             typeof(Form_main).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, args);
@@ -142,6 +141,8 @@ namespace FDJC.Tests
             Assert.Equal("0.2", Text("Label_ltdat"));
             Set("TextBox_dbbjr", "15");
             Assert.Contains("不满足规范7.2.3", Text("Label_txpd"));
+            // The shape check's label is wide enough for its text.
+            Assert.Equal(350, F<Control>("Label_txpd").Width);
             Set("TextBox_dbbjr", "10");
             Assert.Contains("满足规范7.2.3要求,(R-r1)/(h1+h2)=2.48<2.5", Text("Label_txpd"));
         }
@@ -168,14 +169,14 @@ namespace FDJC.Tests
             // The whole name after the label comes back, spaces and all, and so does an empty one.
             Set("kryptonTextBox_gcmc", spread ? "Wind Farm 7" : "");
             F<DataGridView>("dataGridView_hz").Rows[1].Cells[3].Value = "3800";
-            string[] pages = { "kryptonPage4", "kryptonPage5", "kryptonPage6", spread ? "kryptonPage6" : "kryptonPage9" };
+            string[] pages = spread ? new[] { "kryptonPage4", "kryptonPage5", "kryptonPage6" } : new[] { "kryptonPage4", "kryptonPage5", "kryptonPage6", "kryptonPage9" };
             // Each type carries its own soil grid; the pile boxes are 606 only.
             string[] skip = spread ? new[] { "DataGridView_tuctz", "Panel_ctwy" } : new[] { "DataGridView_tun" };
             var before = Values(skip, pages);
             string path = SaveDat("a.dat");
             Assert.Contains("v202302", File.ReadAllLines(path)[2]);
             Menu(spread ? "承台桩基础计算ToolStripMenuItem_Click" : "扩展基础计算ToolStripMenuItem_Click");
-            foreach (var name in before.Keys.Where(k => !k.Contains("[") && !k.StartsWith("Label_D") && k != "Label_N1"))
+            foreach (var name in before.Keys.Where(k => !k.Contains("[")))
                 if (F<Control>(name) is TextBox || F<Control>(name) is ComboBox) Set(name, "7");
             Form refused = null;
             Answering(() => OpenDat(path), dlg => refused = dlg);
@@ -255,10 +256,8 @@ namespace FDJC.Tests
             Assert.Equal(new[] { "kryptonPage1", "kryptonPage2", "kryptonPage3", "kryptonPage8" }, Nav.TabPages.Cast<TabPage>().Select(p => p.Name));
             Assert.Equal(caption, Text("kryptonLabel2"));
             Assert.Equal(type == "606", F<Control>("GroupBox_ctzht").Enabled);
-            SetBL("CurrentFileName", Path.Combine(dir, "a.cad"));
-            Call("toolStripButton3_Click", form, EventArgs.Empty);
             var rd = new ReadStr();
-            string[] l = File.ReadAllLines(Str("CurrentFileName"));
+            string[] l = File.ReadAllLines(SaveDat("a.cad"));
             rd.DealString(l[1]);
             Assert.Equal(new[] { type, "0", "v202302" }, rd.result);
             // DESI: the 11-field ring line, the "sd" count with its six grid rows, both v202302 flags.
@@ -329,9 +328,7 @@ namespace FDJC.Tests
             F<CheckBox>("CheckBox_mdgj").Checked = true;
             Set("kryptonComboBox_htmdgjzj", "25");
             F<CheckBox>("CheckBox_mdhxgj").Checked = false;
-            string path = Path.Combine(dir, "b.cad");
-            SetBL("CurrentFileName", path);
-            Call("toolStripButton3_Click", form, EventArgs.Empty);
+            string path = SaveDat("b.cad");
             var saved = Values(new string[0], pages);
             Menu(newData);
             SetBL("Mfile", path);
@@ -486,13 +483,10 @@ namespace FDJC.Tests
                         if (bmp.GetPixel(x, y).ToArgb() != panel.BackColor.ToArgb()) drawn++;
                 Assert.True(drawn > 500, drawn + " pixels drawn");
             }
-            // The shape check's label is wide enough for its text.
-            Set("TextBox_dbbjr", "15");
-            Assert.Equal(350, F<Control>("Label_txpd").Width);
         }
 
         [Fact]
-        public void An_emptied_pedestal_radius_leaves_the_preview_undrawn()
+        public void An_emptied_pedestal_radius_leaves_the_preview_undrawn_without_an_error()
         {
             Menu("扩展基础计算ToolStripMenuItem_Click");
             Set("TextBox_tzbjr2", "");
@@ -617,9 +611,7 @@ namespace FDJC.Tests
                 Assert.True(F<KryptonPage>("kryptonPage7").Visible);
 
                 Menu(newCad);
-                SetBL("CurrentFileName", Path.Combine(dir, "j.cad"));
-                Call("toolStripButton3_Click", form, EventArgs.Empty);
-                form._绘图存在文件(Path.Combine(dir, "j.cad"));
+                form._绘图存在文件(SaveDat("j.cad"));
                 Assert.Contains("CIRCLE", File.ReadAllText(Path.Combine(dir, "j.dxf")));
             }
             finally
