@@ -8,6 +8,9 @@ using ComponentFactory.Krypton.Toolkit;
 
 namespace FDJC
 {
+    /// <summary>
+    /// 风电机组基础建模辅助
+    /// </summary>
     public partial class Form_main : ComponentFactory.Krypton.Toolkit.KryptonForm
     {
         public Form_main()
