@@ -220,7 +220,7 @@ namespace FDJC
 		}
 
 		//不均匀分布锚栓弯矩
-		void kryptonCheckBox1_CheckedChanged(object sender, EventArgs e)
+		void CheckBox_mdhxgj_CheckedChanged(object sender, EventArgs e)
 		{
             if (CheckBox_mdhxgj.Checked == true)
             {

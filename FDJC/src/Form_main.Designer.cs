@@ -540,11 +540,11 @@ namespace FDJC
             kryptonTextBox_gcmc.KeyPress -= textBox_KeyPress;
 
             // 事件
-            this.Load += new EventHandler(this.Form1_Load);
+            this.Load += new EventHandler(this.Form_main_Load);
             kryptonNavigator_htsj.SelectedPageChanged += new EventHandler(this.kryptonNavigator_htsj_SelectedPageChanged);
             kryptonTextBox_htmssl.TextChanged += new EventHandler(this.kryptonTextBox_htmssl_TextChanged);
-            CheckBox_tzhxgj3.CheckedChanged += new EventHandler(this.kryptonCheckBox_tzhxgj3_CheckedChanged);
-            CheckBox_mdhxgj.CheckedChanged += new EventHandler(this.kryptonCheckBox1_CheckedChanged);
+            CheckBox_tzhxgj3.CheckedChanged += new EventHandler(this.CheckBox_tzhxgj3_CheckedChanged);
+            CheckBox_mdhxgj.CheckedChanged += new EventHandler(this.CheckBox_mdhxgj_CheckedChanged);
             CheckBox_mdgj.CheckedChanged += new EventHandler(this.CheckBox_mdgj_CheckedChanged);
             CheckBox_dbsxxtbz.CheckedChanged += new EventHandler(this.CheckBox_dbsxxtbz_CheckedChanged);
             CheckBox_tzzjsxhxgj.CheckedChanged += new EventHandler(this.CheckBox_tzzjsxhxgj_CheckedChanged);
@@ -577,12 +577,12 @@ namespace FDJC
             TextBox_dbytH2.TextChanged += new EventHandler(this.TextBox_dbytH2_TextChanged);
             TextBox_tzH3.TextChanged += new EventHandler(this.TextBox_tzH3_TextChanged);
             TextBox_jcmsH4.TextChanged += new EventHandler(this.TextBox_jcmsH4_TextChanged);
-            TextBox_htdbbj.TextChanged += new EventHandler(this.TextBox_htdbzj_TextChanged);
-            textBox_httzbj.TextChanged += new EventHandler(this.textBox_httzzj_TextChanged);
+            TextBox_htdbbj.TextChanged += new EventHandler(this.TextBox_htdbbj_TextChanged);
+            textBox_httzbj.TextChanged += new EventHandler(this.textBox_httzbj_TextChanged);
             TextBox_htdbdg.TextChanged += new EventHandler(this.TextBox_htdbdg_TextChanged);
             TextBox_httzgd.TextChanged += new EventHandler(this.TextBox_httzgd_TextChanged);
             TextBox_htdbpg.TextChanged += new EventHandler(this.TextBox_htdbpg_TextChanged);
-            TextBox_httzms.TextChanged += new EventHandler(this.TextBox_httzlt_TextChanged);
+            TextBox_httzms.TextChanged += new EventHandler(this.TextBox_httzms_TextChanged);
             TextBox_dbbjr.MouseEnter += new EventHandler(this.TextBox_dbbjr_MouseEnter);
             TextBox_dbbyH1.MouseEnter += new EventHandler(this.TextBox_dbbyH1_MouseEnter);
             TextBox_tzH3.MouseEnter += new EventHandler(this.TextBox_tzH3_MouseEnter);

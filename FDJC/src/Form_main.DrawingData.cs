@@ -431,7 +431,7 @@ namespace FDJC
            
         }
 
-        private void kryptonCheckBox_tzhxgj3_CheckedChanged(object sender, EventArgs e)
+        private void CheckBox_tzhxgj3_CheckedChanged(object sender, EventArgs e)
         {
             if (CheckBox_tzhxgj3.Checked)
             {

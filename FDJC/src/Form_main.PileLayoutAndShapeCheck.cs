@@ -305,7 +305,7 @@ namespace FDJC
         {
             _基础cad绘图();
         }
-        private void TextBox_htdbzj_TextChanged(object sender, EventArgs e)
+        private void TextBox_htdbbj_TextChanged(object sender, EventArgs e)
         {
             _基础cad绘图();
             if (BL.CADopen && BL.jctypecad == "605")
@@ -317,7 +317,7 @@ namespace FDJC
                 _承台桩布置cad绘图();
             }
         }
-        private void textBox_httzzj_TextChanged(object sender, EventArgs e)
+        private void textBox_httzbj_TextChanged(object sender, EventArgs e)
         {
             _基础cad绘图();
             if (BL.CADopen && BL.jctypecad == "605")
@@ -366,7 +366,7 @@ namespace FDJC
             }
             catch { }
         }
-        private void TextBox_httzlt_TextChanged(object sender, EventArgs e)
+        private void TextBox_httzms_TextChanged(object sender, EventArgs e)
         {
             _基础cad绘图();
             try

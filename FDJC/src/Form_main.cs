@@ -18,7 +18,7 @@ namespace FDJC
             InitializeComponent();
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void Form_main_Load(object sender, EventArgs e)
         {
             ToolStripMenuItem subitem;
 

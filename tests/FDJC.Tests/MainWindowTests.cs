@@ -34,7 +34,7 @@ namespace FDJC.Tests
             SetBL("ProgramPath", dir + Path.DirectorySeparatorChar);
             File.WriteAllText(Str("ProgramPath") + "Menu.ini", "");
             form = new Form_main();
-            form.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "Form1_Load");
+            form.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "Form_main_Load");
             form.Show();
             form.Activate();
             Application.DoEvents();
