@@ -157,8 +157,7 @@ namespace App.Interpreter
             }
             else if (left.IsDecimal())
             {
-                decimal num = (decimal)left.GetValue();
-                condition = (num == System.Convert.ToDecimal(right.GetValue()));
+                condition = ((decimal)left.GetValue() == System.Convert.ToDecimal(right.GetValue()));
             }
             else if (left.IsSByte())
             {
@@ -166,8 +165,7 @@ namespace App.Interpreter
             }
             else if (left.IsSingle())
             {
-                float num2 = (float)left.GetValue();
-                if (float.IsNaN(num2) || float.IsNaN(System.Convert.ToSingle(right.GetValue())))
+                if (float.IsNaN((float)left.GetValue()) || float.IsNaN(System.Convert.ToSingle(right.GetValue())))
                 {
                     condition = false;
                 }
@@ -396,9 +394,7 @@ namespace App.Interpreter
                 }
                 else if (left.IsDecimal())
                 {
-                    EvalStack stack = vmContext.Stack;
-                    int num = (decimal)left.GetValue() == System.Convert.ToDecimal(right.GetValue()) ? 1 : 0;
-                    stack.Push(num);
+                    vmContext.Stack.Push((decimal)left.GetValue() == System.Convert.ToDecimal(right.GetValue()) ? 1 : 0);
                 }
                 else if (left.IsSByte())
                 {
@@ -466,9 +462,7 @@ namespace App.Interpreter
             {
                 if (left.IsInt16())
                 {
-                    EvalStack stack = vmContext.Stack;
-                    int num = (short)left.GetValue() > System.Convert.ToInt16(right.GetValue()) ? 1 : 0;
-                    stack.Push(num);
+                    vmContext.Stack.Push((short)left.GetValue() > System.Convert.ToInt16(right.GetValue()) ? 1 : 0);
                 }
                 else if (left.IsInt32())
                 {
@@ -480,9 +474,7 @@ namespace App.Interpreter
                 }
                 else if (left.IsUInt16())
                 {
-                    EvalStack stack2 = vmContext.Stack;
-                    int num2 = (ushort)left.GetValue() > System.Convert.ToUInt16(right.GetValue()) ? 1 : 0;
-                    stack2.Push(num2);
+                    vmContext.Stack.Push((ushort)left.GetValue() > System.Convert.ToUInt16(right.GetValue()) ? 1 : 0);
                 }
                 else if (left.IsUInt32())
                 {
@@ -530,18 +522,13 @@ namespace App.Interpreter
                     {
                         // This is the same NaN rule as the double case: flag value 4 set pushes 1,
                         // clear pushes 0.
-                        uint num3 = instruction.Flags;
-                        int num4 = 4;
-                        if ((num3 & (uint)num4) != 0)
+                        if ((instruction.Flags & 4) != 0)
                         {
-                            EvalStack stack3 = vmContext.Stack;
-                            stack3.Push(1);
+                            vmContext.Stack.Push(1);
                         }
                         else
                         {
-                            EvalStack stack4 = vmContext.Stack;
-                            int num5 = 0;
-                            stack4.Push(num5);
+                            vmContext.Stack.Push(0);
                         }
                     }
                     else
@@ -573,8 +560,7 @@ namespace App.Interpreter
                 }
                 else if (left.GetValue() != null && right.GetValue() == null)
                 {
-                    EvalStack stack6 = vmContext.Stack;
-                    stack6.Push(1);
+                    vmContext.Stack.Push(1);
                 }
                 else
                 {
@@ -630,14 +616,12 @@ namespace App.Interpreter
                 }
                 else
                 {
-                    vmContext.Stack.Push(new StackValue((object)null));
+                    vmContext.Stack.Push(new StackValue(null));
                 }
             }
             else
             {
-                EvalStack stack = vmContext.Stack;
-                StackValue empty = new StackValue((object)null);
-                stack.Push(empty);
+                vmContext.Stack.Push(new StackValue(null));
             }
             state = FlowResult.Continue;
             vmContext.ProgramCounter++;
@@ -658,13 +642,13 @@ namespace App.Interpreter
             object value = vmContext.Stack.Pop().GetValue();
             // Convert.ToInt32 rounds to the nearest even integer, so 2.5 selects entry 2 and 3.5
             // selects entry 4. A null value converts to 0 and picks entry 0.
-            int num = System.Convert.ToInt32(value);
+            int index = System.Convert.ToInt32(value);
             // Only the range is checked, so keys must run 0 to Count-1 with no gaps. With keys {0,
             // 1, 5}, Count is 3, so 5 falls through and 2 throws KeyNotFoundException from the
             // indexer.
-            if (num >= 0 && num < dictionary.Count)
+            if (index >= 0 && index < dictionary.Count)
             {
-                int target = (int)dictionary[num].GetValue();
+                int target = (int)dictionary[index].GetValue();
                 int address = vmContext.ResolveJumpTarget(target);
                 vmContext.ProgramCounter = address;
                 state = FlowResult.Continue;

@@ -13,75 +13,51 @@ namespace App.Interpreter
             StackValue value = vmContext.Stack.Pop();
             if (value.IsInt16())
             {
-                short shortValue = (short)value.GetValue();
-
-                vmContext.Stack.Push((object)(double)shortValue);
+                vmContext.Stack.Push((double)(short)value.GetValue());
             }
             else if (value.IsInt32())
             {
-                int intValue = (int)value.GetValue();
-
-                vmContext.Stack.Push((object)(double)intValue);
+                vmContext.Stack.Push((double)(int)value.GetValue());
             }
             else if (value.IsInt64())
             {
-                long longValue = (long)value.GetValue();
-
-                vmContext.Stack.Push((object)(double)longValue);
+                vmContext.Stack.Push((double)(long)value.GetValue());
             }
             else if (value.IsUInt16())
             {
-                ushort ushortValue = (ushort)value.GetValue();
-
-                vmContext.Stack.Push((object)(double)ushortValue);
+                vmContext.Stack.Push((double)(ushort)value.GetValue());
             }
             else if (value.IsUInt32())
             {
-                uint uintValue = (uint)value.GetValue();
-
-                vmContext.Stack.Push((object)(double)uintValue);
+                vmContext.Stack.Push((double)(uint)value.GetValue());
             }
             else if (value.IsUInt64())
             {
-                ulong ulongValue = (ulong)value.GetValue();
-
-                vmContext.Stack.Push((object)(double)ulongValue);
+                vmContext.Stack.Push((double)(ulong)value.GetValue());
             }
             else if (value.IsDouble())
             {
-                double doubleValue = (double)value.GetValue();
-
-                vmContext.Stack.Push((object)doubleValue);
+                vmContext.Stack.Push((double)value.GetValue());
             }
             else if (value.IsByte())
             {
-                byte byteValue = (byte)value.GetValue();
-
-                vmContext.Stack.Push((object)(double)byteValue);
+                vmContext.Stack.Push((double)(byte)value.GetValue());
             }
             else if (value.IsDecimal())
             {
-                decimal decimalValue = (decimal)value.GetValue();
-
-                vmContext.Stack.Push((object)(double)decimalValue);
+                vmContext.Stack.Push((double)(decimal)value.GetValue());
             }
             else if (value.IsSByte())
             {
-                sbyte sbyteValue = (sbyte)value.GetValue();
-
-                vmContext.Stack.Push((object)(double)sbyteValue);
+                vmContext.Stack.Push((double)(sbyte)value.GetValue());
             }
             else if (value.IsSingle())
             {
-                float floatValue = (float)value.GetValue();
-
-                vmContext.Stack.Push((object)(double)floatValue);
+                vmContext.Stack.Push((double)(float)value.GetValue());
             }
             else if (value.IsChar())
             {
-                char charValue = (char)value.GetValue();
-
-                vmContext.Stack.Push((object)(double)charValue);
+                vmContext.Stack.Push((double)(char)value.GetValue());
             }
             // Advanced on every path, including a value matching no branch.
             state = FlowResult.Next;

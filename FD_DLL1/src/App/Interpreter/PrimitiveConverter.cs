@@ -37,38 +37,38 @@ namespace App.Interpreter
                             break;
                         case 1:
                             // 255 becomes byte 255, while 256 or -1 raises OverflowException.
-                            vmContext.Stack.Push((object)checked((byte)shortValue));
+                            vmContext.Stack.Push(checked((byte)shortValue));
                             break;
                         case 2:
-                            vmContext.Stack.Push((object)checked((ushort)shortValue));
+                            vmContext.Stack.Push(checked((ushort)shortValue));
                             break;
                         case 3:
-                            vmContext.Stack.Push((object)checked((uint)shortValue));
+                            vmContext.Stack.Push(checked((uint)shortValue));
                             break;
                         case 4:
                             // Any negative short fails here too, since ulong has no negative
                             // range.
-                            vmContext.Stack.Push((object)checked((ulong)shortValue));
+                            vmContext.Stack.Push(checked((ulong)shortValue));
                             break;
                         case 5:
-                            vmContext.Stack.Push((object)checked((byte)shortValue));
+                            vmContext.Stack.Push(checked((byte)shortValue));
                             break;
                         case 6:
-                            vmContext.Stack.Push((object)checked((ushort)shortValue));
+                            vmContext.Stack.Push(checked((ushort)shortValue));
                             break;
                         case 7:
-                            vmContext.Stack.Push((object)checked((uint)shortValue));
+                            vmContext.Stack.Push(checked((uint)shortValue));
                             break;
                         case 8:
-                            vmContext.Stack.Push((object)checked((ulong)shortValue));
+                            vmContext.Stack.Push(checked((ulong)shortValue));
                             break;
                         case 9:
                             // Every short is held exactly by both double and float, so codes 9 and
                             // 10 need no check.
-                            vmContext.Stack.Push((object)(double)shortValue);
+                            vmContext.Stack.Push((double)shortValue);
                             break;
                         case 10:
-                            vmContext.Stack.Push((object)(float)shortValue);
+                            vmContext.Stack.Push((float)shortValue);
                             break;
                         case 11:
                             // The cast fixes the static type passed to Push as StackValue rather
@@ -89,38 +89,38 @@ namespace App.Interpreter
                             break;
                         case 1:
                             // Sbyte range is -128..127, so 200 raises OverflowException.
-                            vmContext.Stack.Push((object)checked((sbyte)shortValue));
+                            vmContext.Stack.Push(checked((sbyte)shortValue));
                             break;
                         case 2:
                             // Short to short is an identity, so the value goes to Push unchanged.
-                            vmContext.Stack.Push((object)shortValue);
+                            vmContext.Stack.Push(shortValue);
                             break;
                         case 3:
                             // Widening to int or long can never overflow, so there is no check.
-                            vmContext.Stack.Push((object)(int)shortValue);
+                            vmContext.Stack.Push((int)shortValue);
                             break;
                         case 4:
-                            vmContext.Stack.Push((object)(long)shortValue);
+                            vmContext.Stack.Push((long)shortValue);
                             break;
                         case 5:
                             // Codes 5 to 8 are unsigned even in this switch, so a negative short
                             // still raises OverflowException.
-                            vmContext.Stack.Push((object)checked((byte)shortValue));
+                            vmContext.Stack.Push(checked((byte)shortValue));
                             break;
                         case 6:
-                            vmContext.Stack.Push((object)checked((ushort)shortValue));
+                            vmContext.Stack.Push(checked((ushort)shortValue));
                             break;
                         case 7:
-                            vmContext.Stack.Push((object)checked((uint)shortValue));
+                            vmContext.Stack.Push(checked((uint)shortValue));
                             break;
                         case 8:
-                            vmContext.Stack.Push((object)checked((ulong)shortValue));
+                            vmContext.Stack.Push(checked((ulong)shortValue));
                             break;
                         case 9:
-                            vmContext.Stack.Push((object)(double)shortValue);
+                            vmContext.Stack.Push((double)shortValue);
                             break;
                         case 10:
-                            vmContext.Stack.Push((object)(float)shortValue);
+                            vmContext.Stack.Push((float)shortValue);
                             break;
                         case 11:
                             vmContext.Stack.Push((StackValue)null);
@@ -144,36 +144,36 @@ namespace App.Interpreter
                         case 1:
                             // 70000 fails for byte and ushort but fits uint and ulong. Any
                             // negative int fails all four.
-                            vmContext.Stack.Push((object)checked((byte)intValue));
+                            vmContext.Stack.Push(checked((byte)intValue));
                             break;
                         case 2:
-                            vmContext.Stack.Push((object)checked((ushort)intValue));
+                            vmContext.Stack.Push(checked((ushort)intValue));
                             break;
                         case 3:
-                            vmContext.Stack.Push((object)checked((uint)intValue));
+                            vmContext.Stack.Push(checked((uint)intValue));
                             break;
                         case 4:
-                            vmContext.Stack.Push((object)checked((ulong)intValue));
+                            vmContext.Stack.Push(checked((ulong)intValue));
                             break;
                         case 5:
-                            vmContext.Stack.Push((object)checked((byte)intValue));
+                            vmContext.Stack.Push(checked((byte)intValue));
                             break;
                         case 6:
-                            vmContext.Stack.Push((object)checked((ushort)intValue));
+                            vmContext.Stack.Push(checked((ushort)intValue));
                             break;
                         case 7:
-                            vmContext.Stack.Push((object)checked((uint)intValue));
+                            vmContext.Stack.Push(checked((uint)intValue));
                             break;
                         case 8:
-                            vmContext.Stack.Push((object)checked((ulong)intValue));
+                            vmContext.Stack.Push(checked((ulong)intValue));
                             break;
                         case 9:
-                            vmContext.Stack.Push((object)(double)intValue);
+                            vmContext.Stack.Push((double)intValue);
                             break;
                         case 10:
                             // Float holds 24 significant bits, so ints past 16777216 round;
                             // 16777217 becomes 16777216. Double holds every int exactly.
-                            vmContext.Stack.Push((object)(float)intValue);
+                            vmContext.Stack.Push((float)intValue);
                             break;
                         case 11:
                             vmContext.Stack.Push((StackValue)null);
@@ -189,36 +189,36 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.Push((object)checked((sbyte)intValue));
+                            vmContext.Stack.Push(checked((sbyte)intValue));
                             break;
                         case 2:
                             // 70000 raises OverflowException, while -32768..32767 pass.
-                            vmContext.Stack.Push((object)checked((short)intValue));
+                            vmContext.Stack.Push(checked((short)intValue));
                             break;
                         case 3:
                             // Int to int is an identity.
-                            vmContext.Stack.Push((object)intValue);
+                            vmContext.Stack.Push(intValue);
                             break;
                         case 4:
-                            vmContext.Stack.Push((object)(long)intValue);
+                            vmContext.Stack.Push((long)intValue);
                             break;
                         case 5:
-                            vmContext.Stack.Push((object)checked((byte)intValue));
+                            vmContext.Stack.Push(checked((byte)intValue));
                             break;
                         case 6:
-                            vmContext.Stack.Push((object)checked((ushort)intValue));
+                            vmContext.Stack.Push(checked((ushort)intValue));
                             break;
                         case 7:
-                            vmContext.Stack.Push((object)checked((uint)intValue));
+                            vmContext.Stack.Push(checked((uint)intValue));
                             break;
                         case 8:
-                            vmContext.Stack.Push((object)checked((ulong)intValue));
+                            vmContext.Stack.Push(checked((ulong)intValue));
                             break;
                         case 9:
-                            vmContext.Stack.Push((object)(double)intValue);
+                            vmContext.Stack.Push((double)intValue);
                             break;
                         case 10:
-                            vmContext.Stack.Push((object)(float)intValue);
+                            vmContext.Stack.Push((float)intValue);
                             break;
                         case 11:
                             vmContext.Stack.Push((StackValue)null);
@@ -240,37 +240,37 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.Push((object)checked((byte)longValue));
+                            vmContext.Stack.Push(checked((byte)longValue));
                             break;
                         case 2:
-                            vmContext.Stack.Push((object)checked((ushort)longValue));
+                            vmContext.Stack.Push(checked((ushort)longValue));
                             break;
                         case 3:
                             // 4294967296 raises OverflowException, while 4294967295 fits.
-                            vmContext.Stack.Push((object)checked((uint)longValue));
+                            vmContext.Stack.Push(checked((uint)longValue));
                             break;
                         case 4:
-                            vmContext.Stack.Push((object)checked((ulong)longValue));
+                            vmContext.Stack.Push(checked((ulong)longValue));
                             break;
                         case 5:
-                            vmContext.Stack.Push((object)checked((byte)longValue));
+                            vmContext.Stack.Push(checked((byte)longValue));
                             break;
                         case 6:
-                            vmContext.Stack.Push((object)checked((ushort)longValue));
+                            vmContext.Stack.Push(checked((ushort)longValue));
                             break;
                         case 7:
-                            vmContext.Stack.Push((object)checked((uint)longValue));
+                            vmContext.Stack.Push(checked((uint)longValue));
                             break;
                         case 8:
-                            vmContext.Stack.Push((object)checked((ulong)longValue));
+                            vmContext.Stack.Push(checked((ulong)longValue));
                             break;
                         case 9:
                             // Double keeps 53 significant bits, so 9007199254740993 becomes
                             // 9007199254740992. Float rounds sooner, past 16777216.
-                            vmContext.Stack.Push((object)(double)longValue);
+                            vmContext.Stack.Push((double)longValue);
                             break;
                         case 10:
-                            vmContext.Stack.Push((object)(float)longValue);
+                            vmContext.Stack.Push((float)longValue);
                             break;
                         case 11:
                             vmContext.Stack.Push((StackValue)null);
@@ -286,35 +286,35 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.Push((object)checked((sbyte)longValue));
+                            vmContext.Stack.Push(checked((sbyte)longValue));
                             break;
                         case 2:
-                            vmContext.Stack.Push((object)checked((short)longValue));
+                            vmContext.Stack.Push(checked((short)longValue));
                             break;
                         case 3:
                             // 2147483648 raises OverflowException.
-                            vmContext.Stack.Push((object)checked((int)longValue));
+                            vmContext.Stack.Push(checked((int)longValue));
                             break;
                         case 4:
-                            vmContext.Stack.Push((object)longValue);
+                            vmContext.Stack.Push(longValue);
                             break;
                         case 5:
-                            vmContext.Stack.Push((object)checked((byte)longValue));
+                            vmContext.Stack.Push(checked((byte)longValue));
                             break;
                         case 6:
-                            vmContext.Stack.Push((object)checked((ushort)longValue));
+                            vmContext.Stack.Push(checked((ushort)longValue));
                             break;
                         case 7:
-                            vmContext.Stack.Push((object)checked((uint)longValue));
+                            vmContext.Stack.Push(checked((uint)longValue));
                             break;
                         case 8:
-                            vmContext.Stack.Push((object)checked((ulong)longValue));
+                            vmContext.Stack.Push(checked((ulong)longValue));
                             break;
                         case 9:
-                            vmContext.Stack.Push((object)(double)longValue);
+                            vmContext.Stack.Push((double)longValue);
                             break;
                         case 10:
-                            vmContext.Stack.Push((object)(float)longValue);
+                            vmContext.Stack.Push((float)longValue);
                             break;
                         case 11:
                             vmContext.Stack.Push((StackValue)null);
@@ -336,35 +336,35 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.Push((object)checked((byte)ushortValue));
+                            vmContext.Stack.Push(checked((byte)ushortValue));
                             break;
                         case 2:
                             // With the flag set, codes 2 and 6 both pass the value unchanged.
-                            vmContext.Stack.Push((object)ushortValue);
+                            vmContext.Stack.Push(ushortValue);
                             break;
                         case 3:
-                            vmContext.Stack.Push((object)(uint)ushortValue);
+                            vmContext.Stack.Push((uint)ushortValue);
                             break;
                         case 4:
-                            vmContext.Stack.Push((object)(ulong)ushortValue);
+                            vmContext.Stack.Push((ulong)ushortValue);
                             break;
                         case 5:
-                            vmContext.Stack.Push((object)checked((byte)ushortValue));
+                            vmContext.Stack.Push(checked((byte)ushortValue));
                             break;
                         case 6:
-                            vmContext.Stack.Push((object)ushortValue);
+                            vmContext.Stack.Push(ushortValue);
                             break;
                         case 7:
-                            vmContext.Stack.Push((object)(uint)ushortValue);
+                            vmContext.Stack.Push((uint)ushortValue);
                             break;
                         case 8:
-                            vmContext.Stack.Push((object)(ulong)ushortValue);
+                            vmContext.Stack.Push((ulong)ushortValue);
                             break;
                         case 9:
-                            vmContext.Stack.Push((object)(double)ushortValue);
+                            vmContext.Stack.Push((double)ushortValue);
                             break;
                         case 10:
-                            vmContext.Stack.Push((object)(float)ushortValue);
+                            vmContext.Stack.Push((float)ushortValue);
                             break;
                         case 11:
                             vmContext.Stack.Push((StackValue)null);
@@ -380,36 +380,36 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.Push((object)checked((sbyte)ushortValue));
+                            vmContext.Stack.Push(checked((sbyte)ushortValue));
                             break;
                         case 2:
                             // Values above 32767, for example 40000, raise OverflowException
                             // instead of turning negative.
-                            vmContext.Stack.Push((object)checked((short)ushortValue));
+                            vmContext.Stack.Push(checked((short)ushortValue));
                             break;
                         case 3:
-                            vmContext.Stack.Push((object)(int)ushortValue);
+                            vmContext.Stack.Push((int)ushortValue);
                             break;
                         case 4:
-                            vmContext.Stack.Push((object)(long)ushortValue);
+                            vmContext.Stack.Push((long)ushortValue);
                             break;
                         case 5:
-                            vmContext.Stack.Push((object)checked((byte)ushortValue));
+                            vmContext.Stack.Push(checked((byte)ushortValue));
                             break;
                         case 6:
-                            vmContext.Stack.Push((object)ushortValue);
+                            vmContext.Stack.Push(ushortValue);
                             break;
                         case 7:
-                            vmContext.Stack.Push((object)(uint)ushortValue);
+                            vmContext.Stack.Push((uint)ushortValue);
                             break;
                         case 8:
-                            vmContext.Stack.Push((object)(ulong)ushortValue);
+                            vmContext.Stack.Push((ulong)ushortValue);
                             break;
                         case 9:
-                            vmContext.Stack.Push((object)(double)ushortValue);
+                            vmContext.Stack.Push((double)ushortValue);
                             break;
                         case 10:
-                            vmContext.Stack.Push((object)(float)ushortValue);
+                            vmContext.Stack.Push((float)ushortValue);
                             break;
                         case 11:
                             vmContext.Stack.Push((StackValue)null);
@@ -431,36 +431,36 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.Push((object)checked((byte)uintValue));
+                            vmContext.Stack.Push(checked((byte)uintValue));
                             break;
                         case 2:
-                            vmContext.Stack.Push((object)checked((ushort)uintValue));
+                            vmContext.Stack.Push(checked((ushort)uintValue));
                             break;
                         case 3:
-                            vmContext.Stack.Push((object)uintValue);
+                            vmContext.Stack.Push(uintValue);
                             break;
                         case 4:
-                            vmContext.Stack.Push((object)(ulong)uintValue);
+                            vmContext.Stack.Push((ulong)uintValue);
                             break;
                         case 5:
-                            vmContext.Stack.Push((object)checked((byte)uintValue));
+                            vmContext.Stack.Push(checked((byte)uintValue));
                             break;
                         case 6:
-                            vmContext.Stack.Push((object)checked((ushort)uintValue));
+                            vmContext.Stack.Push(checked((ushort)uintValue));
                             break;
                         case 7:
-                            vmContext.Stack.Push((object)uintValue);
+                            vmContext.Stack.Push(uintValue);
                             break;
                         case 8:
-                            vmContext.Stack.Push((object)(ulong)uintValue);
+                            vmContext.Stack.Push((ulong)uintValue);
                             break;
                         case 9:
-                            vmContext.Stack.Push((object)(double)uintValue);
+                            vmContext.Stack.Push((double)uintValue);
                             break;
                         case 10:
                             // Float rounds uints past 16777216, while double holds every uint
                             // exactly.
-                            vmContext.Stack.Push((object)(float)uintValue);
+                            vmContext.Stack.Push((float)uintValue);
                             break;
                         case 11:
                             vmContext.Stack.Push((StackValue)null);
@@ -476,36 +476,36 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.Push((object)checked((sbyte)uintValue));
+                            vmContext.Stack.Push(checked((sbyte)uintValue));
                             break;
                         case 2:
-                            vmContext.Stack.Push((object)checked((short)uintValue));
+                            vmContext.Stack.Push(checked((short)uintValue));
                             break;
                         case 3:
                             // 3000000000 raises OverflowException instead of wrapping to a
                             // negative int.
-                            vmContext.Stack.Push((object)checked((int)uintValue));
+                            vmContext.Stack.Push(checked((int)uintValue));
                             break;
                         case 4:
-                            vmContext.Stack.Push((object)(long)uintValue);
+                            vmContext.Stack.Push((long)uintValue);
                             break;
                         case 5:
-                            vmContext.Stack.Push((object)checked((byte)uintValue));
+                            vmContext.Stack.Push(checked((byte)uintValue));
                             break;
                         case 6:
-                            vmContext.Stack.Push((object)checked((ushort)uintValue));
+                            vmContext.Stack.Push(checked((ushort)uintValue));
                             break;
                         case 7:
-                            vmContext.Stack.Push((object)uintValue);
+                            vmContext.Stack.Push(uintValue);
                             break;
                         case 8:
-                            vmContext.Stack.Push((object)(ulong)uintValue);
+                            vmContext.Stack.Push((ulong)uintValue);
                             break;
                         case 9:
-                            vmContext.Stack.Push((object)(double)uintValue);
+                            vmContext.Stack.Push((double)uintValue);
                             break;
                         case 10:
-                            vmContext.Stack.Push((object)(float)uintValue);
+                            vmContext.Stack.Push((float)uintValue);
                             break;
                         case 11:
                             vmContext.Stack.Push((StackValue)null);
@@ -527,37 +527,37 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.Push((object)checked((byte)ulongValue));
+                            vmContext.Stack.Push(checked((byte)ulongValue));
                             break;
                         case 2:
-                            vmContext.Stack.Push((object)checked((ushort)ulongValue));
+                            vmContext.Stack.Push(checked((ushort)ulongValue));
                             break;
                         case 3:
-                            vmContext.Stack.Push((object)checked((uint)ulongValue));
+                            vmContext.Stack.Push(checked((uint)ulongValue));
                             break;
                         case 4:
-                            vmContext.Stack.Push((object)ulongValue);
+                            vmContext.Stack.Push(ulongValue);
                             break;
                         case 5:
-                            vmContext.Stack.Push((object)checked((byte)ulongValue));
+                            vmContext.Stack.Push(checked((byte)ulongValue));
                             break;
                         case 6:
-                            vmContext.Stack.Push((object)checked((ushort)ulongValue));
+                            vmContext.Stack.Push(checked((ushort)ulongValue));
                             break;
                         case 7:
-                            vmContext.Stack.Push((object)checked((uint)ulongValue));
+                            vmContext.Stack.Push(checked((uint)ulongValue));
                             break;
                         case 8:
-                            vmContext.Stack.Push((object)ulongValue);
+                            vmContext.Stack.Push(ulongValue);
                             break;
                         case 9:
                             // Precision is lost above 2^53. ulong.MaxValue becomes
                             // 1.8446744073709552E19, which is 2^64 and no longer fits ulong when
                             // converted back.
-                            vmContext.Stack.Push((object)(double)ulongValue);
+                            vmContext.Stack.Push((double)ulongValue);
                             break;
                         case 10:
-                            vmContext.Stack.Push((object)(float)ulongValue);
+                            vmContext.Stack.Push((float)ulongValue);
                             break;
                         case 11:
                             vmContext.Stack.Push((StackValue)null);
@@ -573,35 +573,35 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.Push((object)checked((sbyte)ulongValue));
+                            vmContext.Stack.Push(checked((sbyte)ulongValue));
                             break;
                         case 2:
-                            vmContext.Stack.Push((object)checked((short)ulongValue));
+                            vmContext.Stack.Push(checked((short)ulongValue));
                             break;
                         case 3:
-                            vmContext.Stack.Push((object)checked((int)ulongValue));
+                            vmContext.Stack.Push(checked((int)ulongValue));
                             break;
                         case 4:
                             // 9223372036854775808 raises OverflowException.
-                            vmContext.Stack.Push((object)checked((long)ulongValue));
+                            vmContext.Stack.Push(checked((long)ulongValue));
                             break;
                         case 5:
-                            vmContext.Stack.Push((object)checked((byte)ulongValue));
+                            vmContext.Stack.Push(checked((byte)ulongValue));
                             break;
                         case 6:
-                            vmContext.Stack.Push((object)checked((ushort)ulongValue));
+                            vmContext.Stack.Push(checked((ushort)ulongValue));
                             break;
                         case 7:
-                            vmContext.Stack.Push((object)checked((uint)ulongValue));
+                            vmContext.Stack.Push(checked((uint)ulongValue));
                             break;
                         case 8:
-                            vmContext.Stack.Push((object)ulongValue);
+                            vmContext.Stack.Push(ulongValue);
                             break;
                         case 9:
-                            vmContext.Stack.Push((object)(double)ulongValue);
+                            vmContext.Stack.Push((double)ulongValue);
                             break;
                         case 10:
-                            vmContext.Stack.Push((object)(float)ulongValue);
+                            vmContext.Stack.Push((float)ulongValue);
                             break;
                         case 11:
                             vmContext.Stack.Push((StackValue)null);
@@ -624,40 +624,40 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.Push((object)checked((byte)doubleValue));
+                            vmContext.Stack.Push(checked((byte)doubleValue));
                             break;
                         case 2:
-                            vmContext.Stack.Push((object)checked((ushort)doubleValue));
+                            vmContext.Stack.Push(checked((ushort)doubleValue));
                             break;
                         case 3:
-                            vmContext.Stack.Push((object)checked((uint)doubleValue));
+                            vmContext.Stack.Push(checked((uint)doubleValue));
                             break;
                         case 4:
-                            vmContext.Stack.Push((object)checked((ulong)doubleValue));
+                            vmContext.Stack.Push(checked((ulong)doubleValue));
                             break;
                         case 5:
-                            vmContext.Stack.Push((object)checked((byte)doubleValue));
+                            vmContext.Stack.Push(checked((byte)doubleValue));
                             break;
                         case 6:
-                            vmContext.Stack.Push((object)checked((ushort)doubleValue));
+                            vmContext.Stack.Push(checked((ushort)doubleValue));
                             break;
                         case 7:
-                            vmContext.Stack.Push((object)checked((uint)doubleValue));
+                            vmContext.Stack.Push(checked((uint)doubleValue));
                             break;
                         case 8:
                             // 2^64, the double nearest ulong.MaxValue, is out of range and raises
                             // OverflowException.
-                            vmContext.Stack.Push((object)checked((ulong)doubleValue));
+                            vmContext.Stack.Push(checked((ulong)doubleValue));
                             break;
                         case 9:
                             // Code 9 passes the double unchanged.
-                            vmContext.Stack.Push((object)doubleValue);
+                            vmContext.Stack.Push(doubleValue);
                             break;
                         case 10:
                             // Double to float has no range check. Doubles beyond float range, such
                             // as 1e300, become infinity, NaN stays NaN, and no exception is
                             // raised.
-                            vmContext.Stack.Push((object)(float)doubleValue);
+                            vmContext.Stack.Push((float)doubleValue);
                             break;
                         case 11:
                             vmContext.Stack.Push((StackValue)null);
@@ -673,34 +673,34 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.Push((object)checked((sbyte)doubleValue));
+                            vmContext.Stack.Push(checked((sbyte)doubleValue));
                             break;
                         case 2:
-                            vmContext.Stack.Push((object)checked((short)doubleValue));
+                            vmContext.Stack.Push(checked((short)doubleValue));
                             break;
                         case 3:
-                            vmContext.Stack.Push((object)checked((int)doubleValue));
+                            vmContext.Stack.Push(checked((int)doubleValue));
                             break;
                         case 4:
-                            vmContext.Stack.Push((object)checked((long)doubleValue));
+                            vmContext.Stack.Push(checked((long)doubleValue));
                             break;
                         case 5:
-                            vmContext.Stack.Push((object)checked((byte)doubleValue));
+                            vmContext.Stack.Push(checked((byte)doubleValue));
                             break;
                         case 6:
-                            vmContext.Stack.Push((object)checked((ushort)doubleValue));
+                            vmContext.Stack.Push(checked((ushort)doubleValue));
                             break;
                         case 7:
-                            vmContext.Stack.Push((object)checked((uint)doubleValue));
+                            vmContext.Stack.Push(checked((uint)doubleValue));
                             break;
                         case 8:
-                            vmContext.Stack.Push((object)checked((ulong)doubleValue));
+                            vmContext.Stack.Push(checked((ulong)doubleValue));
                             break;
                         case 9:
-                            vmContext.Stack.Push((object)doubleValue);
+                            vmContext.Stack.Push(doubleValue);
                             break;
                         case 10:
-                            vmContext.Stack.Push((object)(float)doubleValue);
+                            vmContext.Stack.Push((float)doubleValue);
                             break;
                         case 11:
                             vmContext.Stack.Push((StackValue)null);
@@ -722,34 +722,34 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.Push((object)byteValue);
+                            vmContext.Stack.Push(byteValue);
                             break;
                         case 2:
-                            vmContext.Stack.Push((object)(ushort)byteValue);
+                            vmContext.Stack.Push((ushort)byteValue);
                             break;
                         case 3:
-                            vmContext.Stack.Push((object)(uint)byteValue);
+                            vmContext.Stack.Push((uint)byteValue);
                             break;
                         case 4:
-                            vmContext.Stack.Push((object)(ulong)byteValue);
+                            vmContext.Stack.Push((ulong)byteValue);
                             break;
                         case 5:
-                            vmContext.Stack.Push((object)byteValue);
+                            vmContext.Stack.Push(byteValue);
                             break;
                         case 6:
-                            vmContext.Stack.Push((object)(ushort)byteValue);
+                            vmContext.Stack.Push((ushort)byteValue);
                             break;
                         case 7:
-                            vmContext.Stack.Push((object)(uint)byteValue);
+                            vmContext.Stack.Push((uint)byteValue);
                             break;
                         case 8:
-                            vmContext.Stack.Push((object)(ulong)byteValue);
+                            vmContext.Stack.Push((ulong)byteValue);
                             break;
                         case 9:
-                            vmContext.Stack.Push((object)(double)byteValue);
+                            vmContext.Stack.Push((double)byteValue);
                             break;
                         case 10:
-                            vmContext.Stack.Push((object)(float)byteValue);
+                            vmContext.Stack.Push((float)byteValue);
                             break;
                         case 11:
                             vmContext.Stack.Push((StackValue)null);
@@ -766,34 +766,34 @@ namespace App.Interpreter
                             break;
                         case 1:
                             // 200 raises OverflowException, while 0..127 pass.
-                            vmContext.Stack.Push((object)checked((sbyte)byteValue));
+                            vmContext.Stack.Push(checked((sbyte)byteValue));
                             break;
                         case 2:
-                            vmContext.Stack.Push((object)(short)byteValue);
+                            vmContext.Stack.Push((short)byteValue);
                             break;
                         case 3:
-                            vmContext.Stack.Push((object)(int)byteValue);
+                            vmContext.Stack.Push((int)byteValue);
                             break;
                         case 4:
-                            vmContext.Stack.Push((object)(long)byteValue);
+                            vmContext.Stack.Push((long)byteValue);
                             break;
                         case 5:
-                            vmContext.Stack.Push((object)byteValue);
+                            vmContext.Stack.Push(byteValue);
                             break;
                         case 6:
-                            vmContext.Stack.Push((object)(ushort)byteValue);
+                            vmContext.Stack.Push((ushort)byteValue);
                             break;
                         case 7:
-                            vmContext.Stack.Push((object)(uint)byteValue);
+                            vmContext.Stack.Push((uint)byteValue);
                             break;
                         case 8:
-                            vmContext.Stack.Push((object)(ulong)byteValue);
+                            vmContext.Stack.Push((ulong)byteValue);
                             break;
                         case 9:
-                            vmContext.Stack.Push((object)(double)byteValue);
+                            vmContext.Stack.Push((double)byteValue);
                             break;
                         case 10:
-                            vmContext.Stack.Push((object)(float)byteValue);
+                            vmContext.Stack.Push((float)byteValue);
                             break;
                         case 11:
                             vmContext.Stack.Push((StackValue)null);
@@ -817,37 +817,37 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.Push((object)(byte)decimalValue);
+                            vmContext.Stack.Push((byte)decimalValue);
                             break;
                         case 2:
-                            vmContext.Stack.Push((object)(ushort)decimalValue);
+                            vmContext.Stack.Push((ushort)decimalValue);
                             break;
                         case 3:
-                            vmContext.Stack.Push((object)(uint)decimalValue);
+                            vmContext.Stack.Push((uint)decimalValue);
                             break;
                         case 4:
-                            vmContext.Stack.Push((object)(ulong)decimalValue);
+                            vmContext.Stack.Push((ulong)decimalValue);
                             break;
                         case 5:
-                            vmContext.Stack.Push((object)(byte)decimalValue);
+                            vmContext.Stack.Push((byte)decimalValue);
                             break;
                         case 6:
-                            vmContext.Stack.Push((object)(ushort)decimalValue);
+                            vmContext.Stack.Push((ushort)decimalValue);
                             break;
                         case 7:
-                            vmContext.Stack.Push((object)(uint)decimalValue);
+                            vmContext.Stack.Push((uint)decimalValue);
                             break;
                         case 8:
-                            vmContext.Stack.Push((object)(ulong)decimalValue);
+                            vmContext.Stack.Push((ulong)decimalValue);
                             break;
                         case 9:
                             // Decimal to double or float rounds to the nearest representable
                             // value. It never overflows, since decimal's range lies inside
                             // float's.
-                            vmContext.Stack.Push((object)(double)decimalValue);
+                            vmContext.Stack.Push((double)decimalValue);
                             break;
                         case 10:
-                            vmContext.Stack.Push((object)(float)decimalValue);
+                            vmContext.Stack.Push((float)decimalValue);
                             break;
                         case 11:
                             vmContext.Stack.Push((StackValue)null);
@@ -863,34 +863,34 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.Push((object)(sbyte)decimalValue);
+                            vmContext.Stack.Push((sbyte)decimalValue);
                             break;
                         case 2:
-                            vmContext.Stack.Push((object)(short)decimalValue);
+                            vmContext.Stack.Push((short)decimalValue);
                             break;
                         case 3:
-                            vmContext.Stack.Push((object)(int)decimalValue);
+                            vmContext.Stack.Push((int)decimalValue);
                             break;
                         case 4:
-                            vmContext.Stack.Push((object)(long)decimalValue);
+                            vmContext.Stack.Push((long)decimalValue);
                             break;
                         case 5:
-                            vmContext.Stack.Push((object)(byte)decimalValue);
+                            vmContext.Stack.Push((byte)decimalValue);
                             break;
                         case 6:
-                            vmContext.Stack.Push((object)(ushort)decimalValue);
+                            vmContext.Stack.Push((ushort)decimalValue);
                             break;
                         case 7:
-                            vmContext.Stack.Push((object)(uint)decimalValue);
+                            vmContext.Stack.Push((uint)decimalValue);
                             break;
                         case 8:
-                            vmContext.Stack.Push((object)(ulong)decimalValue);
+                            vmContext.Stack.Push((ulong)decimalValue);
                             break;
                         case 9:
-                            vmContext.Stack.Push((object)(double)decimalValue);
+                            vmContext.Stack.Push((double)decimalValue);
                             break;
                         case 10:
-                            vmContext.Stack.Push((object)(float)decimalValue);
+                            vmContext.Stack.Push((float)decimalValue);
                             break;
                         case 11:
                             vmContext.Stack.Push((StackValue)null);
@@ -912,34 +912,34 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.Push((object)checked((byte)sbyteValue));
+                            vmContext.Stack.Push(checked((byte)sbyteValue));
                             break;
                         case 2:
-                            vmContext.Stack.Push((object)checked((ushort)sbyteValue));
+                            vmContext.Stack.Push(checked((ushort)sbyteValue));
                             break;
                         case 3:
-                            vmContext.Stack.Push((object)checked((uint)sbyteValue));
+                            vmContext.Stack.Push(checked((uint)sbyteValue));
                             break;
                         case 4:
-                            vmContext.Stack.Push((object)checked((ulong)sbyteValue));
+                            vmContext.Stack.Push(checked((ulong)sbyteValue));
                             break;
                         case 5:
-                            vmContext.Stack.Push((object)checked((byte)sbyteValue));
+                            vmContext.Stack.Push(checked((byte)sbyteValue));
                             break;
                         case 6:
-                            vmContext.Stack.Push((object)checked((ushort)sbyteValue));
+                            vmContext.Stack.Push(checked((ushort)sbyteValue));
                             break;
                         case 7:
-                            vmContext.Stack.Push((object)checked((uint)sbyteValue));
+                            vmContext.Stack.Push(checked((uint)sbyteValue));
                             break;
                         case 8:
-                            vmContext.Stack.Push((object)checked((ulong)sbyteValue));
+                            vmContext.Stack.Push(checked((ulong)sbyteValue));
                             break;
                         case 9:
-                            vmContext.Stack.Push((object)(double)sbyteValue);
+                            vmContext.Stack.Push((double)sbyteValue);
                             break;
                         case 10:
-                            vmContext.Stack.Push((object)(float)sbyteValue);
+                            vmContext.Stack.Push((float)sbyteValue);
                             break;
                         case 11:
                             vmContext.Stack.Push((StackValue)null);
@@ -957,36 +957,36 @@ namespace App.Interpreter
                         case 1:
                             // Code 1 is an identity here, and short, int and long widen without
                             // loss.
-                            vmContext.Stack.Push((object)sbyteValue);
+                            vmContext.Stack.Push(sbyteValue);
                             break;
                         case 2:
-                            vmContext.Stack.Push((object)(short)sbyteValue);
+                            vmContext.Stack.Push((short)sbyteValue);
                             break;
                         case 3:
-                            vmContext.Stack.Push((object)(int)sbyteValue);
+                            vmContext.Stack.Push((int)sbyteValue);
                             break;
                         case 4:
-                            vmContext.Stack.Push((object)(long)sbyteValue);
+                            vmContext.Stack.Push((long)sbyteValue);
                             break;
                         case 5:
                             // Codes 5 to 8 are unsigned even here, so -1 still raises
                             // OverflowException.
-                            vmContext.Stack.Push((object)checked((byte)sbyteValue));
+                            vmContext.Stack.Push(checked((byte)sbyteValue));
                             break;
                         case 6:
-                            vmContext.Stack.Push((object)checked((ushort)sbyteValue));
+                            vmContext.Stack.Push(checked((ushort)sbyteValue));
                             break;
                         case 7:
-                            vmContext.Stack.Push((object)checked((uint)sbyteValue));
+                            vmContext.Stack.Push(checked((uint)sbyteValue));
                             break;
                         case 8:
-                            vmContext.Stack.Push((object)checked((ulong)sbyteValue));
+                            vmContext.Stack.Push(checked((ulong)sbyteValue));
                             break;
                         case 9:
-                            vmContext.Stack.Push((object)(double)sbyteValue);
+                            vmContext.Stack.Push((double)sbyteValue);
                             break;
                         case 10:
-                            vmContext.Stack.Push((object)(float)sbyteValue);
+                            vmContext.Stack.Push((float)sbyteValue);
                             break;
                         case 11:
                             vmContext.Stack.Push((StackValue)null);
@@ -1008,37 +1008,37 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.Push((object)checked((byte)floatValue));
+                            vmContext.Stack.Push(checked((byte)floatValue));
                             break;
                         case 2:
-                            vmContext.Stack.Push((object)checked((ushort)floatValue));
+                            vmContext.Stack.Push(checked((ushort)floatValue));
                             break;
                         case 3:
-                            vmContext.Stack.Push((object)checked((uint)floatValue));
+                            vmContext.Stack.Push(checked((uint)floatValue));
                             break;
                         case 4:
                             // 1e19 fits ulong but fails the long target in the flag-clear switch.
-                            vmContext.Stack.Push((object)checked((ulong)floatValue));
+                            vmContext.Stack.Push(checked((ulong)floatValue));
                             break;
                         case 5:
-                            vmContext.Stack.Push((object)checked((byte)floatValue));
+                            vmContext.Stack.Push(checked((byte)floatValue));
                             break;
                         case 6:
-                            vmContext.Stack.Push((object)checked((ushort)floatValue));
+                            vmContext.Stack.Push(checked((ushort)floatValue));
                             break;
                         case 7:
-                            vmContext.Stack.Push((object)checked((uint)floatValue));
+                            vmContext.Stack.Push(checked((uint)floatValue));
                             break;
                         case 8:
-                            vmContext.Stack.Push((object)checked((ulong)floatValue));
+                            vmContext.Stack.Push(checked((ulong)floatValue));
                             break;
                         case 9:
                             // Float widens to double exactly, and code 10 passes the float
                             // unchanged.
-                            vmContext.Stack.Push((object)(double)floatValue);
+                            vmContext.Stack.Push((double)floatValue);
                             break;
                         case 10:
-                            vmContext.Stack.Push((object)floatValue);
+                            vmContext.Stack.Push(floatValue);
                             break;
                         case 11:
                             vmContext.Stack.Push((StackValue)null);
@@ -1054,34 +1054,34 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.Push((object)checked((sbyte)floatValue));
+                            vmContext.Stack.Push(checked((sbyte)floatValue));
                             break;
                         case 2:
-                            vmContext.Stack.Push((object)checked((short)floatValue));
+                            vmContext.Stack.Push(checked((short)floatValue));
                             break;
                         case 3:
-                            vmContext.Stack.Push((object)checked((int)floatValue));
+                            vmContext.Stack.Push(checked((int)floatValue));
                             break;
                         case 4:
-                            vmContext.Stack.Push((object)checked((long)floatValue));
+                            vmContext.Stack.Push(checked((long)floatValue));
                             break;
                         case 5:
-                            vmContext.Stack.Push((object)checked((byte)floatValue));
+                            vmContext.Stack.Push(checked((byte)floatValue));
                             break;
                         case 6:
-                            vmContext.Stack.Push((object)checked((ushort)floatValue));
+                            vmContext.Stack.Push(checked((ushort)floatValue));
                             break;
                         case 7:
-                            vmContext.Stack.Push((object)checked((uint)floatValue));
+                            vmContext.Stack.Push(checked((uint)floatValue));
                             break;
                         case 8:
-                            vmContext.Stack.Push((object)checked((ulong)floatValue));
+                            vmContext.Stack.Push(checked((ulong)floatValue));
                             break;
                         case 9:
-                            vmContext.Stack.Push((object)(double)floatValue);
+                            vmContext.Stack.Push((double)floatValue);
                             break;
                         case 10:
-                            vmContext.Stack.Push((object)floatValue);
+                            vmContext.Stack.Push(floatValue);
                             break;
                         case 11:
                             vmContext.Stack.Push((StackValue)null);
@@ -1104,34 +1104,34 @@ namespace App.Interpreter
                             break;
                         case 1:
                             // 65 converts, while any char above 255 raises OverflowException.
-                            vmContext.Stack.Push((object)checked((byte)charValue));
+                            vmContext.Stack.Push(checked((byte)charValue));
                             break;
                         case 2:
-                            vmContext.Stack.Push((object)(ushort)charValue);
+                            vmContext.Stack.Push((ushort)charValue);
                             break;
                         case 3:
-                            vmContext.Stack.Push((object)(uint)charValue);
+                            vmContext.Stack.Push((uint)charValue);
                             break;
                         case 4:
-                            vmContext.Stack.Push((object)(ulong)charValue);
+                            vmContext.Stack.Push((ulong)charValue);
                             break;
                         case 5:
-                            vmContext.Stack.Push((object)checked((byte)charValue));
+                            vmContext.Stack.Push(checked((byte)charValue));
                             break;
                         case 6:
-                            vmContext.Stack.Push((object)(ushort)charValue);
+                            vmContext.Stack.Push((ushort)charValue);
                             break;
                         case 7:
-                            vmContext.Stack.Push((object)(uint)charValue);
+                            vmContext.Stack.Push((uint)charValue);
                             break;
                         case 8:
-                            vmContext.Stack.Push((object)(ulong)charValue);
+                            vmContext.Stack.Push((ulong)charValue);
                             break;
                         case 9:
-                            vmContext.Stack.Push((object)(double)charValue);
+                            vmContext.Stack.Push((double)charValue);
                             break;
                         case 10:
-                            vmContext.Stack.Push((object)(float)charValue);
+                            vmContext.Stack.Push((float)charValue);
                             break;
                         case 11:
                             vmContext.Stack.Push((StackValue)null);
@@ -1147,36 +1147,36 @@ namespace App.Interpreter
                         case 0:
                             break;
                         case 1:
-                            vmContext.Stack.Push((object)checked((sbyte)charValue));
+                            vmContext.Stack.Push(checked((sbyte)charValue));
                             break;
                         case 2:
                             // Chars above 32767, for example 65535, raise OverflowException.
-                            vmContext.Stack.Push((object)checked((short)charValue));
+                            vmContext.Stack.Push(checked((short)charValue));
                             break;
                         case 3:
-                            vmContext.Stack.Push((object)(int)charValue);
+                            vmContext.Stack.Push((int)charValue);
                             break;
                         case 4:
-                            vmContext.Stack.Push((object)(long)charValue);
+                            vmContext.Stack.Push((long)charValue);
                             break;
                         case 5:
-                            vmContext.Stack.Push((object)checked((byte)charValue));
+                            vmContext.Stack.Push(checked((byte)charValue));
                             break;
                         case 6:
                             // The 16-bit code is kept as is.
-                            vmContext.Stack.Push((object)(ushort)charValue);
+                            vmContext.Stack.Push((ushort)charValue);
                             break;
                         case 7:
-                            vmContext.Stack.Push((object)(uint)charValue);
+                            vmContext.Stack.Push((uint)charValue);
                             break;
                         case 8:
-                            vmContext.Stack.Push((object)(ulong)charValue);
+                            vmContext.Stack.Push((ulong)charValue);
                             break;
                         case 9:
-                            vmContext.Stack.Push((object)(double)charValue);
+                            vmContext.Stack.Push((double)charValue);
                             break;
                         case 10:
-                            vmContext.Stack.Push((object)(float)charValue);
+                            vmContext.Stack.Push((float)charValue);
                             break;
                         case 11:
                             vmContext.Stack.Push((StackValue)null);
