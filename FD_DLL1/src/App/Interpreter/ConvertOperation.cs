@@ -10,7 +10,7 @@ namespace App.Interpreter
 	{
 		/// <summary>
 		/// Pops one value and pushes at most one result. Then it advances the program counter by
-		/// one and sets state to its default.
+		/// one and sets state to Continue.
 		/// </summary>
 		public override void Execute(InterpreterContext vmContext, Instruction instruction, out FlowResult state)
 		{
@@ -25,7 +25,7 @@ namespace App.Interpreter
 			StackValue o = vmContext.Stack.Pop();
 			if (o.IsInt16())
 			{
-				short value = (short)o.GetValue();
+				short shortValue = (short)o.GetValue();
 				// Bit 4 of the flags makes codes 1 to 4 unsigned. When the bit is clear, codes 1
 				// to 4 give sbyte, short, int and long.
 				if ((instruction.Flags & 4) != 0)
@@ -37,34 +37,34 @@ namespace App.Interpreter
 					case 0:
 						break;
 					case 1:
-						vmContext.Stack.Push((byte)value);
+						vmContext.Stack.Push((byte)shortValue);
 						break;
 					case 2:
-						vmContext.Stack.Push((ushort)value);
+						vmContext.Stack.Push((ushort)shortValue);
 						break;
 					case 3:
-						vmContext.Stack.Push((uint)value);
+						vmContext.Stack.Push((uint)shortValue);
 						break;
 					case 4:
-						vmContext.Stack.Push((ulong)value);
+						vmContext.Stack.Push((ulong)shortValue);
 						break;
 					case 5:
-						vmContext.Stack.Push((byte)value);
+						vmContext.Stack.Push((byte)shortValue);
 						break;
 					case 6:
-						vmContext.Stack.Push((ushort)value);
+						vmContext.Stack.Push((ushort)shortValue);
 						break;
 					case 7:
-						vmContext.Stack.Push((uint)value);
+						vmContext.Stack.Push((uint)shortValue);
 						break;
 					case 8:
-						vmContext.Stack.Push((ulong)value);
+						vmContext.Stack.Push((ulong)shortValue);
 						break;
 					case 9:
-						vmContext.Stack.Push((double)value);
+						vmContext.Stack.Push((double)shortValue);
 						break;
 					case 10:
-						vmContext.Stack.Push((float)value);
+						vmContext.Stack.Push((float)shortValue);
 						break;
 					case 11:
 						// The cast gives the null literal a type, so overload resolution picks the
@@ -78,36 +78,36 @@ namespace App.Interpreter
 					switch (type)
 					{
 					case 1:
-						vmContext.Stack.Push((sbyte)value);
+						vmContext.Stack.Push((sbyte)shortValue);
 						break;
 					case 2:
 						// A short source with code 2 and the flag clear is pushed unchanged as
 						// short.
-						vmContext.Stack.Push(value);
+						vmContext.Stack.Push(shortValue);
 						break;
 					case 3:
-						vmContext.Stack.Push((int)value);
+						vmContext.Stack.Push((int)shortValue);
 						break;
 					case 4:
-						vmContext.Stack.Push((long)value);
+						vmContext.Stack.Push((long)shortValue);
 						break;
 					case 5:
-						vmContext.Stack.Push((byte)value);
+						vmContext.Stack.Push((byte)shortValue);
 						break;
 					case 6:
-						vmContext.Stack.Push((ushort)value);
+						vmContext.Stack.Push((ushort)shortValue);
 						break;
 					case 7:
-						vmContext.Stack.Push((uint)value);
+						vmContext.Stack.Push((uint)shortValue);
 						break;
 					case 8:
-						vmContext.Stack.Push((ulong)value);
+						vmContext.Stack.Push((ulong)shortValue);
 						break;
 					case 9:
-						vmContext.Stack.Push((double)value);
+						vmContext.Stack.Push((double)shortValue);
 						break;
 					case 10:
-						vmContext.Stack.Push((float)value);
+						vmContext.Stack.Push((float)shortValue);
 						break;
 					case 11:
 						vmContext.Stack.Push((StackValue)null);
@@ -117,7 +117,7 @@ namespace App.Interpreter
 			}
 			else if (o.IsInt32())
 			{
-				int num = (int)o.GetValue();
+				int intValue = (int)o.GetValue();
 				if ((instruction.Flags & 4) != 0)
 				{
 					switch (type)
@@ -127,36 +127,36 @@ namespace App.Interpreter
 					case 1:
 						// In an unchecked context, integer narrowing keeps only the low bits. For
 						// example, 300 to byte gives 44, and -1 to ushort gives 65535.
-						vmContext.Stack.Push((byte)num);
+						vmContext.Stack.Push((byte)intValue);
 						break;
 					case 2:
-						vmContext.Stack.Push((ushort)num);
+						vmContext.Stack.Push((ushort)intValue);
 						break;
 					case 3:
-						vmContext.Stack.Push((uint)num);
+						vmContext.Stack.Push((uint)intValue);
 						break;
 					case 4:
 						// A negative signed value is sign-extended before it is reinterpreted as
 						// unsigned. For example, -1 becomes 18446744073709551615.
-						vmContext.Stack.Push((ulong)num);
+						vmContext.Stack.Push((ulong)intValue);
 						break;
 					case 5:
-						vmContext.Stack.Push((byte)num);
+						vmContext.Stack.Push((byte)intValue);
 						break;
 					case 6:
-						vmContext.Stack.Push((ushort)num);
+						vmContext.Stack.Push((ushort)intValue);
 						break;
 					case 7:
-						vmContext.Stack.Push((uint)num);
+						vmContext.Stack.Push((uint)intValue);
 						break;
 					case 8:
-						vmContext.Stack.Push((ulong)num);
+						vmContext.Stack.Push((ulong)intValue);
 						break;
 					case 9:
-						vmContext.Stack.Push((double)num);
+						vmContext.Stack.Push((double)intValue);
 						break;
 					case 10:
-						vmContext.Stack.Push((float)num);
+						vmContext.Stack.Push((float)intValue);
 						break;
 					case 11:
 						vmContext.Stack.Push((StackValue)null);
@@ -168,35 +168,35 @@ namespace App.Interpreter
 					switch (type)
 					{
 					case 1:
-						vmContext.Stack.Push((sbyte)num);
+						vmContext.Stack.Push((sbyte)intValue);
 						break;
 					case 2:
-						vmContext.Stack.Push((short)num);
+						vmContext.Stack.Push((short)intValue);
 						break;
 					case 3:
 						// An int source with code 3 and the flag clear is pushed unchanged as int.
-						vmContext.Stack.Push(num);
+						vmContext.Stack.Push(intValue);
 						break;
 					case 4:
-						vmContext.Stack.Push((long)num);
+						vmContext.Stack.Push((long)intValue);
 						break;
 					case 5:
-						vmContext.Stack.Push((byte)num);
+						vmContext.Stack.Push((byte)intValue);
 						break;
 					case 6:
-						vmContext.Stack.Push((ushort)num);
+						vmContext.Stack.Push((ushort)intValue);
 						break;
 					case 7:
-						vmContext.Stack.Push((uint)num);
+						vmContext.Stack.Push((uint)intValue);
 						break;
 					case 8:
-						vmContext.Stack.Push((ulong)num);
+						vmContext.Stack.Push((ulong)intValue);
 						break;
 					case 9:
-						vmContext.Stack.Push((double)num);
+						vmContext.Stack.Push((double)intValue);
 						break;
 					case 10:
-						vmContext.Stack.Push((float)num);
+						vmContext.Stack.Push((float)intValue);
 						break;
 					case 11:
 						vmContext.Stack.Push((StackValue)null);
@@ -206,7 +206,7 @@ namespace App.Interpreter
 			}
 			else if (o.IsInt64())
 			{
-				long num2 = (long)o.GetValue();
+				long longValue = (long)o.GetValue();
 				if ((instruction.Flags & 4) != 0)
 				{
 					switch (type)
@@ -214,34 +214,34 @@ namespace App.Interpreter
 					case 0:
 						break;
 					case 1:
-						vmContext.Stack.Push((byte)num2);
+						vmContext.Stack.Push((byte)longValue);
 						break;
 					case 2:
-						vmContext.Stack.Push((ushort)num2);
+						vmContext.Stack.Push((ushort)longValue);
 						break;
 					case 3:
-						vmContext.Stack.Push((uint)num2);
+						vmContext.Stack.Push((uint)longValue);
 						break;
 					case 4:
-						vmContext.Stack.Push((ulong)num2);
+						vmContext.Stack.Push((ulong)longValue);
 						break;
 					case 5:
-						vmContext.Stack.Push((byte)num2);
+						vmContext.Stack.Push((byte)longValue);
 						break;
 					case 6:
-						vmContext.Stack.Push((ushort)num2);
+						vmContext.Stack.Push((ushort)longValue);
 						break;
 					case 7:
-						vmContext.Stack.Push((uint)num2);
+						vmContext.Stack.Push((uint)longValue);
 						break;
 					case 8:
-						vmContext.Stack.Push((ulong)num2);
+						vmContext.Stack.Push((ulong)longValue);
 						break;
 					case 9:
-						vmContext.Stack.Push((double)num2);
+						vmContext.Stack.Push((double)longValue);
 						break;
 					case 10:
-						vmContext.Stack.Push((float)num2);
+						vmContext.Stack.Push((float)longValue);
 						break;
 					case 11:
 						vmContext.Stack.Push((StackValue)null);
@@ -255,36 +255,36 @@ namespace App.Interpreter
 					case 0:
 						break;
 					case 1:
-						vmContext.Stack.Push((sbyte)num2);
+						vmContext.Stack.Push((sbyte)longValue);
 						break;
 					case 2:
-						vmContext.Stack.Push((short)num2);
+						vmContext.Stack.Push((short)longValue);
 						break;
 					case 3:
-						vmContext.Stack.Push((int)num2);
+						vmContext.Stack.Push((int)longValue);
 						break;
 					case 4:
 						// A long source with code 4 and the flag clear is pushed unchanged as
 						// long.
-						vmContext.Stack.Push(num2);
+						vmContext.Stack.Push(longValue);
 						break;
 					case 5:
-						vmContext.Stack.Push((byte)num2);
+						vmContext.Stack.Push((byte)longValue);
 						break;
 					case 6:
-						vmContext.Stack.Push((ushort)num2);
+						vmContext.Stack.Push((ushort)longValue);
 						break;
 					case 7:
-						vmContext.Stack.Push((uint)num2);
+						vmContext.Stack.Push((uint)longValue);
 						break;
 					case 8:
-						vmContext.Stack.Push((ulong)num2);
+						vmContext.Stack.Push((ulong)longValue);
 						break;
 					case 9:
-						vmContext.Stack.Push((double)num2);
+						vmContext.Stack.Push((double)longValue);
 						break;
 					case 10:
-						vmContext.Stack.Push((float)num2);
+						vmContext.Stack.Push((float)longValue);
 						break;
 					case 11:
 						vmContext.Stack.Push((StackValue)null);
@@ -294,7 +294,7 @@ namespace App.Interpreter
 			}
 			else if (o.IsUInt16())
 			{
-				ushort value2 = (ushort)o.GetValue();
+				ushort ushortValue = (ushort)o.GetValue();
 				if ((instruction.Flags & 4) != 0)
 				{
 					switch (type)
@@ -302,36 +302,36 @@ namespace App.Interpreter
 					case 0:
 						break;
 					case 1:
-						vmContext.Stack.Push((byte)value2);
+						vmContext.Stack.Push((byte)ushortValue);
 						break;
 					case 2:
 						// A ushort source is pushed unchanged for codes 2 and 6, since both name
 						// ushort here.
-						vmContext.Stack.Push(value2);
+						vmContext.Stack.Push(ushortValue);
 						break;
 					case 3:
-						vmContext.Stack.Push((uint)value2);
+						vmContext.Stack.Push((uint)ushortValue);
 						break;
 					case 4:
-						vmContext.Stack.Push((ulong)value2);
+						vmContext.Stack.Push((ulong)ushortValue);
 						break;
 					case 5:
-						vmContext.Stack.Push((byte)value2);
+						vmContext.Stack.Push((byte)ushortValue);
 						break;
 					case 6:
-						vmContext.Stack.Push(value2);
+						vmContext.Stack.Push(ushortValue);
 						break;
 					case 7:
-						vmContext.Stack.Push((uint)value2);
+						vmContext.Stack.Push((uint)ushortValue);
 						break;
 					case 8:
-						vmContext.Stack.Push((ulong)value2);
+						vmContext.Stack.Push((ulong)ushortValue);
 						break;
 					case 9:
-						vmContext.Stack.Push((double)value2);
+						vmContext.Stack.Push((double)ushortValue);
 						break;
 					case 10:
-						vmContext.Stack.Push((float)value2);
+						vmContext.Stack.Push((float)ushortValue);
 						break;
 					case 11:
 						vmContext.Stack.Push((StackValue)null);
@@ -343,34 +343,34 @@ namespace App.Interpreter
 					switch (type)
 					{
 					case 1:
-						vmContext.Stack.Push((sbyte)value2);
+						vmContext.Stack.Push((sbyte)ushortValue);
 						break;
 					case 2:
-						vmContext.Stack.Push((short)value2);
+						vmContext.Stack.Push((short)ushortValue);
 						break;
 					case 3:
-						vmContext.Stack.Push((int)value2);
+						vmContext.Stack.Push((int)ushortValue);
 						break;
 					case 4:
-						vmContext.Stack.Push((long)value2);
+						vmContext.Stack.Push((long)ushortValue);
 						break;
 					case 5:
-						vmContext.Stack.Push((byte)value2);
+						vmContext.Stack.Push((byte)ushortValue);
 						break;
 					case 6:
-						vmContext.Stack.Push(value2);
+						vmContext.Stack.Push(ushortValue);
 						break;
 					case 7:
-						vmContext.Stack.Push((uint)value2);
+						vmContext.Stack.Push((uint)ushortValue);
 						break;
 					case 8:
-						vmContext.Stack.Push((ulong)value2);
+						vmContext.Stack.Push((ulong)ushortValue);
 						break;
 					case 9:
-						vmContext.Stack.Push((double)value2);
+						vmContext.Stack.Push((double)ushortValue);
 						break;
 					case 10:
-						vmContext.Stack.Push((float)value2);
+						vmContext.Stack.Push((float)ushortValue);
 						break;
 					case 11:
 						vmContext.Stack.Push((StackValue)null);
@@ -380,7 +380,7 @@ namespace App.Interpreter
 			}
 			else if (o.IsUInt32())
 			{
-				uint num3 = (uint)o.GetValue();
+				uint uintValue = (uint)o.GetValue();
 				if ((instruction.Flags & 4) != 0)
 				{
 					switch (type)
@@ -388,37 +388,37 @@ namespace App.Interpreter
 					case 0:
 						break;
 					case 1:
-						vmContext.Stack.Push((byte)num3);
+						vmContext.Stack.Push((byte)uintValue);
 						break;
 					case 2:
-						vmContext.Stack.Push((ushort)num3);
+						vmContext.Stack.Push((ushort)uintValue);
 						break;
 					case 3:
 						// A uint source is pushed unchanged for codes 3 and 7.
-						vmContext.Stack.Push(num3);
+						vmContext.Stack.Push(uintValue);
 						break;
 					case 4:
-						vmContext.Stack.Push((ulong)num3);
+						vmContext.Stack.Push((ulong)uintValue);
 						break;
 					case 5:
-						vmContext.Stack.Push((byte)num3);
+						vmContext.Stack.Push((byte)uintValue);
 						break;
 					case 6:
-						vmContext.Stack.Push((ushort)num3);
+						vmContext.Stack.Push((ushort)uintValue);
 						break;
 					case 7:
-						vmContext.Stack.Push(num3);
+						vmContext.Stack.Push(uintValue);
 						break;
 					case 8:
-						vmContext.Stack.Push((ulong)num3);
+						vmContext.Stack.Push((ulong)uintValue);
 						break;
 					case 9:
 						// Every uint fits exactly in a double. A float keeps only 24 significant
 						// bits, so Convert.ToSingle turns 16777217 into 16777216.
-						vmContext.Stack.Push(Convert.ToDouble(num3));
+						vmContext.Stack.Push(Convert.ToDouble(uintValue));
 						break;
 					case 10:
-						vmContext.Stack.Push(Convert.ToSingle(num3));
+						vmContext.Stack.Push(Convert.ToSingle(uintValue));
 						break;
 					case 11:
 						vmContext.Stack.Push((StackValue)null);
@@ -432,36 +432,36 @@ namespace App.Interpreter
 					case 0:
 						break;
 					case 1:
-						vmContext.Stack.Push((sbyte)num3);
+						vmContext.Stack.Push((sbyte)uintValue);
 						break;
 					case 2:
-						vmContext.Stack.Push((short)num3);
+						vmContext.Stack.Push((short)uintValue);
 						break;
 					case 3:
 						// Reinterpreting a uint above int.MaxValue as int wraps, so 3000000000
 						// becomes -1294967296. Casting to long keeps it positive.
-						vmContext.Stack.Push((int)num3);
+						vmContext.Stack.Push((int)uintValue);
 						break;
 					case 4:
-						vmContext.Stack.Push((long)num3);
+						vmContext.Stack.Push((long)uintValue);
 						break;
 					case 5:
-						vmContext.Stack.Push((byte)num3);
+						vmContext.Stack.Push((byte)uintValue);
 						break;
 					case 6:
-						vmContext.Stack.Push((ushort)num3);
+						vmContext.Stack.Push((ushort)uintValue);
 						break;
 					case 7:
-						vmContext.Stack.Push(num3);
+						vmContext.Stack.Push(uintValue);
 						break;
 					case 8:
-						vmContext.Stack.Push((ulong)num3);
+						vmContext.Stack.Push((ulong)uintValue);
 						break;
 					case 9:
-						vmContext.Stack.Push(Convert.ToDouble(num3));
+						vmContext.Stack.Push(Convert.ToDouble(uintValue));
 						break;
 					case 10:
-						vmContext.Stack.Push(Convert.ToSingle(num3));
+						vmContext.Stack.Push(Convert.ToSingle(uintValue));
 						break;
 					case 11:
 						vmContext.Stack.Push((StackValue)null);
@@ -473,7 +473,7 @@ namespace App.Interpreter
 			{
 				if (o.IsUInt64())
 				{
-					ulong num4 = (ulong)o.GetValue();
+					ulong ulongValue = (ulong)o.GetValue();
 					if ((instruction.Flags & 4) != 0)
 					{
 						switch (type)
@@ -481,37 +481,37 @@ namespace App.Interpreter
 						case 0:
 							break;
 						case 1:
-							vmContext.Stack.Push((byte)num4);
+							vmContext.Stack.Push((byte)ulongValue);
 							break;
 						case 2:
-							vmContext.Stack.Push((ushort)num4);
+							vmContext.Stack.Push((ushort)ulongValue);
 							break;
 						case 3:
-							vmContext.Stack.Push((uint)num4);
+							vmContext.Stack.Push((uint)ulongValue);
 							break;
 						case 4:
 							// A ulong source is pushed unchanged for codes 4 and 8.
-							vmContext.Stack.Push(num4);
+							vmContext.Stack.Push(ulongValue);
 							break;
 						case 5:
-							vmContext.Stack.Push((byte)num4);
+							vmContext.Stack.Push((byte)ulongValue);
 							break;
 						case 6:
-							vmContext.Stack.Push((ushort)num4);
+							vmContext.Stack.Push((ushort)ulongValue);
 							break;
 						case 7:
-							vmContext.Stack.Push((uint)num4);
+							vmContext.Stack.Push((uint)ulongValue);
 							break;
 						case 8:
-							vmContext.Stack.Push(num4);
+							vmContext.Stack.Push(ulongValue);
 							break;
 						case 9:
 							// A double has 53 significant bits, so large ulong values round. For
 							// example, 18446744073709551615 becomes 1.8446744073709552E19.
-							vmContext.Stack.Push((double)num4);
+							vmContext.Stack.Push((double)ulongValue);
 							break;
 						case 10:
-							vmContext.Stack.Push((float)num4);
+							vmContext.Stack.Push((float)ulongValue);
 							break;
 						case 11:
 							vmContext.Stack.Push((StackValue)null);
@@ -523,34 +523,34 @@ namespace App.Interpreter
 						switch (type)
 						{
 						case 1:
-							vmContext.Stack.Push((sbyte)num4);
+							vmContext.Stack.Push((sbyte)ulongValue);
 							break;
 						case 2:
-							vmContext.Stack.Push((short)num4);
+							vmContext.Stack.Push((short)ulongValue);
 							break;
 						case 3:
-							vmContext.Stack.Push((int)num4);
+							vmContext.Stack.Push((int)ulongValue);
 							break;
 						case 4:
-							vmContext.Stack.Push((long)num4);
+							vmContext.Stack.Push((long)ulongValue);
 							break;
 						case 5:
-							vmContext.Stack.Push((byte)num4);
+							vmContext.Stack.Push((byte)ulongValue);
 							break;
 						case 6:
-							vmContext.Stack.Push((ushort)num4);
+							vmContext.Stack.Push((ushort)ulongValue);
 							break;
 						case 7:
-							vmContext.Stack.Push((uint)num4);
+							vmContext.Stack.Push((uint)ulongValue);
 							break;
 						case 8:
-							vmContext.Stack.Push(num4);
+							vmContext.Stack.Push(ulongValue);
 							break;
 						case 9:
-							vmContext.Stack.Push((double)num4);
+							vmContext.Stack.Push((double)ulongValue);
 							break;
 						case 10:
-							vmContext.Stack.Push((float)num4);
+							vmContext.Stack.Push((float)ulongValue);
 							break;
 						case 11:
 							vmContext.Stack.Push((StackValue)null);
@@ -563,42 +563,42 @@ namespace App.Interpreter
 					// Casting double to an integer type truncates toward zero, so -3.7 gives -3.
 					// In an unchecked context the result for NaN, an infinity or an out-of-range
 					// value is unspecified by C#, and no exception is raised.
-					double num5 = (double)o.GetValue();
+					double doubleValue = (double)o.GetValue();
 					if ((instruction.Flags & 4) != 0)
 					{
 						switch (type)
 						{
 						case 1:
-							vmContext.Stack.Push((byte)num5);
+							vmContext.Stack.Push((byte)doubleValue);
 							break;
 						case 2:
-							vmContext.Stack.Push((ushort)num5);
+							vmContext.Stack.Push((ushort)doubleValue);
 							break;
 						case 3:
-							vmContext.Stack.Push((uint)num5);
+							vmContext.Stack.Push((uint)doubleValue);
 							break;
 						case 4:
-							vmContext.Stack.Push((ulong)num5);
+							vmContext.Stack.Push((ulong)doubleValue);
 							break;
 						case 5:
-							vmContext.Stack.Push((byte)num5);
+							vmContext.Stack.Push((byte)doubleValue);
 							break;
 						case 6:
-							vmContext.Stack.Push((ushort)num5);
+							vmContext.Stack.Push((ushort)doubleValue);
 							break;
 						case 7:
-							vmContext.Stack.Push((uint)num5);
+							vmContext.Stack.Push((uint)doubleValue);
 							break;
 						case 8:
-							vmContext.Stack.Push((ulong)num5);
+							vmContext.Stack.Push((ulong)doubleValue);
 							break;
 						case 9:
-							vmContext.Stack.Push(num5);
+							vmContext.Stack.Push(doubleValue);
 							break;
 						case 10:
 							// Narrowing double to float rounds to the nearest float. Magnitudes
 							// beyond float range become infinity, so 1e39 gives positive infinity.
-							vmContext.Stack.Push((float)num5);
+							vmContext.Stack.Push((float)doubleValue);
 							break;
 						case 11:
 							vmContext.Stack.Push((StackValue)null);
@@ -610,34 +610,34 @@ namespace App.Interpreter
 						switch (type)
 						{
 						case 1:
-							vmContext.Stack.Push((sbyte)num5);
+							vmContext.Stack.Push((sbyte)doubleValue);
 							break;
 						case 2:
-							vmContext.Stack.Push((short)num5);
+							vmContext.Stack.Push((short)doubleValue);
 							break;
 						case 3:
-							vmContext.Stack.Push((int)num5);
+							vmContext.Stack.Push((int)doubleValue);
 							break;
 						case 4:
-							vmContext.Stack.Push((long)num5);
+							vmContext.Stack.Push((long)doubleValue);
 							break;
 						case 5:
-							vmContext.Stack.Push((byte)num5);
+							vmContext.Stack.Push((byte)doubleValue);
 							break;
 						case 6:
-							vmContext.Stack.Push((ushort)num5);
+							vmContext.Stack.Push((ushort)doubleValue);
 							break;
 						case 7:
-							vmContext.Stack.Push((uint)num5);
+							vmContext.Stack.Push((uint)doubleValue);
 							break;
 						case 8:
-							vmContext.Stack.Push((ulong)num5);
+							vmContext.Stack.Push((ulong)doubleValue);
 							break;
 						case 9:
-							vmContext.Stack.Push(num5);
+							vmContext.Stack.Push(doubleValue);
 							break;
 						case 10:
-							vmContext.Stack.Push((float)num5);
+							vmContext.Stack.Push((float)doubleValue);
 							break;
 						case 11:
 							vmContext.Stack.Push((StackValue)null);
@@ -647,41 +647,41 @@ namespace App.Interpreter
 				}
 				else if (o.IsByte())
 				{
-					byte b = (byte)o.GetValue();
+					byte byteValue = (byte)o.GetValue();
 					if ((instruction.Flags & 4) != 0)
 					{
 						switch (type)
 						{
 						case 1:
 							// A byte source is pushed unchanged for codes 1 and 5.
-							vmContext.Stack.Push(b);
+							vmContext.Stack.Push(byteValue);
 							break;
 						case 2:
-							vmContext.Stack.Push((ushort)b);
+							vmContext.Stack.Push((ushort)byteValue);
 							break;
 						case 3:
-							vmContext.Stack.Push((uint)b);
+							vmContext.Stack.Push((uint)byteValue);
 							break;
 						case 4:
-							vmContext.Stack.Push((ulong)b);
+							vmContext.Stack.Push((ulong)byteValue);
 							break;
 						case 5:
-							vmContext.Stack.Push(b);
+							vmContext.Stack.Push(byteValue);
 							break;
 						case 6:
-							vmContext.Stack.Push((ushort)b);
+							vmContext.Stack.Push((ushort)byteValue);
 							break;
 						case 7:
-							vmContext.Stack.Push((uint)b);
+							vmContext.Stack.Push((uint)byteValue);
 							break;
 						case 8:
-							vmContext.Stack.Push((ulong)b);
+							vmContext.Stack.Push((ulong)byteValue);
 							break;
 						case 9:
-							vmContext.Stack.Push((double)b);
+							vmContext.Stack.Push((double)byteValue);
 							break;
 						case 10:
-							vmContext.Stack.Push((float)b);
+							vmContext.Stack.Push((float)byteValue);
 							break;
 						case 11:
 							vmContext.Stack.Push((StackValue)null);
@@ -693,34 +693,34 @@ namespace App.Interpreter
 						switch (type)
 						{
 						case 1:
-							vmContext.Stack.Push((sbyte)b);
+							vmContext.Stack.Push((sbyte)byteValue);
 							break;
 						case 2:
-							vmContext.Stack.Push((short)b);
+							vmContext.Stack.Push((short)byteValue);
 							break;
 						case 3:
-							vmContext.Stack.Push((int)b);
+							vmContext.Stack.Push((int)byteValue);
 							break;
 						case 4:
-							vmContext.Stack.Push((long)b);
+							vmContext.Stack.Push((long)byteValue);
 							break;
 						case 5:
-							vmContext.Stack.Push(b);
+							vmContext.Stack.Push(byteValue);
 							break;
 						case 6:
-							vmContext.Stack.Push((ushort)b);
+							vmContext.Stack.Push((ushort)byteValue);
 							break;
 						case 7:
-							vmContext.Stack.Push((uint)b);
+							vmContext.Stack.Push((uint)byteValue);
 							break;
 						case 8:
-							vmContext.Stack.Push((ulong)b);
+							vmContext.Stack.Push((ulong)byteValue);
 							break;
 						case 9:
-							vmContext.Stack.Push((double)b);
+							vmContext.Stack.Push((double)byteValue);
 							break;
 						case 10:
-							vmContext.Stack.Push((float)b);
+							vmContext.Stack.Push((float)byteValue);
 							break;
 						case 11:
 							vmContext.Stack.Push((StackValue)null);
@@ -734,40 +734,40 @@ namespace App.Interpreter
 					// and -2.9m gives -2. It throws OverflowException when the result is out of
 					// range, even in an unchecked context, so 300m to byte throws. The exception
 					// leaves the program counter where it was.
-					decimal num6 = (decimal)o.GetValue();
+					decimal decimalValue = (decimal)o.GetValue();
 					if ((instruction.Flags & 4) != 0)
 					{
 						switch (type)
 						{
 						case 1:
-							vmContext.Stack.Push((byte)num6);
+							vmContext.Stack.Push((byte)decimalValue);
 							break;
 						case 2:
-							vmContext.Stack.Push((ushort)num6);
+							vmContext.Stack.Push((ushort)decimalValue);
 							break;
 						case 3:
-							vmContext.Stack.Push((uint)num6);
+							vmContext.Stack.Push((uint)decimalValue);
 							break;
 						case 4:
-							vmContext.Stack.Push((ulong)num6);
+							vmContext.Stack.Push((ulong)decimalValue);
 							break;
 						case 5:
-							vmContext.Stack.Push((byte)num6);
+							vmContext.Stack.Push((byte)decimalValue);
 							break;
 						case 6:
-							vmContext.Stack.Push((ushort)num6);
+							vmContext.Stack.Push((ushort)decimalValue);
 							break;
 						case 7:
-							vmContext.Stack.Push((uint)num6);
+							vmContext.Stack.Push((uint)decimalValue);
 							break;
 						case 8:
-							vmContext.Stack.Push((ulong)num6);
+							vmContext.Stack.Push((ulong)decimalValue);
 							break;
 						case 9:
-							vmContext.Stack.Push((double)num6);
+							vmContext.Stack.Push((double)decimalValue);
 							break;
 						case 10:
-							vmContext.Stack.Push((float)num6);
+							vmContext.Stack.Push((float)decimalValue);
 							break;
 						case 11:
 							vmContext.Stack.Push((StackValue)null);
@@ -779,34 +779,34 @@ namespace App.Interpreter
 						switch (type)
 						{
 						case 1:
-							vmContext.Stack.Push((sbyte)num6);
+							vmContext.Stack.Push((sbyte)decimalValue);
 							break;
 						case 2:
-							vmContext.Stack.Push((short)num6);
+							vmContext.Stack.Push((short)decimalValue);
 							break;
 						case 3:
-							vmContext.Stack.Push((int)num6);
+							vmContext.Stack.Push((int)decimalValue);
 							break;
 						case 4:
-							vmContext.Stack.Push((long)num6);
+							vmContext.Stack.Push((long)decimalValue);
 							break;
 						case 5:
-							vmContext.Stack.Push((byte)num6);
+							vmContext.Stack.Push((byte)decimalValue);
 							break;
 						case 6:
-							vmContext.Stack.Push((ushort)num6);
+							vmContext.Stack.Push((ushort)decimalValue);
 							break;
 						case 7:
-							vmContext.Stack.Push((uint)num6);
+							vmContext.Stack.Push((uint)decimalValue);
 							break;
 						case 8:
-							vmContext.Stack.Push((ulong)num6);
+							vmContext.Stack.Push((ulong)decimalValue);
 							break;
 						case 9:
-							vmContext.Stack.Push((double)num6);
+							vmContext.Stack.Push((double)decimalValue);
 							break;
 						case 10:
-							vmContext.Stack.Push((float)num6);
+							vmContext.Stack.Push((float)decimalValue);
 							break;
 						case 11:
 							vmContext.Stack.Push((StackValue)null);
@@ -816,41 +816,41 @@ namespace App.Interpreter
 				}
 				else if (o.IsSByte())
 				{
-					sbyte b2 = (sbyte)o.GetValue();
+					sbyte sbyteValue = (sbyte)o.GetValue();
 					if ((instruction.Flags & 4) != 0)
 					{
 						switch (type)
 						{
 						case 1:
 							// A negative sbyte reinterpreted as byte wraps, so -1 gives 255.
-							vmContext.Stack.Push((byte)b2);
+							vmContext.Stack.Push((byte)sbyteValue);
 							break;
 						case 2:
-							vmContext.Stack.Push((ushort)b2);
+							vmContext.Stack.Push((ushort)sbyteValue);
 							break;
 						case 3:
-							vmContext.Stack.Push((uint)b2);
+							vmContext.Stack.Push((uint)sbyteValue);
 							break;
 						case 4:
-							vmContext.Stack.Push((ulong)b2);
+							vmContext.Stack.Push((ulong)sbyteValue);
 							break;
 						case 5:
-							vmContext.Stack.Push((byte)b2);
+							vmContext.Stack.Push((byte)sbyteValue);
 							break;
 						case 6:
-							vmContext.Stack.Push((ushort)b2);
+							vmContext.Stack.Push((ushort)sbyteValue);
 							break;
 						case 7:
-							vmContext.Stack.Push((uint)b2);
+							vmContext.Stack.Push((uint)sbyteValue);
 							break;
 						case 8:
-							vmContext.Stack.Push((ulong)b2);
+							vmContext.Stack.Push((ulong)sbyteValue);
 							break;
 						case 9:
-							vmContext.Stack.Push((double)b2);
+							vmContext.Stack.Push((double)sbyteValue);
 							break;
 						case 10:
-							vmContext.Stack.Push((float)b2);
+							vmContext.Stack.Push((float)sbyteValue);
 							break;
 						case 11:
 							vmContext.Stack.Push((StackValue)null);
@@ -863,34 +863,34 @@ namespace App.Interpreter
 						{
 						case 1:
 							// An sbyte source with code 1 and the flag clear is pushed unchanged.
-							vmContext.Stack.Push(b2);
+							vmContext.Stack.Push(sbyteValue);
 							break;
 						case 2:
-							vmContext.Stack.Push((short)b2);
+							vmContext.Stack.Push((short)sbyteValue);
 							break;
 						case 3:
-							vmContext.Stack.Push((int)b2);
+							vmContext.Stack.Push((int)sbyteValue);
 							break;
 						case 4:
-							vmContext.Stack.Push((long)b2);
+							vmContext.Stack.Push((long)sbyteValue);
 							break;
 						case 5:
-							vmContext.Stack.Push((byte)b2);
+							vmContext.Stack.Push((byte)sbyteValue);
 							break;
 						case 6:
-							vmContext.Stack.Push((ushort)b2);
+							vmContext.Stack.Push((ushort)sbyteValue);
 							break;
 						case 7:
-							vmContext.Stack.Push((uint)b2);
+							vmContext.Stack.Push((uint)sbyteValue);
 							break;
 						case 8:
-							vmContext.Stack.Push((ulong)b2);
+							vmContext.Stack.Push((ulong)sbyteValue);
 							break;
 						case 9:
-							vmContext.Stack.Push((double)b2);
+							vmContext.Stack.Push((double)sbyteValue);
 							break;
 						case 10:
-							vmContext.Stack.Push((float)b2);
+							vmContext.Stack.Push((float)sbyteValue);
 							break;
 						case 11:
 							vmContext.Stack.Push((StackValue)null);
@@ -900,42 +900,42 @@ namespace App.Interpreter
 				}
 				else if (o.IsSingle())
 				{
-					float num7 = (float)o.GetValue();
+					float floatValue = (float)o.GetValue();
 					if ((instruction.Flags & 4) != 0)
 					{
 						switch (type)
 						{
 						case 1:
-							vmContext.Stack.Push((byte)num7);
+							vmContext.Stack.Push((byte)floatValue);
 							break;
 						case 2:
-							vmContext.Stack.Push((ushort)num7);
+							vmContext.Stack.Push((ushort)floatValue);
 							break;
 						case 3:
-							vmContext.Stack.Push((uint)num7);
+							vmContext.Stack.Push((uint)floatValue);
 							break;
 						case 4:
-							vmContext.Stack.Push((ulong)num7);
+							vmContext.Stack.Push((ulong)floatValue);
 							break;
 						case 5:
-							vmContext.Stack.Push((byte)num7);
+							vmContext.Stack.Push((byte)floatValue);
 							break;
 						case 6:
-							vmContext.Stack.Push((ushort)num7);
+							vmContext.Stack.Push((ushort)floatValue);
 							break;
 						case 7:
-							vmContext.Stack.Push((uint)num7);
+							vmContext.Stack.Push((uint)floatValue);
 							break;
 						case 8:
-							vmContext.Stack.Push((ulong)num7);
+							vmContext.Stack.Push((ulong)floatValue);
 							break;
 						case 9:
 							// Widening float to double is exact but shows the float's binary
 							// value. For example, 0.1f becomes 0.100000001490116.
-							vmContext.Stack.Push(Convert.ToDouble(num7));
+							vmContext.Stack.Push(Convert.ToDouble(floatValue));
 							break;
 						case 10:
-							vmContext.Stack.Push(Convert.ToSingle(num7));
+							vmContext.Stack.Push(Convert.ToSingle(floatValue));
 							break;
 						case 11:
 							vmContext.Stack.Push((StackValue)null);
@@ -947,34 +947,34 @@ namespace App.Interpreter
 						switch (type)
 						{
 						case 1:
-							vmContext.Stack.Push((sbyte)num7);
+							vmContext.Stack.Push((sbyte)floatValue);
 							break;
 						case 2:
-							vmContext.Stack.Push((short)num7);
+							vmContext.Stack.Push((short)floatValue);
 							break;
 						case 3:
-							vmContext.Stack.Push((int)num7);
+							vmContext.Stack.Push((int)floatValue);
 							break;
 						case 4:
-							vmContext.Stack.Push((long)num7);
+							vmContext.Stack.Push((long)floatValue);
 							break;
 						case 5:
-							vmContext.Stack.Push((byte)num7);
+							vmContext.Stack.Push((byte)floatValue);
 							break;
 						case 6:
-							vmContext.Stack.Push((ushort)num7);
+							vmContext.Stack.Push((ushort)floatValue);
 							break;
 						case 7:
-							vmContext.Stack.Push((uint)num7);
+							vmContext.Stack.Push((uint)floatValue);
 							break;
 						case 8:
-							vmContext.Stack.Push((ulong)num7);
+							vmContext.Stack.Push((ulong)floatValue);
 							break;
 						case 9:
-							vmContext.Stack.Push(Convert.ToDouble(num7));
+							vmContext.Stack.Push(Convert.ToDouble(floatValue));
 							break;
 						case 10:
-							vmContext.Stack.Push(Convert.ToSingle(num7));
+							vmContext.Stack.Push(Convert.ToSingle(floatValue));
 							break;
 						case 11:
 							vmContext.Stack.Push((StackValue)null);
@@ -984,40 +984,40 @@ namespace App.Interpreter
 				}
 				else if (o.IsChar())
 				{
-					char c = (char)o.GetValue();
+					char charValue = (char)o.GetValue();
 					if ((instruction.Flags & 4) != 0)
 					{
 						switch (type)
 						{
 						case 1:
-							vmContext.Stack.Push((byte)c);
+							vmContext.Stack.Push((byte)charValue);
 							break;
 						case 2:
-							vmContext.Stack.Push((ushort)c);
+							vmContext.Stack.Push((ushort)charValue);
 							break;
 						case 3:
-							vmContext.Stack.Push((uint)c);
+							vmContext.Stack.Push((uint)charValue);
 							break;
 						case 4:
-							vmContext.Stack.Push((ulong)c);
+							vmContext.Stack.Push((ulong)charValue);
 							break;
 						case 5:
-							vmContext.Stack.Push((byte)c);
+							vmContext.Stack.Push((byte)charValue);
 							break;
 						case 6:
-							vmContext.Stack.Push((ushort)c);
+							vmContext.Stack.Push((ushort)charValue);
 							break;
 						case 7:
-							vmContext.Stack.Push((uint)c);
+							vmContext.Stack.Push((uint)charValue);
 							break;
 						case 8:
-							vmContext.Stack.Push((ulong)c);
+							vmContext.Stack.Push((ulong)charValue);
 							break;
 						case 9:
-							vmContext.Stack.Push((double)c);
+							vmContext.Stack.Push((double)charValue);
 							break;
 						case 10:
-							vmContext.Stack.Push((float)c);
+							vmContext.Stack.Push((float)charValue);
 							break;
 						case 11:
 							vmContext.Stack.Push((StackValue)null);
@@ -1029,34 +1029,34 @@ namespace App.Interpreter
 						switch (type)
 						{
 						case 1:
-							vmContext.Stack.Push((sbyte)c);
+							vmContext.Stack.Push((sbyte)charValue);
 							break;
 						case 2:
-							vmContext.Stack.Push((short)c);
+							vmContext.Stack.Push((short)charValue);
 							break;
 						case 3:
-							vmContext.Stack.Push((int)c);
+							vmContext.Stack.Push((int)charValue);
 							break;
 						case 4:
-							vmContext.Stack.Push((long)c);
+							vmContext.Stack.Push((long)charValue);
 							break;
 						case 5:
-							vmContext.Stack.Push((byte)c);
+							vmContext.Stack.Push((byte)charValue);
 							break;
 						case 6:
-							vmContext.Stack.Push((ushort)c);
+							vmContext.Stack.Push((ushort)charValue);
 							break;
 						case 7:
-							vmContext.Stack.Push((uint)c);
+							vmContext.Stack.Push((uint)charValue);
 							break;
 						case 8:
-							vmContext.Stack.Push((ulong)c);
+							vmContext.Stack.Push((ulong)charValue);
 							break;
 						case 9:
-							vmContext.Stack.Push((double)c);
+							vmContext.Stack.Push((double)charValue);
 							break;
 						case 10:
-							vmContext.Stack.Push((float)c);
+							vmContext.Stack.Push((float)charValue);
 							break;
 						case 11:
 							vmContext.Stack.Push((StackValue)null);
@@ -1067,7 +1067,7 @@ namespace App.Interpreter
 			}
 			// Both exits run on every path that does not throw, including codes that pushed
 			// nothing. Execution always moves on by exactly one instruction.
-			state = default(FlowResult);
+			state = FlowResult.Continue;
 			vmContext.ProgramCounter++;
 		}
 
