@@ -18,7 +18,7 @@ namespace FDJC
         /// </summary>
         public static string[,] ToStringArray(DataGridView dataGridView, bool includeColumnText)
         {
-            string[,] Array = null;
+            string[,] table = null;
 
             int rowCount = dataGridView.Rows.Count;
             int columnCount = dataGridView.Columns.Count;
@@ -35,15 +35,15 @@ namespace FDJC
                 // countrow still starts at grid row 0.
                 rowCount++;
 
-                Array = new string[rowCount, columnCount];
+                table = new string[rowCount, columnCount];
 
                 for (i = 0; i < columnCount; i++)
-                    Array[0, i] = dataGridView.Columns[i].HeaderText;
+                    table[0, i] = dataGridView.Columns[i].HeaderText;
 
                 i = 1;
             }
             else
-                Array = new string[rowCount, columnCount];
+                table = new string[rowCount, columnCount];
 
 
             int countrow = 0;
@@ -55,12 +55,12 @@ namespace FDJC
                     {
                         dataGridView.Rows[countrow].Cells[j].Value = "1.0";
                     }
-                    Array[i, j] = dataGridView.Rows[countrow].Cells[j].Value.ToString();
+                    table[i, j] = dataGridView.Rows[countrow].Cells[j].Value.ToString();
                 }
                 i++;
                 countrow++;
             }
-            return Array;
+            return table;
         }
         public static string V_TFOD ="风电基础设计软件(V1.0)";
         public static string CADCT = "2004";

@@ -18,7 +18,6 @@ namespace FDJC
         {
             //从设置文件中读取参数
             string filePath = BL.ProgramPath + BL.D_setname;
-            string filePath1 = BL.ProgramPath + BL.D_smname;
 
             StreamReader sr = null;
             //开始读取文件

@@ -87,9 +87,7 @@ namespace FDJC
                 MessageBox.Show("打开文件出错,请确认数据文件的正确性！", "基础计算程序", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
-            string tmp;
             OpenName.Substring(0, OpenName.Length - 4);
-            tmp = OpenName;
 
             // Mfile is the bare file name without folder or extension, so "c:\dir\a.dat" becomes
             // "a".
@@ -100,7 +98,7 @@ namespace FDJC
             // "c:\dir\a".
             StreamWriter stemp = new StreamWriter("_namedat.txt", false, System.Text.Encoding.UTF8);
 
-            stemp.Write(tmp.Remove(tmp.Length - 4, 4));
+            stemp.Write(OpenName.Remove(OpenName.Length - 4, 4));
             stemp.Close();
             try
             {
@@ -173,7 +171,7 @@ namespace FDJC
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "基础计算程序");
+                MessageBox.Show(ex.Message, "基础计算程序");
                 return;
             }
         }
@@ -321,11 +319,11 @@ namespace FDJC
 
             bl = bl_omega1 > bl_omega2 ? bl_omega1 : bl_omega2;
 
-            Point p0, p1_2, p3, p4, p5;//从基础底面+基础桩高-基础桩伸出长度开始绘图。
+            Point p0, p2, p3, p4, p5;//从基础底面+基础桩高-基础桩伸出长度开始绘图。
 
             Point p00 = new Point();
 
-            p5 = p4 = p3 = p1_2 = p0 = p00;
+            p5 = p4 = p3 = p2 = p0 = p00;
 
             // dd is the pedestal radius in pixels. The pedestal spans twice dd, centred on one_x/2
             // plus the a10 margin.
@@ -333,8 +331,8 @@ namespace FDJC
             p0.X = (int)(one_x / 2.0 - dd + a10);
             p0.Y = a00;
 
-            p1_2.X = (int)(one_x / 2.0 + dd + a10);
-            p1_2.Y = p0.Y;
+            p2.X = (int)(one_x / 2.0 + dd + a10);
+            p2.Y = p0.Y;
 
             p3.X = p0.X;
 
@@ -343,7 +341,7 @@ namespace FDJC
             double hh1 = H_m / bl;
             p3.Y = (int)hh1 + p0.Y;
 
-            p4.X = p1_2.X;
+            p4.X = p2.X;
             p4.Y = p3.Y;
 
             gr.DrawRectangle(p1, p0.X, p0.Y, 2 * (int)dd, p3.Y - p0.Y);//画桩子线
@@ -468,7 +466,7 @@ namespace FDJC
             gr.DrawLine(p1, t0, t1);
 
             t0.X = (int)(a10 + one_x + 4);
-            t0.Y = (int)p0.Y;
+            t0.Y = p0.Y;
 
             t1.X = t0.X + 30;
             t1.Y = t0.Y;
@@ -476,7 +474,7 @@ namespace FDJC
             gr.DrawLine(p1, t0, t1);
 
             t0.X = (int)(a10 + one_x + 32);
-            t0.Y = (int)p0.Y;
+            t0.Y = p0.Y;
             t1.X = t0.X;
             t1.Y = (int)hh3 + p0.Y;
 
@@ -538,7 +536,7 @@ namespace FDJC
 
             p22.X = 1 + a10;//尺寸线标高
             p23.X = p0.X;
-            p32.X = p1_2.X;
+            p32.X = p2.X;
             p33.X = p7.X;
 
 
@@ -679,25 +677,25 @@ namespace FDJC
 
             bl = bl_omega1 > bl_omega2 ? bl_omega1 : bl_omega2;
 
-            Point p0, p1_2, p3, p4, p5;//从基础底面+基础桩高-基础桩伸出长度开始绘图。
+            Point p0, p2, p3, p4, p5;//从基础底面+基础桩高-基础桩伸出长度开始绘图。
 
             Point p00 = new Point();
 
-            p5 = p4 = p3 = p1_2 = p0 = p00;
+            p5 = p4 = p3 = p2 = p0 = p00;
 
             double dd = 2.0 * tz_r1 / 2.0 / bl;
             p0.X = (int)(one_x / 2.0 - dd + a10);
             p0.Y = a00;
 
-            p1_2.X = (int)(one_x / 2.0 + dd + a10);
-            p1_2.Y = p0.Y;
+            p2.X = (int)(one_x / 2.0 + dd + a10);
+            p2.Y = p0.Y;
 
             p3.X = p0.X;
 
             double hh1 = H_m / bl;
             p3.Y = (int)hh1 + p0.Y;
 
-            p4.X = p1_2.X;
+            p4.X = p2.X;
             p4.Y = p3.Y;
 
             gr.DrawRectangle(p1, p0.X, p0.Y, 2 * (int)dd, p3.Y - p0.Y);//画桩子线
@@ -820,7 +818,7 @@ namespace FDJC
             gr.DrawLine(p1, t0, t1);
 
             t0.X = (int)(a10 + one_x + 4);
-            t0.Y = (int)p0.Y;
+            t0.Y = p0.Y;
 
             t1.X = t0.X + 30;
             t1.Y = t0.Y;
@@ -828,7 +826,7 @@ namespace FDJC
             gr.DrawLine(p1, t0, t1);
 
             t0.X = (int)(a10 + one_x + 32);
-            t0.Y = (int)p0.Y;
+            t0.Y = p0.Y;
             t1.X = t0.X;
             t1.Y = (int)hh3 + p0.Y;
 
@@ -890,7 +888,7 @@ namespace FDJC
 
             p22.X = 1 + a10;//尺寸线标高
             p23.X = p0.X;
-            p32.X = p1_2.X;
+            p32.X = p2.X;
             p33.X = p7.X;
 
 
@@ -945,7 +943,7 @@ namespace FDJC
 
 
             t0.X = a10 - 1;
-            t0.Y = (int)p22.Y;
+            t0.Y = p22.Y;
 
 
             t1.X = t0.X - 15;
@@ -964,7 +962,7 @@ namespace FDJC
 
 
             t0.X = a10 - 13;
-            t0.Y = (int)(p22.Y);
+            t0.Y = p22.Y;
 
 
             t1.X = t0.X;
@@ -1097,7 +1095,7 @@ namespace FDJC
                 gr0.DrawEllipse(kk, 0 - (int)(lo_y / 2.0f), 0 - (int)(lo_y / 2.0f), (int)(lo_y), (int)(lo_y));
                 gr0.DrawEllipse(kk, 0 - (int)(lo_x / 2.0f), 0 - (int)(lo_x / 2.0f), (int)(lo_x), (int)(lo_x));
 
-                Pen gr1 = kk4;
+                Pen thePen = kk4;
                 for (int ii = 0; ii < sz; ii++)
                 {
                     for (int jj = 0; jj < gszu_sl[ii]; jj++)
@@ -1110,20 +1108,20 @@ namespace FDJC
                         // Rings are coloured black, yellow and green in row order.
                         if (ii == 0)
                         {
-                            gr1 = kk4;
+                            thePen = kk4;
                         }
                         else if (ii == 1)
                         {
-                            gr1 = kk1;
+                            thePen = kk1;
                         }
                         else if (ii == 2)
                         {
-                            gr1 = kk2;
+                            thePen = kk2;
                         }
 
                         // Each pile circle is centred on its ring point, offset by half its pixel
                         // diameter.
-                        gr0.DrawEllipse(gr1, (int)((gszu_glcad[ii] / 2.0f) * Math.Cos(dt2)) - (int)(dt1 / 2.0f), (int)((gszu_glcad[ii] / 2.0f) * Math.Sin(dt2)) - (int)(dt1 / 2.0f), (int)(dt1), (int)(dt1));
+                        gr0.DrawEllipse(thePen, (int)((gszu_glcad[ii] / 2.0f) * Math.Cos(dt2)) - (int)(dt1 / 2.0f), (int)((gszu_glcad[ii] / 2.0f) * Math.Sin(dt2)) - (int)(dt1 / 2.0f), (int)(dt1), (int)(dt1));
                     }
 
 

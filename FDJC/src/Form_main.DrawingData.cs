@@ -253,7 +253,7 @@ namespace FDJC
             }
             catch(Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "风电基础绘图程序");
+                MessageBox.Show(ex.Message, "风电基础绘图程序");
             }
         }
 
@@ -273,7 +273,7 @@ namespace FDJC
         private void tabControl_KeyPress(object sender, KeyPressEventArgs e)
         {
             //内容校验
-            if ((int)e.KeyChar != 8 && (!char.IsDigit(e.KeyChar)) && e.KeyChar != '.' && e.KeyChar != 3 && e.KeyChar != 22)
+            if (e.KeyChar != 8 && (!char.IsDigit(e.KeyChar)) && e.KeyChar != '.' && e.KeyChar != 3 && e.KeyChar != 22)
             {
                 MessageBox.Show("只能输入数字！");
                 e.Handled = true;

@@ -109,8 +109,8 @@ namespace FDJC
 
         private void Button_dzhz_Click (object sender, EventArgs e)
             {
-            Form_dzhzjs dzhzjfrom = new Form_dzhzjs();
-            dzhzjfrom.ShowDialog ();
+            Form_dzhzjs dzhzjForm = new Form_dzhzjs();
+            dzhzjForm.ShowDialog ();
             int i;
             int dy_rownum = 0;
             int hy_rownum = 0;
@@ -118,7 +118,7 @@ namespace FDJC
 
             // The combination factor is stored in a field before the grid is read, so it is kept
             // after the dialog closes.
-            dz_zhxs = dzhzjfrom.dzjis.dz_zhxs;
+            dz_zhxs = dzhzjForm.dzjis.dz_zhxs;
             // This loop reads only the first six rows of dataGridView_hz. An empty cell in column
             // 0 makes ToString throw, and nothing here catches it.
             for (i = 0; i < 6; i++)
@@ -143,22 +143,22 @@ namespace FDJC
                 }
             // A row index of zero counts as "row not found", so a 多遇 row kept as the first grid
             // row is never updated. The update is also skipped while the dialog's SEhk_dy is zero.
-            if (dy_rownum != 0 && dzhzjfrom.dzjis.SEhk_dy != 0)
+            if (dy_rownum != 0 && dzhzjForm.dzjis.SEhk_dy != 0)
                 {
                 // Only the rows labelled 多遇 and 罕遇 are filled in, as the base values of the row
                 // labelled 正常 plus dz_zhxs times the seismic values from the dialog rounded to
                 // three places. Column 1 gains SEhk, column 3 loses SEvk and column 4 gains MErk.
-                dataGridView_hz.Rows[dy_rownum].Cells[1].Value = d_fz_N + (dz_zhxs * System.Math.Round (dzhzjfrom.dzjis.SEhk_dy, 3));
-                dataGridView_hz.Rows[dy_rownum].Cells[3].Value = d_fz_QS - (dz_zhxs * System.Math.Round (dzhzjfrom.dzjis.SEvk_dy, 3));
-                dataGridView_hz.Rows[dy_rownum].Cells[4].Value = d_fz_QY + (dz_zhxs * System.Math.Round (dzhzjfrom.dzjis.MErk_dy, 3));
+                dataGridView_hz.Rows[dy_rownum].Cells[1].Value = d_fz_N + (dz_zhxs * System.Math.Round (dzhzjForm.dzjis.SEhk_dy, 3));
+                dataGridView_hz.Rows[dy_rownum].Cells[3].Value = d_fz_QS - (dz_zhxs * System.Math.Round (dzhzjForm.dzjis.SEvk_dy, 3));
+                dataGridView_hz.Rows[dy_rownum].Cells[4].Value = d_fz_QY + (dz_zhxs * System.Math.Round (dzhzjForm.dzjis.MErk_dy, 3));
                 }
             // The same rule applies to the 罕遇 row: it is skipped when it sits at index zero or
             // when SEhk_hy is zero.
-            if (hy_rownum != 0 && dzhzjfrom.dzjis.SEhk_hy != 0)
+            if (hy_rownum != 0 && dzhzjForm.dzjis.SEhk_hy != 0)
                 {
-                dataGridView_hz.Rows[hy_rownum].Cells[1].Value = d_fz_N + (dz_zhxs * System.Math.Round (dzhzjfrom.dzjis.SEhk_hy, 3));
-                dataGridView_hz.Rows[hy_rownum].Cells[3].Value = d_fz_QS - (dz_zhxs * System.Math.Round (dzhzjfrom.dzjis.SEvk_hy, 3));
-                dataGridView_hz.Rows[hy_rownum].Cells[4].Value = d_fz_QY + (dz_zhxs * System.Math.Round (dzhzjfrom.dzjis.MErk_hy, 3));
+                dataGridView_hz.Rows[hy_rownum].Cells[1].Value = d_fz_N + (dz_zhxs * System.Math.Round (dzhzjForm.dzjis.SEhk_hy, 3));
+                dataGridView_hz.Rows[hy_rownum].Cells[3].Value = d_fz_QS - (dz_zhxs * System.Math.Round (dzhzjForm.dzjis.SEvk_hy, 3));
+                dataGridView_hz.Rows[hy_rownum].Cells[4].Value = d_fz_QY + (dz_zhxs * System.Math.Round (dzhzjForm.dzjis.MErk_hy, 3));
                 }
             }
 

@@ -357,7 +357,7 @@ namespace FDJC
                 StreamReader sr = new StreamReader(FileN, Encoding.UTF8);
                 try
                 {
-                    string w = sr.ReadLine();
+                    sr.ReadLine();
                     // The first line is read and ignored. The second line must be exactly "TYPE",
                     // or the file is rejected as not being foundation data.
                     if (sr.ReadLine() == "TYPE")
@@ -385,7 +385,7 @@ namespace FDJC
             // Twelve slots hold up to ten stored paths plus the new one at Menus[N]. This assumes
             // Menu.ini was written by this method and never holds more than ten lines.
             string[] Menus = new string[12];
-            Boolean flag = false;
+            Boolean alreadyListed = false;
             //读取Menu菜单内容
             ReadStr READ = new ReadStr();
             // Menu.ini must exist in the program folder. It holds one full path per line in UTF-8,
@@ -401,10 +401,9 @@ namespace FDJC
             StreamReader sr = new StreamReader(BL.CurrentFileName, Encoding.UTF8);
             try
             {
-                string w = "";
                 // Line 1 is skipped, line 2 is the header that _打开DAT already checked, and the
                 // first field of line 3 is the foundation type code.
-                w = sr.ReadLine();//ATYPE 基础类别
+                sr.ReadLine();//ATYPE 基础类别
                 READ.DealString(sr.ReadLine());
                 READ.DealString(sr.ReadLine());
                 BL.jctypedat = READ.result[0];
@@ -417,18 +416,18 @@ namespace FDJC
                 {
                     _打开DAT_风电扩展基础();
                 }
-                flag = false;
+                alreadyListed = false;
                 // Paths are matched by exact string comparison, so the same file reached by a path
                 // with different case or form is added as a new entry.
                 for (int i = 0; i < N; i++)
                 {
                     if (Menus[i] == BL.CurrentFileName)
                     {
-                        flag = true;
+                        alreadyListed = true;
                         break;
                     }
                 }
-                if (flag == false)
+                if (alreadyListed == false)
                 {
                     StreamWriter MenuWrite = new StreamWriter(BL.ProgramPath + "Menu.ini", false, Encoding.UTF8);
                     Menus[N] = BL.CurrentFileName;

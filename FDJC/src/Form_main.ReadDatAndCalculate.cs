@@ -43,7 +43,7 @@ namespace FDJC
         public int _打开DAT_风电扩展基础()
         {
             ReadStr TEXTHH = new ReadStr();
-            string v202302;
+            string laststr;
             // The file is read strictly line by line. Each section must consume exactly the number
             // of lines it was written with, or every later field lands in the wrong control.
             StreamReader DATread = new StreamReader(BL.CurrentFileName, Encoding.UTF8);
@@ -63,11 +63,11 @@ namespace FDJC
                 // below only ever compares against 605 and 606.
                 if (k1==3)
                 {
-                    v202302 = TEXTHH.result[2];
+                    laststr = TEXTHH.result[2];
                 }
                 else
                 {
-                    v202302 = "V2022";
+                    laststr = "V2022";
                 }
                 
 
@@ -304,7 +304,7 @@ namespace FDJC
                 TEXTHH.DealString(DATread.ReadLine());//ZKHT
                 // Only the exact lowercase tag "v202302" enables these fields. The "V2022" default
                 // never matches, so older files always take the fixed values in the else branches.
-                if (v202302 == "v202302")
+                if (laststr == "v202302")
                 {
                     ComboBox_httzhxgjzj.Text = TEXTHH.result[1];
                     ComboBox_tzhxgjd.Text = TEXTHH.result[3];
@@ -315,7 +315,7 @@ namespace FDJC
                     ComboBox_tzhxgjd.Text = "16";
                 }
                 TEXTHH.DealString(DATread.ReadLine());
-                if (v202302 == "v202302")
+                if (laststr == "v202302")
                 {
                     Label_D1.Text = TEXTHH.result[1];
                     Label_D2.Text = TEXTHH.result[2];
@@ -336,7 +336,7 @@ namespace FDJC
                 // The five JSHB lines are read only for v202302 files. Older files don't contain
                 // them, and reading them anyway would shift every SIZE field that follows by five
                 // lines.
-                if (v202302 == "v202302")
+                if (laststr == "v202302")
                 {
                     TEXTHH.DealString(DATread.ReadLine());
                     ComboBox_jshbslgjzj.Text = TEXTHH.result[1];
@@ -420,7 +420,7 @@ namespace FDJC
                 TEXTHH.DealString(DATread.ReadLine());
                 TextBox_xmbnj.Text = TEXTHH.result[1];
                 TEXTHH.DealString(DATread.ReadLine());
-                if (v202302 == "v202302")
+                if (laststr == "v202302")
                 {
                     ComboBox_gqgjwz.Text = TEXTHH.result[1];
                 }

@@ -647,7 +647,7 @@ namespace FDJC
                 // Room for twelve names. Menu.ini is kept at ten entries, plus one slot for the
                 // new name at tmp[menu_k].
                 string[] tmp = new string[12];
-                bool tmp_flag = false;
+                bool alreadyListed = false;
 
                 // Menu.ini must exist here. Form load creates it at startup.
                 FileStream fs0 = new FileStream(BL.ProgramPath + "Menu.ini", FileMode.Open, FileAccess.Read, FileShare.None);
@@ -677,18 +677,18 @@ namespace FDJC
                     // list unchanged.
                     _保存DAT_风电扩展基础();
 
-                    tmp_flag = false;
+                    alreadyListed = false;
                     for (int i = 0; i < menu_k; i++)
                     {
                         // The comparison is exact and case-sensitive. The same path with different
                         // casing is added as a new entry.
                         if (tmp[i] == BL.CurrentFileName)
                         {
-                            tmp_flag = true;
+                            alreadyListed = true;
                             break;
                         }
                     }
-                    if (!tmp_flag)
+                    if (!alreadyListed)
                     {
                         // FileMode.Create truncates Menu.ini, and the whole list is rewritten from
                         // tmp.

@@ -15,7 +15,7 @@ namespace FDJC
         /// </summary>
         public void _CAD成图(string[] Name)
         {
-            string strr, M_CAD;
+            string cadPath, M_CAD;
             string xxms = "0";
             System.Diagnostics.ProcessStartInfo prcPsi;
             string TU1 = "", TU2 = "", TU3 = "", TU4 = "", TU2d = "", TU2de = "", TU2deb = "";
@@ -31,7 +31,7 @@ namespace FDJC
                 // uses. Reordering the settings file breaks all three reads.
                 StreamReader MyReader = new StreamReader((BL.ProgramPath + BL.D_setname), System.Text.Encoding.UTF8);
                 xxms = MyReader.ReadLine();
-                strr = MyReader.ReadLine();
+                cadPath = MyReader.ReadLine();
                 TU1 = TU2 = TU3 = TU4 = TU2d = TU2de = TU2deb = MyReader.ReadLine();
                 // Stops before any script is written, so a missing frame never reaches the CAD
                 // program.
@@ -129,7 +129,7 @@ namespace FDJC
             {
                 // Modes "2" and "3", and any CAD path containing "ZWCAD", get a GB2312 script. All
                 // others get UTF-8. Paths and labels with Chinese text depend on this choice.
-                if (xxms == "3" || xxms == "2" || strr.Contains("ZWCAD"))
+                if (xxms == "3" || xxms == "2" || cadPath.Contains("ZWCAD"))
                 {
                     MyWriter = new StreamWriter((BL.ProgramPath + SCR + ".scr"), false, System.Text.Encoding.GetEncoding("GB2312"));
                 }
@@ -144,13 +144,13 @@ namespace FDJC
                 for (int i = 0; i < Name.Length; i++)
                 {
                     int setmax = 5;
-                    int setup = i % setmax;
-                    int setdwon = i / setmax;
+                    int column = i % setmax;
+                    int row = i / setmax;
                     // The label is the file name without its folder and without its last four
                     // characters, which is meant for an extension such as ".dxf". A name shorter
                     // than four characters throws here and ends in the write-error message.
-                    string CN = Name[i].Remove(0, Name[i].LastIndexOf("\\") + 1) as string;
-                    CN = CN.Remove(CN.Length - 4) as string;
+                    string CN = Name[i].Remove(0, Name[i].LastIndexOf("\\") + 1);
+                    CN = CN.Remove(CN.Length - 4);
                     // The first drawing is opened with DXFIN rather than inserted, so it becomes
                     // the base drawing that the others are added to.
                     if (i == 0)
@@ -162,21 +162,21 @@ namespace FDJC
                         // there are several.
                         if (Name.Length > 1)
                         {
-                            MyWriter.WriteLine("text " + Convert.ToString(WX * setup + WX / 2) + "," + Convert.ToString(-WY * setdwon - 10) + " 10 0 " + CN);
+                            MyWriter.WriteLine("text " + Convert.ToString(WX * column + WX / 2) + "," + Convert.ToString(-WY * row - 10) + " 10 0 " + CN);
                         }
                     }
                     else
                     {
                         MyWriter.Write("Insert ");
                         MyWriter.Write((Name[i]));
-                        MyWriter.WriteLine(" " + Convert.ToString(WX * setup) + "," + Convert.ToString(-WY * setdwon) + " 1 1 0");
-                        MyWriter.WriteLine("text " + Convert.ToString(WX * setup + WX / 2) + "," + Convert.ToString(-WY * setdwon - 10) + " 10 0 " + CN);
+                        MyWriter.WriteLine(" " + Convert.ToString(WX * column) + "," + Convert.ToString(-WY * row) + " 1 1 0");
+                        MyWriter.WriteLine("text " + Convert.ToString(WX * column + WX / 2) + "," + Convert.ToString(-WY * row - 10) + " 10 0 " + CN);
                     }
                     // A frame is inserted at every drawing's origin, including the first, so each
                     // cell gets its own frame.
                     MyWriter.Write("Insert ");
                     MyWriter.Write(TU1);
-                    MyWriter.WriteLine(" " + Convert.ToString(WX * setup) + "," + Convert.ToString(-WY * setdwon) + " 1 1 0");
+                    MyWriter.WriteLine(" " + Convert.ToString(WX * column) + "," + Convert.ToString(-WY * row) + " 1 1 0");
                 }
                 MyWriter.WriteLine("ZOOM e");
                 MyWriter.Close();
@@ -188,7 +188,7 @@ namespace FDJC
                 return;
             }
             prcPsi = new System.Diagnostics.ProcessStartInfo();
-            prcPsi.FileName = strr;
+            prcPsi.FileName = cadPath;
             // "/b" tells the CAD program to run the script at startup.
             prcPsi.Arguments = "/b " + BL.ProgramPath + SCR + ".scr";
             prcPsi.WorkingDirectory = BL.ProgramPath;
