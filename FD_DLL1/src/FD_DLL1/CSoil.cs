@@ -133,16 +133,16 @@ namespace FD_DLL1
             Psip = 0.66 * D / 0.8;
             if (Psip > 300)
                 Psip = 300;
-            double qqq;
+            double qpkMin;
             qpk = 0.3 * h * 1200;
             if (qpk > 8000)
                 qpk = 8000;
             if (tucengs[LowerLayerCount].Lamda > 0)
             {
                 qpk = 0.1 * tucengs[LowerLayerCount].Lamda * 1000 * qpk / 300.1;
-                qqq = 36 * D * (3.14 / 2 - 0.01 - 0.01);
-                if (qpk < qqq)
-                    qpk = qqq;
+                qpkMin = 36 * D * (3.14 / 2 - 0.01 - 0.01);
+                if (qpk < qpkMin)
+                    qpk = qpkMin;
             }
             if (tucengs[LowerLayerCount].Tulei.Substring(0, 1) == "粉")
                 qpk *= 0.7;
@@ -184,17 +184,17 @@ namespace FD_DLL1
         /// </summary>
         public double get_Gama(double h1)
         {
-            double xx = -water, yy = 0, temp;
+            double xx = -water, yy = 0, layerTop;
             int k;
             if (h1 < 0)
                 return 20;
             for (k = 0; k < UpperLayerCount; k++)
             {
-                temp = yy;
+                layerTop = yy;
                 yy += tucengs[k].High;
                 if (yy >= huiTianZhong)
                 {
-                    if (temp < huiTianZhong && yy > huiTianZhong)
+                    if (layerTop < huiTianZhong && yy > huiTianZhong)
                         return 1.6 * (huiTianZhong - water);
                     for (int i = 0; i < UpperLayerCount; i++)
                     {
