@@ -65,9 +65,10 @@ namespace FD_DLL1
         /// </summary>
         public void WriteResults(StreamWriter swp)
         {
-            double lamda = 0, Aj, D, x, Z = 0, Fei1, Fei3 = 0, d1, eg;
+            double lamda = 0, Aj, D, x, alf, Z = 0, Fei1, Fei3 = 0, d1, eg;
             D = D0 + 2 * r;
             Aj = (1 + ag / 100.0) * D0 * D0 * pai / 4;
+            alf = CalAlfZhengHeGongShi(1);
             lamda = -99999;
             x = 0;
             Aj -= (D0 / 20) * (D0 / 20) * pai - 0.5;
